@@ -1,0 +1,40 @@
+using System;
+
+namespace JalviLia.Business.Base.Validation.ValidationRules
+{
+    public class RequiredRule : IValidationCondition
+    {
+        /// <summary>
+        /// Counts as missing: null, the empty string, the default DateTime, a TimeSpan with zero
+        /// hours and minutes, and a byte of 0.
+        /// </summary>
+        public bool Evaluate(string field, object value, Data.Transaction transaction, DataObject dataObject)
+        {
+            if (value == null)
+                return false;
+
+            if(value.GetType() == typeof(string) && (string)value == "")
+                return false;
+
+            if (value.GetType() == typeof(DateTime))
+            {
+                if ((DateTime)value == default(DateTime))
+                    return false;
+            }
+
+            if (value.GetType() == typeof(TimeSpan))
+            {
+                TimeSpan temp = (TimeSpan)value;
+                // Days and seconds are ignored, so for example one day exactly still counts as
+                // missing.
+                if (temp.Hours == 0 && temp.Minutes == 0)
+                    return false;
+            }
+
+            if (value.GetType() == typeof(byte) && (byte)value == 0)
+                return false;
+
+            return true;
+        }
+    }
+}

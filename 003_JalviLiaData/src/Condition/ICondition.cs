@@ -1,0 +1,7 @@
+namespace JalviLia.Data.Condition
+{
+    public interface ICondition
+    {
+        string Evaluate();
+    }
+}
