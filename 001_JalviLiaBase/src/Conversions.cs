@@ -13,7 +13,7 @@ namespace JalviLia.Base
         /// "myValue" becomes "my Value". With removeSpecialCharacters, characters that are not
         /// letters or digits are dropped.
         /// </summary>
-        public static string CamelCaseToDisplay(string camelCaseString, bool removeSpecialCharacters = false)
+        public static string CamelCaseToDisplay(this string camelCaseString, bool removeSpecialCharacters = false)
         {
             var newStringBuilder = new StringBuilder();
 
@@ -41,7 +41,7 @@ namespace JalviLia.Base
             return newStringBuilder.ToString();
         }
 
-        public static string RemoveAllWhitespaces(string aString)
+        public static string RemoveAllWhitespaces(this string aString)
         {
             return aString.Replace(" ", string.Empty);
         }

@@ -15,6 +15,7 @@ using JalviLia.Data.Query;
 using JalviLia.Business.Division;
 using JalviLia.Business.Security;
 using System.Threading.Tasks;
+using DataObject = JalviLia.Business.Base.DataObject;
 
 namespace JalviLia.JalviLia
 {

@@ -192,7 +192,7 @@ namespace JalviLia.JalviLia
         {
             // New reports get the next number for the current year. Forcing validation pushes the
             // filled-in text into the data object, which typing alone would do.
-            if (this.CurrentViewMode == ViewModes.Insert)
+            if (this.CurrentViewMode == ViewMode.New)
             {
                 this.txtReportNo.Text = IncidentReport.GetNextReportNumber(DateTime.Now.Year.ToString()).ToString();
                 this.txtReportYear.Text = DateTime.Now.ToString("yyyy");
@@ -355,7 +355,7 @@ namespace JalviLia.JalviLia
                     }
 
                     // Submit is offered only while the report is in the Window or Denied state.
-                    this.cmdSubmit.Visible = status == IncidentReport.Statuses.Window || status == IncidentReport.Statuses.Denied;
+                    this.cmdSubmit.Visible = status == IncidentReport.Statuses.WaitingForApproval || status == IncidentReport.Statuses.Denied;
                 }
             }
 

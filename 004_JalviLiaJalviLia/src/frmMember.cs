@@ -8,12 +8,11 @@ namespace JalviLia.JalviLia
 	using System.Windows.Forms;
 	using Business.Base;
 	using Business.Base.SearchQuery;
-	using Business.Data;
 	using Business.Member;
 	using Business.Security;
 	using Data;
-	using Business.Administration;
 	using Base.Forms;
+	using DataObject = global::JalviLia.Business.Base.DataObject;
 
 	public partial class frmMember : DataForm
 	{

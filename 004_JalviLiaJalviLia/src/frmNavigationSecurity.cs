@@ -11,6 +11,7 @@ namespace JalviLia.JalviLia
 	using Base.Forms;
 	using Business.Member;
 	using Business.Base.SearchQuery;
+	using DataObject = global::JalviLia.Business.Base.DataObject;
 
 	public partial class frmNavigationSecurity : BaseForm, IStaticForm
 	{
@@ -45,7 +46,7 @@ namespace JalviLia.JalviLia
 
 			Query query = new Query();
 			query.FieldName = "GroupID";
-			query.QueryType = Query.QueryTypes.Equals;
+			query.QueryType = Query.QueryTypes.Equal;
 			query.Value = this._groupID;
 
 			NavigationSecurity[] nwSecurities = DataObject.GetManyByQuery<NavigationSecurity>(query);
@@ -95,7 +96,7 @@ namespace JalviLia.JalviLia
 			{
 				Query query = new Query();
 				query.FieldName = "GroupID";
-				query.QueryType = Query.QueryTypes.Equals;
+				query.QueryType = Query.QueryTypes.Equal;
 				query.Value = this._groupID;
 				NavigationSecurity[] nwSecurities = DataObject.GetManyByQuery<NavigationSecurity>(query);
 				foreach (NavigationSecurity nwSecurity in nwSecurities)

@@ -10,6 +10,7 @@ using JalviLia.Business.Base;
 using JalviLia.Business.Base.SearchQuery;
 using JalviLia.Business.Security;
 using JalviLia.JalviLia.Base.Forms;
+using DataObject = JalviLia.Business.Base.DataObject;
 
 namespace JalviLia.JalviLia
 {
@@ -52,7 +53,7 @@ namespace JalviLia.JalviLia
             ObjectSecurity[] currentObjectSecurity = DataObject.GetManyByQuery<ObjectSecurity>(new Query
             {
                 FieldName = "GroupID",
-                QueryType = Query.QueryTypes.Equals,
+                QueryType = Query.QueryTypes.Equal,
                 Value = _groupID
             });
 
@@ -189,19 +190,19 @@ namespace JalviLia.JalviLia
                     new Query
                     {
                         FieldName = "Schema",
-                        QueryType = Query.QueryTypes.Equals,
+                        QueryType = Query.QueryTypes.Equal,
                         Value = schema
                     },
                     new Query
                     {
                         FieldName = "Object",
-                        QueryType = Query.QueryTypes.Equals,
+                        QueryType = Query.QueryTypes.Equal,
                         Value = @object
                     },
                     new Query
                     {
                         FieldName = "GroupID",
-                        QueryType = Query.QueryTypes.Equals,
+                        QueryType = Query.QueryTypes.Equal,
                         Value = _groupID
                     }
                 }

@@ -1,5 +1,4 @@
 using JalviLia.Base.Cache;
-using JalviLia.Base.Document;
 using JalviLia.Base.Images;
 using JalviLia.Business.Base;
 using JalviLia.Business.Base.SearchQuery;
@@ -10,9 +9,7 @@ using JalviLia.Business.Security.Cache;
 using JalviLia.JalviLia.CustomEventArgs;
 using JalviLia.JalviLia.Base;
 using JalviLia.JalviLia.Base.Forms;
-using JalviLia.JalviLia.Base.Runner;
 using JalviLia.JalviLia.Updater;
-using JalviLia.JalviLia.Report;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
@@ -21,6 +18,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
+using DataObject = JalviLia.Business.Base.DataObject;
 
 namespace JalviLia.JalviLia
 {
@@ -246,7 +244,7 @@ namespace JalviLia.JalviLia
                     new Query
                     {
                         FieldName = "IncidentReportApprovalTaskSecurityGroup.SecurityGroupID",
-                        QueryType = Query.QueryTypes.In,
+                        QueryType = Query.QueryTypes.List,
                         Value = Program.CurrentSecurityGroups.Cast<object>().ToList()
                     }
                 );
@@ -306,7 +304,7 @@ namespace JalviLia.JalviLia
                     new Query
                     {
                         FieldName = "UserID",
-                        QueryType = Query.QueryTypes.Equals,
+                        QueryType = Query.QueryTypes.Equal,
                         Value = Program.CurrentUserID
                     }
                 );

@@ -15,7 +15,7 @@ namespace JalviLia.Base.Attributes
         public enum RetrievalOptions
         {
             Always,
-            OnlyWhenCalled
+            RetrieveOnFirstGet
         }
 
         public RetrievalOptions RetrievalOption { get; set; }

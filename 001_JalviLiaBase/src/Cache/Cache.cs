@@ -7,11 +7,8 @@ using System.Threading.Tasks;
 using System.Timers;
 using JalviLia.Base.Attributes;
 using JalviLia.Data;
-using JalviLia.Data.Objects;
 using JalviLia.Data.Parts;
 using JalviLia.Data.Query;
-using JalviLia.Data.Query.Enums;
-using JalviLia.Data.Schema;
 
 namespace JalviLia.Base.Cache
 {

@@ -860,7 +860,7 @@ namespace JalviLia.Business.Base
         /// <summary>
         /// Returns an array of DataObjects.
         /// </summary>
-        public static T[] GetManyByQuery<T>(ISearchQuery query, List<SearchOrder> searchOrders = null, Transaction transaction = null,
+        public static T[] GetManyByQuery<T>(ISearchQuery query = null, List<SearchOrder> searchOrders = null, Transaction transaction = null,
             List<string> fieldsToRetrieve = null)
             where T : DataObject
         {

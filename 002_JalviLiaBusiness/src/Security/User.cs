@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using JalviLia.ATP.Base.Security;
 using JalviLia.Base;
 using JalviLia.Base.Attributes;
 using JalviLia.Business.ATP;
@@ -242,7 +241,7 @@ namespace JalviLia.Business.Security
         {
             if (isInsert)
             {
-                Password = Base.Authenticator.HashPassword(Password);
+                Password = global::JalviLia.Base.Authenticator.HashPassword(Password);
             }
             return true;
         }

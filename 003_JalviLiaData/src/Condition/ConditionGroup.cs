@@ -35,7 +35,8 @@ namespace JalviLia.Data.Condition
                     stmtString += " " + ConditionTypeToString(ConditionType) + " " + cond.Evaluate();
                 }
             }
-            return stmtString;
+            // Bracketed, so a group nested in another keeps its own And/Or.
+            return "(" + stmtString + ")";
         }
 
         public ConditionTypes ConditionType { get => _conditionType; set => _conditionType = value; }

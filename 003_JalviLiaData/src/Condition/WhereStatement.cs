@@ -95,7 +95,7 @@ namespace JalviLia.Data.Condition
 
             if (_right == null)
             {
-                return Left.ToString() + OperationToString(Operations.Null);
+                return Left.ToString() + OperationToString(_operation == Operations.NotNull ? Operations.NotNull : Operations.Null);
             }
             
             if (_right is string || _right is DateTime || (_right is Nullable<DateTime>))

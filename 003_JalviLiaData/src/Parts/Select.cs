@@ -9,7 +9,10 @@ namespace JalviLia.Data.Parts
         {
             Count,
             Max,
-            Null
+            Null,
+            Select,
+            Distinct,
+            Min
         }
 
         private Field _field;
@@ -31,7 +34,12 @@ namespace JalviLia.Data.Parts
 
         public override string ToString()
         {
-           if(_operation != Operations.Null)
+           if (_operation == Operations.Distinct)
+            {
+                return "DISTINCT " + Field.ToString();
+            }
+
+           if(_operation != Operations.Null && _operation != Operations.Select)
             {
                 return OperationToStringPrefix(Operation) + Field.ToString() + ")";
             }
@@ -50,6 +58,9 @@ namespace JalviLia.Data.Parts
                     break;
                 case (Operations.Max):
                     query = "MAX(";
+                    break;
+                case (Operations.Min):
+                    query = "MIN(";
                     break;
             }
 

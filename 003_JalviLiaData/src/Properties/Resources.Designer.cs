@@ -48,7 +48,7 @@ namespace JalviLia.Data.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Data source=db.example,1433;Initial Catalog=JalviLia;User ID=&lt;user&gt;;Password=&lt;password&gt;;MultipleActiveResultSets=True;Application Name=EntityFramework.
+        ///   Looks up a localized string similar to Data source=127.0.0.1,1433;Initial Catalog=JalviLia;User ID=jalvilia;Password=jalvilia;MultipleActiveResultSets=True;Application Name=EntityFramework.
         /// </summary>
         internal static string LocalConnectionString {
             get {

@@ -116,7 +116,9 @@ namespace JalviLia.Data.Query
             return new SqlCommand(query);
         }
 
-        public object Execute(Transaction transaction)
+        object IQuery.Execute(Transaction transaction) => Execute(transaction);
+
+        public List<Dictionary<string, object>> Execute(Transaction transaction = null)
         {
             DataEngine.ResultSet ResultExecuter = new DataEngine.ResultSet(this, transaction);
             ResultExecuter.Execute();

@@ -61,10 +61,10 @@ namespace JalviLia.JalviLia.Base
         DataGridViewColumn c = null;
         switch (col.Type)
         {
-        case LSIColumn.Types.String:
+        case LSIColumn.Types.Text:
           c = new DataGridViewTextBoxColumn();
           break;
-        case LSIColumn.Types.Boolean:
+        case LSIColumn.Types.Checkbox:
           c = new DataGridViewCheckBoxColumn();
           break;
         }
@@ -117,10 +117,10 @@ namespace JalviLia.JalviLia.Base
           // DBNames the first column's type wins.
           switch (listSetupInformation.Columns.Where(col => col.DBName == cell.DBName).First().Type)
           {
-          case LSIColumn.Types.String:
+          case LSIColumn.Types.Text:
             c = new DataGridViewTextBoxCell();
             break;
-          case LSIColumn.Types.Boolean:
+          case LSIColumn.Types.Checkbox:
             c = new DataGridViewCheckBoxCell();
             break;
           }

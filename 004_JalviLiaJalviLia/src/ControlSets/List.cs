@@ -15,7 +15,6 @@ using JalviLia.Business.Base.ListInfo;
 using JalviLia.Business.Base.SearchQuery;
 using JalviLia.Business.Customization;
 using JalviLia.Business.Customization.Cache;
-using JalviLia.Business.Customization.View;
 using JalviLia.Business.Security;
 using JalviLia.Business.Security.Cache;
 using JalviLia.Base.Cache;
@@ -353,7 +352,7 @@ namespace JalviLia.JalviLia.ControlSets
             ToolStripMenuItem mi = sender as ToolStripMenuItem;
             // The Delete item's Tag is the filter's menu item, whose Tag is the CachedFilter.
             FilterCache.CachedFilter cachedFilter = (mi.Tag as ToolStripMenuItem).Tag as FilterCache.CachedFilter;
-            Filter filter = DataObject.GetByPrimaryKey<Filter>(cachedFilter.FilterID.Value, null, null);
+            global::JalviLia.Business.Customization.Filter filter = DataObject.GetByPrimaryKey<global::JalviLia.Business.Customization.Filter>(cachedFilter.FilterID.Value, null, null);
             filter.Delete(null);
 
             this.ReloadList();
@@ -373,7 +372,7 @@ namespace JalviLia.JalviLia.ControlSets
 
             if (result == DialogResult.OK)
             {
-                Filter filter = DataObject.GetByPrimaryKey<Filter>(cachedFilter.FilterID.Value, null, null);
+                global::JalviLia.Business.Customization.Filter filter = DataObject.GetByPrimaryKey<global::JalviLia.Business.Customization.Filter>(cachedFilter.FilterID.Value, null, null);
 
                 filter.FilterName = filterDialog.FilterName;
                 filter.SearchFilter = filterDialog.Query;
@@ -408,7 +407,7 @@ namespace JalviLia.JalviLia.ControlSets
             // the else branch.
             if (cachedFilter != null)
             {
-                Filter filter = DataObject.GetByPrimaryKey<Filter>(cachedFilter.FilterID.Value, null, null);
+                global::JalviLia.Business.Customization.Filter filter = DataObject.GetByPrimaryKey<global::JalviLia.Business.Customization.Filter>(cachedFilter.FilterID.Value, null, null);
                 // The saved IsLastUsed flag is what makes ReloadList pick this filter.
                 filter.IsLastUsed = true;
                 Dictionary<string, string> errorMessages = new Dictionary<string, string>();
@@ -428,16 +427,16 @@ namespace JalviLia.JalviLia.ControlSets
             }
             else
             {
-                Filter lastUsedFilter = DataObject.GetByQuery<Filter>(new SearchGroup()
+                global::JalviLia.Business.Customization.Filter lastUsedFilter = DataObject.GetByQuery<global::JalviLia.Business.Customization.Filter>(new SearchGroup()
                     {
                         SearchGroupType = SearchGroup.SearchGroupTypes.And,
                         Queries = new List<ISearchQuery>()
                         {
-                            new Query() { FieldName = "Schema", QueryType = Query.QueryTypes.Equals, Value = this.Schema },
-                            new Query() { FieldName = "Object", QueryType = Query.QueryTypes.Equals, Value = this.Object },
-                            new Query() { FieldName = "ScreenName", QueryType = Query.QueryTypes.Equals, Value = this.ListName },
-                            new Query() { FieldName = "UserID", QueryType = Query.QueryTypes.Equals, Value = Program.CurrentUserID },
-                            new Query() { FieldName = "IsLastUsed", QueryType = Query.QueryTypes.Equals, Value = true },
+                            new Query() { FieldName = "Schema", QueryType = Query.QueryTypes.Equal, Value = this.Schema },
+                            new Query() { FieldName = "Object", QueryType = Query.QueryTypes.Equal, Value = this.Object },
+                            new Query() { FieldName = "ScreenName", QueryType = Query.QueryTypes.Equal, Value = this.ListName },
+                            new Query() { FieldName = "UserID", QueryType = Query.QueryTypes.Equal, Value = Program.CurrentUserID },
+                            new Query() { FieldName = "IsLastUsed", QueryType = Query.QueryTypes.Equal, Value = true },
                         },
                     }, null, null, null);
 
@@ -992,11 +991,11 @@ namespace JalviLia.JalviLia.ControlSets
                     SearchGroupType = SearchGroup.SearchGroupTypes.And,
                     Queries = new List<ISearchQuery>()
                     {
-                        new Query() { FieldName = "Schema", QueryType = Query.QueryTypes.Equals, Value = this.Schema },
-                        new Query() { FieldName = "Object", QueryType = Query.QueryTypes.Equals, Value = this.Object },
-                        new Query() { FieldName = "ScreenName", QueryType = Query.QueryTypes.Equals, Value = this.ListName },
-                        new Query() { FieldName = "IsLastViewed", QueryType = Query.QueryTypes.Equals, Value = true },
-                        new Query() { FieldName = "UserID", QueryType = Query.QueryTypes.Equals, Value = Program.CurrentUserID },
+                        new Query() { FieldName = "Schema", QueryType = Query.QueryTypes.Equal, Value = this.Schema },
+                        new Query() { FieldName = "Object", QueryType = Query.QueryTypes.Equal, Value = this.Object },
+                        new Query() { FieldName = "ScreenName", QueryType = Query.QueryTypes.Equal, Value = this.ListName },
+                        new Query() { FieldName = "IsLastViewed", QueryType = Query.QueryTypes.Equal, Value = true },
+                        new Query() { FieldName = "UserID", QueryType = Query.QueryTypes.Equal, Value = Program.CurrentUserID },
                     },
                 }, null, null, null);
 
@@ -1082,16 +1081,16 @@ namespace JalviLia.JalviLia.ControlSets
 
         private void mnuDefaultFilter_Click(object sender, EventArgs e)
         {
-            var filter = DataObject.GetByQuery<Filter>(new SearchGroup()
+            var filter = DataObject.GetByQuery<global::JalviLia.Business.Customization.Filter>(new SearchGroup()
                 {
                     SearchGroupType = SearchGroup.SearchGroupTypes.And,
                     Queries = new List<ISearchQuery>()
                     {
-                        new Query() { FieldName = "Schema", QueryType = Query.QueryTypes.Equals, Value = this.Schema },
-                        new Query() { FieldName = "Object", QueryType = Query.QueryTypes.Equals, Value = this.Object },
-                        new Query() { FieldName = "ScreenName", QueryType = Query.QueryTypes.Equals, Value = this.ListName },
-                        new Query() { FieldName = "IsLastUsed", QueryType = Query.QueryTypes.Equals, Value = true },
-                        new Query() { FieldName = "UserID", QueryType = Query.QueryTypes.Equals, Value = Program.CurrentUserID },
+                        new Query() { FieldName = "Schema", QueryType = Query.QueryTypes.Equal, Value = this.Schema },
+                        new Query() { FieldName = "Object", QueryType = Query.QueryTypes.Equal, Value = this.Object },
+                        new Query() { FieldName = "ScreenName", QueryType = Query.QueryTypes.Equal, Value = this.ListName },
+                        new Query() { FieldName = "IsLastUsed", QueryType = Query.QueryTypes.Equal, Value = true },
+                        new Query() { FieldName = "UserID", QueryType = Query.QueryTypes.Equal, Value = Program.CurrentUserID },
                     },
                 }, null, null, null);
 
@@ -1123,7 +1122,7 @@ namespace JalviLia.JalviLia.ControlSets
             filterDialog.ShowDialog();
             if (filterDialog.DialogResult == DialogResult.OK)
             {
-                Filter filter = new Filter();
+                global::JalviLia.Business.Customization.Filter filter = new global::JalviLia.Business.Customization.Filter();
                 filter.UserID = Program.CurrentUserID;
                 filter.Schema = this.Schema;
                 filter.Object = this.Object;
@@ -1249,14 +1248,14 @@ namespace JalviLia.JalviLia.ControlSets
                 Type dataObjectType = DataObject.GetDataObjectType(this.Schema, this.Object);
 
                 var response = menuHandler.Perform(dataObjectType, primaryKey);
-                // None closes the parent form and Refreshed reloads the list. Any other result
+                // Close closes the parent form and Refresh reloads the list. Any other result
                 // leaves the list as it is.
                 switch (response)
                 {
-                    case MenuHandler.PerformResult.None:
+                    case MenuHandler.PerformResult.Close:
                         this.ParentForm.Close();
                         break;
-                    case MenuHandler.PerformResult.Refreshed:
+                    case MenuHandler.PerformResult.Refresh:
                         this.ReloadList();
                         break;
                 }

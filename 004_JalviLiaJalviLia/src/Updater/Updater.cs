@@ -80,7 +80,7 @@ namespace JalviLia.JalviLia.Updater
                         }
                     }
                     //Get server versions of assemblies
-                    Query query = new Query() { FieldName = "Assembly", QueryType = Query.QueryTypes.In, Value = versions.Keys.Cast<object>().ToList() };
+                    Query query = new Query() { FieldName = "Assembly", QueryType = Query.QueryTypes.List, Value = versions.Keys.Cast<object>().ToList() };
                     VersionControl[] serverVersions = DataObject.GetManyByQuery<VersionControl>(query);
                     //Compare versions, build list of assemblies to update
                     List<UpdateEventArgs.UpdateEventArgsDetail> assembliesToUpdate = new List<UpdateEventArgs.UpdateEventArgsDetail>();

@@ -6,7 +6,7 @@ namespace JalviLia.Business.Base.CustomEventArgs
     /// <summary>
     /// Data screens use DataObjectType and Data, and Static screens presumably use ScreenName.
     /// </summary>
-    public class OpenScreenEventArgs : System.EventArgs
+    public class OpenScreenEventArgs : global::System.EventArgs
     {
         public enum ScreenTypes { Data = 0, Static }
 

@@ -55,7 +55,7 @@ namespace JalviLia.Business.Base.Validation
         private static List<IValidationSet> GetValidationSets(string Schema, string Object)
         {
             var validationSets = new List<IValidationSet>();
-            var types = System.Reflection.Assembly.GetExecutingAssembly().GetTypes().Where(type => typeof(IValidationSet).IsAssignableFrom(type));
+            var types = global::System.Reflection.Assembly.GetExecutingAssembly().GetTypes().Where(type => typeof(IValidationSet).IsAssignableFrom(type));
             foreach (Type item in types)
             {
                 if (item != typeof(IValidationSet))

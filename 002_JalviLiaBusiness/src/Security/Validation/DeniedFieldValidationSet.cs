@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using JalviLia.Business.Base.Validation;
-using JalviLia.Business.Base.Validation.EnhancedOperator;
 using JalviLia.Business.Base.Validation.ValidationRules;
 
 namespace JalviLia.Business.Security.Validation
@@ -33,7 +32,7 @@ namespace JalviLia.Business.Security.Validation
             // PreValidate, so never change or reuse one.
             yield return new ValidationRule()
             {
-                ID = new System.Guid(
+                ID = new global::System.Guid(
                     "FCC8D1CD-E84A-4814-B2C8-A0507B3FF2AF"),
                 Field = "Schema",
                 ErrorMessage = ValidationRule.CreateErrorMessage("Schema", ValidationRule.ErrorMessageTypes.Required),
@@ -41,7 +40,7 @@ namespace JalviLia.Business.Security.Validation
             };
             yield return new ValidationRule()
             {
-                ID = new System.Guid(
+                ID = new global::System.Guid(
                     "5B1EB0D5-DCFB-4FDC-A13C-23F30601B919"),
                 Field = "Object",
                 ErrorMessage = ValidationRule.CreateErrorMessage("Object", ValidationRule.ErrorMessageTypes.Required),
@@ -51,7 +50,7 @@ namespace JalviLia.Business.Security.Validation
             // and GroupID says which group it is denied to.
             yield return new ValidationRule()
             {
-                ID = new System.Guid(
+                ID = new global::System.Guid(
                     "DB6641D4-01B4-4AA1-982B-DED5F63E9049"),
                 Field = "Field",
                 ErrorMessage = ValidationRule.CreateErrorMessage("Field", ValidationRule.ErrorMessageTypes.Required),
@@ -59,7 +58,7 @@ namespace JalviLia.Business.Security.Validation
             };
             yield return new ValidationRule()
             {
-                ID = new System.Guid(
+                ID = new global::System.Guid(
                     "B1FEFB3E-BCC5-46BC-8FDF-43DC353D2399"),
                 Field = "GroupID",
                 ErrorMessage = ValidationRule.CreateErrorMessage("GroupID", ValidationRule.ErrorMessageTypes.Required),

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using JalviLia.Business.Base.Validation;
-using JalviLia.Business.Base.Validation.EnhancedOperator;
 using JalviLia.Business.Base.Validation.ValidationRules;
 
 namespace JalviLia.Business.Security.Validation
@@ -30,7 +29,7 @@ namespace JalviLia.Business.Security.Validation
         {
             yield return new ValidationRule()
             {
-                ID = new System.Guid(
+                ID = new global::System.Guid(
                     "1F4FEEF3-6D47-49B1-AF30-D705729FB9BD"),
                 Field = "Name",
                 ErrorMessage = ValidationRule.CreateErrorMessage("Name", ValidationRule.ErrorMessageTypes.Required),
@@ -40,7 +39,7 @@ namespace JalviLia.Business.Security.Validation
             // will state the wrong limit.
             yield return new ValidationRule()
             {
-                ID = new System.Guid(
+                ID = new global::System.Guid(
                     "09773A7A-DC1B-4BE0-9A3C-2FCCBABB944D"),
                 Field = "Name",
                 ErrorMessage = ValidationRule.CreateErrorMessage("Name", ValidationRule.ErrorMessageTypes.LessOrEqual, new string[] {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using JalviLia.Business.Base.Validation;
-using JalviLia.Business.Base.Validation.EnhancedOperator;
 using JalviLia.Business.Base.Validation.ValidationRules;
 
 namespace JalviLia.Business.Security.Validation
@@ -30,7 +29,7 @@ namespace JalviLia.Business.Security.Validation
         {
             yield return new ValidationRule()
             {
-                ID = new System.Guid(
+                ID = new global::System.Guid(
                     "B4917B57-4D69-4046-888F-BF0DB90355E1"),
                 Field = "Username",
                 ErrorMessage = ValidationRule.CreateErrorMessage("Username", ValidationRule.ErrorMessageTypes.Required),
@@ -39,7 +38,7 @@ namespace JalviLia.Business.Security.Validation
             // Keep the 30 in the message and in MaxLengthRule the same.
             yield return new ValidationRule()
             {
-                ID = new System.Guid(
+                ID = new global::System.Guid(
                     "E12A75B8-FD83-4E44-8911-20DDE7C32663"),
                 Field = "Username",
                 ErrorMessage = ValidationRule.CreateErrorMessage("Username", ValidationRule.ErrorMessageTypes.LessOrEqual, new string[] {

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using JalviLia.Business.Base;
 using JalviLia.JalviLia.Base.Forms.CustomEventArgs;
+using DataObject = JalviLia.Business.Base.DataObject;
 
 namespace JalviLia.JalviLia.Base.Forms
 {
@@ -145,7 +146,7 @@ namespace JalviLia.JalviLia.Base.Forms
                     break;
             }
             DialogResult result = MessageBox.Show(e.Message, e.Title, buttonType, displayIcon);
-            Business.Base.CustomEventArgs.MessageBoxEventArgs.MessageBoxResults wdResult = Business.Base.CustomEventArgs.MessageBoxEventArgs.MessageBoxResults.None;
+            Business.Base.CustomEventArgs.MessageBoxEventArgs.MessageBoxResults wdResult = Business.Base.CustomEventArgs.MessageBoxEventArgs.MessageBoxResults.NoResponse;
             switch (result)
             {
                 case DialogResult.Yes:

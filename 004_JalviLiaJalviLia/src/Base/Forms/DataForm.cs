@@ -9,7 +9,7 @@ using JalviLia.Business.Base;
 using JalviLia.Business.Security.Cache;
 using JalviLia.Data;
 using System.ComponentModel;
-using JalviLia.Schemas.Preferences.Enumerations;
+using DataObject = JalviLia.Business.Base.DataObject;
 using System.Reflection;
 
 namespace JalviLia.JalviLia.Base.Forms
@@ -77,7 +77,7 @@ namespace JalviLia.JalviLia.Base.Forms
             {
                 // Access type 1 is read-only: every data-field control is disabled. Type 2 leaves
                 // controls enabled. Any other value, or no security record, denies.
-                if (objectSecurity.AccessType == 1)
+                if ((int)objectSecurity.AccessType == 1)
                 {
                     foreach (var dataField in GetDataFieldControls(Controls))
                     {
@@ -85,7 +85,7 @@ namespace JalviLia.JalviLia.Base.Forms
                     }
                     isDenied = false;
                 }
-                if (objectSecurity.AccessType == 2)
+                if ((int)objectSecurity.AccessType == 2)
                 {
                     isDenied = false;
                 }

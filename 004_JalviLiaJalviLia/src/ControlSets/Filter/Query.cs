@@ -315,13 +315,13 @@ namespace JalviLia.JalviLia.ControlSets.Filter
                 this.FieldSelected(null, new Tuple<string, Type>(prop.Name, prop.PropertyType));
             }
             
-            // Custom and Raw have no value boxes, so nothing is restored for them.
+            // Null and NotNull have no value boxes, so nothing is restored for them.
             switch (this.SearchQuery.QueryType)
             {
-                case QueryTypes.None:
+                case QueryTypes.Equal:
                 case QueryTypes.List:
-                case QueryTypes.HasValue:
-                case QueryTypes.NotHasValue:
+                case QueryTypes.Greater:
+                case QueryTypes.NotEqual:
                     this.SetValue(this.SearchQuery.Value, null);
                     break;
                 case QueryTypes.Between:
@@ -479,17 +479,17 @@ namespace JalviLia.JalviLia.ControlSets.Filter
 
             switch (filtertypeitem.QueryType)
             {
-                case QueryTypes.None:
-                case QueryTypes.HasValue:
-                case QueryTypes.NotHasValue:
+                case QueryTypes.Equal:
+                case QueryTypes.Greater:
+                case QueryTypes.NotEqual:
                     this.ShowValueBoxes(false);
                     break;
                 case QueryTypes.Between:
                     this.ShowValueBoxes(true);
                     break;
-                // Custom and Raw show no input boxes.
-                case QueryTypes.Custom:
-                case QueryTypes.Raw:
+                // Null and NotNull show no input boxes.
+                case QueryTypes.Null:
+                case QueryTypes.NotNull:
                     break;
                 case QueryTypes.List:
                     this.lblList.Visible = true;

@@ -1,0 +1,31 @@
+namespace JalviLia.JalviLia.Properties {
+    /// <summary>
+    ///   A strongly-typed resource class for the program's own images. The loading image is a blank
+    ///   placeholder (Resources/blank.png) until the real art is added.
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class Resources {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        internal Resources() {
+        }
+        
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    resourceMan = new global::System.Resources.ResourceManager("JalviLia.JalviLia.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+        
+        internal static global::System.Drawing.Bitmap loading {
+            get {
+                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("loading")));
+            }
+        }
+    }
+}
