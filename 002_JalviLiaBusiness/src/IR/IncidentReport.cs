@@ -82,6 +82,8 @@ namespace JalviLia.Business.IR
 		private float? _reportLocationLongitude;
 		private string _length;
 		private string _involved;
+		private string _persons;
+		private string _occurrences;
 		private bool? _hasDashcam;
 		private string _civilians;
 		private string _notice;
@@ -299,6 +301,40 @@ namespace JalviLia.Business.IR
 			{
 				CheckSet("Involved");
 				_involved = value;
+			}
+		}
+
+		/// <summary>
+		/// "People Involved"; at most 5 characters (IncidentReportValidationSet).
+		/// </summary>
+		public string Persons
+		{
+			get
+			{
+				CheckGet("Persons");
+				return _persons;
+			}
+			set
+			{
+				CheckSet("Persons");
+				_persons = value;
+			}
+		}
+
+		/// <summary>
+		/// "Number of occurrences", kept as text; at most 4 characters (IncidentReportValidationSet).
+		/// </summary>
+		public string Occurrences
+		{
+			get
+			{
+				CheckGet("Occurrences");
+				return _occurrences;
+			}
+			set
+			{
+				CheckSet("Occurrences");
+				_occurrences = value;
 			}
 		}
 
