@@ -142,3 +142,39 @@ INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Sch
 INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (16, 1, 'IR', 'IncidentReportApprovalTask', 'List', 'Approve', 1);
 INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (17, 1, 'IR', 'IncidentReportApprovalTask', 'List', 'Deny', 1);
 INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (18, 1, 'IR', 'IncidentReportApprovalTaskSecurityGroup', 'List', 'Delete', 1);
+
+
+-- ===== Issue 6, list screens: list menus of its list sets (ListMenuSecurityID from 100) =====
+
+
+
+-- ===== Issue 7, users and groups: list menus of its list sets (ListMenuSecurityID from 200) =====
+
+
+
+-- ===== Issue 8, members, vehicles and areas: list menus of its list sets (ListMenuSecurityID from 300) =====
+
+
+
+-- ===== Issue 9, incident reports: list menus of its list sets (ListMenuSecurityID from 400) =====
+
+
+
+-- ===== Issue 10, operations: list menus of its list sets (ListMenuSecurityID from 500) =====
+
+
+
+-- ===== Issue 11, reports: list menus of its list sets (ListMenuSecurityID from 600) =====
+
+
+
+-- ===== Issue 12, support tickets and attachments: list menus of its list sets (ListMenuSecurityID from 700) =====
+
+
+
+-- ===== Issue 13, export and import: list menus of its list sets (ListMenuSecurityID from 800) =====
+
+
+
+-- ===== Issue 14, updates: list menus of its list sets (ListMenuSecurityID from 900) =====
+

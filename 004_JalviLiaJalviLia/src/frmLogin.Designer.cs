@@ -65,7 +65,7 @@ namespace JalviLia.JalviLia
             // frmLogin
             // 
             this.AcceptButton = this.cmdLogin;
-            this.ClientSize = new System.Drawing.Size(284, 101);
+            this.ClientSize = new System.Drawing.Size(284, 110);
             this.ControlBox = false;
             this.Controls.Add(this.lblUsername);
             this.Controls.Add(this.txtUsername);

@@ -32,7 +32,7 @@ namespace JalviLia.JalviLia
             }
             catch (UnauthorizedAccessException)
             {
-                MessageBox.Show("The user name or password is not correct.", "Login", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show("The user name or password is not correct.", "Login Failed", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 txtPassword.Clear();
                 txtPassword.Focus();
                 return;

@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using JalviLia.Business.Base;
+using JalviLia.Business.Base.SearchQuery;
+using JalviLia.Business.IR;
+using JalviLia.Business.Member;
+using JalviLia.Business.Security;
+using JalviLia.Business.System;
+using Xunit;
+
+namespace JalviLia.Tests
+{
+    /// <summary>
+    /// The Business entities' jobs through the real classes against the running database.
+    /// </summary>
+    public class BusinessTests
+    {
+        internal static string Unique(string prefix) => prefix + DataLayerTests.NewID();
+
+        internal static User NewUser(string name, string password = "pw")
+        {
+            var user = new User { Username = name, Password = password };
+            Assert.True(user.PerformSave(new Dictionary<string, string>()));
+            return user;
+        }
+
+        [Fact]
+        public void AnEntitySavesReloadsQueriesUpdatesAndDeletes()
+        {
+            var user = NewUser(Unique("u"));
+            string lastName = Unique("Last");
+            var first = new Member { FirstName = "Ann", LastName = lastName, UserID = user.UserID };
+            var second = new Member { FirstName = "Bob", LastName = lastName };
+            Assert.True(first.PerformSave(new Dictionary<string, string>()));
+            Assert.True(second.PerformSave(new Dictionary<string, string>()));
+
+            Assert.Equal("Ann", DataObject.GetByPrimaryKey<Member>(first.MemberID.Value).FirstName);
+
+            // A dotted path joins the related table.
+            var byUser = DataObject.GetManyByQuery<Member>(new Query { FieldName = "User.Username", QueryType = Query.QueryTypes.Equal, Value = user.Username });
+            Assert.Equal(new[] { first.MemberID }, byUser.Select(m => m.MemberID));
+
+            var group = new SearchGroup
+            {
+                SearchGroupType = SearchGroup.SearchGroupTypes.And,
+                Queries = new List<ISearchQuery>
+                {
+                    new Query { FieldName = "LastName", QueryType = Query.QueryTypes.Equal, Value = lastName },
+                    new SearchGroup
+                    {
+                        SearchGroupType = SearchGroup.SearchGroupTypes.Or,
+                        Queries = new List<ISearchQuery>
+                        {
+                            new Query { FieldName = "FirstName", QueryType = Query.QueryTypes.Equal, Value = "Ann" },
+                            new Query { FieldName = "FirstName", QueryType = Query.QueryTypes.Equal, Value = "Bob" },
+                        }
+                    }
+                }
+            };
+            var sorted = DataObject.GetManyByQuery<Member>(group, new List<SearchOrder> { new SearchOrder { FieldName = "FirstName", SortDirection = SearchOrder.SortDirections.Descending } });
+            Assert.Equal(new[] { "Bob", "Ann" }, sorted.Select(m => m.FirstName));
+
+            second.FirstName = "Bea";
+            Assert.True(second.PerformSave(new Dictionary<string, string>()));
+            Assert.Equal("Bea", DataObject.GetByPrimaryKey<Member>(second.MemberID.Value).FirstName);
+
+            Assert.True(second.Delete());
+            Assert.Null(DataObject.GetByPrimaryKey<Member>(second.MemberID.Value));
+            Assert.Equal("Ann Last", new Member { FirstName = "Ann", LastName = "Last" }.Name);
+        }
+
+        [Fact]
+        public void ValidationRulesRefuseBadValues()
+        {
+            var errors = new Dictionary<string, string>();
+            Assert.False(new User { Username = "", Password = "pw" }.PerformSave(errors));
+            Assert.True(errors.ContainsKey("Username"));
+
+            errors.Clear();
+            Assert.False(new User { Username = new string('x', 31), Password = "pw" }.PerformSave(errors));
+            Assert.Contains("30", errors["Username"]);
+
+            var user = NewUser(Unique("dup"));
+            errors.Clear();
+            Assert.False(new User { Username = user.Username, Password = "pw" }.PerformSave(errors));
+            Assert.True(errors.ContainsKey("Username"));
+
+            // An update that keeps the name does not collide with itself.
+            var reloaded = DataObject.GetByPrimaryKey<User>(user.UserID.Value);
+            reloaded.ForceChangePassword = true;
+            Assert.True(reloaded.PerformSave(new Dictionary<string, string>()));
+
+            Assert.Throws<global::JalviLia.Base.Exceptions.ValidationFailedException>(() => reloaded.SetValue("Username", new string('y', 31)));
+            Assert.Throws<global::JalviLia.Base.Exceptions.ConversionException>(() => reloaded.SetValue("ForceChangePassword", "maybe"));
+        }
+
+        [Fact]
+        public void LazyFieldsAndRelationshipListsLoadOnFirstGet()
+        {
+            var user = NewUser(Unique("lazy"));
+            var attachment = new Attachment { FileName = "a.txt", UserCreatedByID = user.UserID, Data = new byte[] { 9, 8, 7 } };
+            Assert.True(attachment.PerformSave(new Dictionary<string, string>()));
+            Assert.Equal(new byte[] { 9, 8, 7 }, DataObject.GetByPrimaryKey<Attachment>(attachment.AttachmentID.Value).Data);
+
+            var group = new Group { Name = Unique("g") };
+            Assert.True(group.PerformSave(new Dictionary<string, string>()));
+            Assert.True(new GroupUser { GroupID = group.GroupID, UserID = user.UserID.Value }.PerformSave(new Dictionary<string, string>()));
+
+            var reloaded = DataObject.GetByPrimaryKey<Group>(group.GroupID.Value);
+            Assert.Equal(user.Username, reloaded.GroupUsers.Single().User.Username);
+            Assert.Equal(new[] { group.GroupID.Value }, User.GetSecurityGroupsByUserID(user.UserID));
+        }
+
+        [Fact]
+        public void BindingFillsATemplateAcrossNavigations()
+        {
+            var user = NewUser(Unique("bind"));
+            var member = new Member { FirstName = "Cy", LastName = "Dee", UserID = user.UserID };
+            Assert.True(member.PerformSave(new Dictionary<string, string>()));
+            var report = new IncidentReport { Status = IncidentReport.Statuses.WaitingForApproval };
+
+            Assert.Equal($"Cy of {user.Username}", Binding.GetString("{FirstName} of {User.Username}", DataObject.GetByPrimaryKey<Member>(member.MemberID.Value)));
+            Assert.Equal("Waiting For Approval|WaitingForApproval|1", Binding.GetString("{Status:2}|{Status}|{Status:0}", report));
+            Assert.Equal("1", Binding.GetString("{Status:2}", report, Binding.EnumOptions.ShowIndex));
+            Assert.Equal(typeof(User), Binding.GetFinalDataObjectType("User.Username", typeof(Member)));
+        }
+    }
+}

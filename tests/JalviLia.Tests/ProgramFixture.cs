@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using JalviLia.Business.Security;
+using JalviLia.JalviLia;
+using JalviLia.JalviLia.Base.Forms;
+using Xunit;
+
+namespace JalviLia.Tests
+{
+    /// <summary>
+    /// Runs the program as its users start it (Program.Main, on an STA thread under Xvfb) once for
+    /// all UI tests, and lets the tests act on its forms on that thread.
+    /// </summary>
+    public sealed class ProgramFixture : IDisposable
+    {
+        public const string DemoUser = "DemoUser1";
+        public const string DemoPassword = "Demo-2026!";
+
+        public const string ViewerPassword = "Viewer-1!";
+
+        /// <summary>
+        /// Toolbar items the viewers' group may see. Rights are read into the caches when the
+        /// program starts, so the group is made before it starts.
+        /// </summary>
+        public static readonly string[] ViewerItems = { "mnuIR", "mnuIRNew", "mnuIRList", "mnuLogout" };
+
+        private readonly Thread _uiThread;
+
+        public ProgramFixture()
+        {
+            ViewerName = BusinessTests.Unique("viewer");
+            var viewer = BusinessTests.NewUser(ViewerName, ViewerPassword);
+            var group = new Group { Name = BusinessTests.Unique("Viewers") };
+            Assert.True(group.PerformSave(new Dictionary<string, string>()));
+            Assert.True(new GroupUser { GroupID = group.GroupID, UserID = viewer.UserID.Value }.PerformSave(new Dictionary<string, string>()));
+            foreach (var item in ViewerItems)
+            {
+                Assert.True(new NavigationSecurity { GroupID = group.GroupID, ControlName = item }.PerformSave(new Dictionary<string, string>()));
+            }
+
+            _uiThread = new Thread(Program.Main) { IsBackground = true };
+            _uiThread.SetApartmentState(ApartmentState.STA);
+            _uiThread.Start();
+
+            WaitFor(() => BaseForm.MDIParentForm != null && BaseForm.MDIParentForm.IsHandleCreated && OpenForm<frmLogin>() != null, "the dashboard and its login");
+        }
+
+        /// <summary>A user whose only group may see ViewerItems and is no coordinator group.</summary>
+        public string ViewerName { get; }
+
+        public frmParent Parent => (frmParent)BaseForm.MDIParentForm;
+
+        /// <summary>Runs on the UI thread and waits for it.</summary>
+        public T Run<T>(Func<T> action) => (T)Parent.Invoke(action);
+
+        public void Run(Action action) => Parent.Invoke(action);
+
+        /// <summary>Runs on the UI thread without waiting, for actions that open a modal dialog.</summary>
+        public void Post(Action action) => Parent.BeginInvoke(action);
+
+        public T OpenForm<T>(Func<T, bool> where = null) where T : Form
+        {
+            return (T)BaseForm.MDIParentForm.Invoke(new Func<T>(() =>
+                Application.OpenForms.OfType<T>().Where(f => !f.IsDisposed && f.Visible).FirstOrDefault(f => where == null || where(f))));
+        }
+
+        /// <summary>The open form (a message box or dialog) with this title.</summary>
+        public Form Dialog(string title) => OpenForm<Form>(f => f.Text == title);
+
+        /// <summary>Clicks the button with this text on an open dialog.</summary>
+        public void ClickOn(Form dialog, string buttonText)
+        {
+            Post(() => Find<Button>(dialog, b => b.Text.Replace("&", "") == buttonText).PerformClick());
+        }
+
+        public void WaitFor(Func<bool> condition, string what, int seconds = 30)
+        {
+            var end = DateTime.Now.AddSeconds(seconds);
+            while (DateTime.Now < end)
+            {
+                if (BaseForm.MDIParentForm != null && BaseForm.MDIParentForm.IsHandleCreated && Run(condition))
+                {
+                    return;
+                }
+                Thread.Sleep(100);
+            }
+            throw new TimeoutException("Waited in vain for " + what);
+        }
+
+        public static T Find<T>(Control root, Func<T, bool> where) where T : Control
+        {
+            foreach (Control child in root.Controls)
+            {
+                if (child is T match && where(match))
+                {
+                    return match;
+                }
+                var found = Find(child, where);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        public static T Find<T>(Control root, string name) where T : Control => Find<T>(root, c => c.Name == name);
+
+        /// <summary>A toolbar or menu item of the dashboard, at any depth.</summary>
+        public ToolStripItem MenuItem(string name) => Run(() => Find<ToolStrip>(Parent, "toolMain").Items.Find(name, true).Concat(Find<MenuStrip>(Parent, "mnuMain").Items.Find(name, true)).First());
+
+        /// <summary>Logs in through frmLogin and waits until the dashboard has set up its menus.</summary>
+        public void LogIn(string user = DemoUser, string password = DemoPassword)
+        {
+            var login = OpenForm<frmLogin>();
+            Run(() =>
+            {
+                login.txtUsername.Text = user;
+                login.txtPassword.Text = password;
+                login.cmdLogin.PerformClick();
+            });
+            WaitFor(() => Find<Panel>(Parent, "pnlLoading").Visible == false && Program.CurrentUserID != null, "the menus after login");
+        }
+
+        public void LogOut()
+        {
+            Post(() => MenuItem("mnuLogout").PerformClick());
+            WaitFor(() => OpenForm<frmLogin>() != null, "the login after logout");
+        }
+
+        public void Dispose()
+        {
+            if (BaseForm.MDIParentForm != null)
+            {
+                Post(Application.Exit);
+            }
+        }
+    }
+
+    [CollectionDefinition("Program")]
+    public class ProgramCollection : ICollectionFixture<ProgramFixture>
+    {
+    }
+}
