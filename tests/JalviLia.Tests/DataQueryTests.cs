@@ -23,7 +23,6 @@ namespace JalviLia.Tests
                 {
                     new Select("User", F("UserID"), Select.Operations.Select),
                     new Select("User", F("Username")),
-                    new Select("User", F("MemberID"), Select.Operations.Distinct),
                     new Select("User", F("UserID"), Select.Operations.Max),
                     new Select("User", F("UserID"), Select.Operations.Min),
                     new Select("User", new Field("*"), Select.Operations.Count),
@@ -35,9 +34,17 @@ namespace JalviLia.Tests
             query.AddJoin(new Join(new Table("Member", "Member"), F("MemberID"), new Field("Member", "MemberID")));
             query.AddJoin(new Join(new Table("Member", "Member"), F("MemberID"), new Field("Member", "MemberID")));
 
-            Assert.Equal("SELECT [User].[UserID], [User].[Username], DISTINCT [User].[MemberID], MAX([User].[UserID]), MIN([User].[UserID]), COUNT(*)"
+            Assert.Equal("SELECT [User].[UserID], [User].[Username], MAX([User].[UserID]), MIN([User].[UserID]), COUNT(*)"
                 + " FROM [Security].[User] LEFT JOIN [Member].[Member] ON [User].[MemberID] = [Member].[MemberID]"
                 + " WHERE [User].[Username]='O''Neil' ORDER BY [User].[Username] DESC", query.GetCommand().CommandText);
+        }
+
+        [Fact]
+        public void DistinctSelectsEachValueOnce()
+        {
+            var query = new SelectQuery(new List<Select> { new Select("GroupUser", new Field("GroupUser", "GroupID"), Select.Operations.Distinct) }, new Table("Security", "GroupUser"));
+
+            Assert.Equal("SELECT DISTINCT [GroupUser].[GroupID] FROM [Security].[GroupUser]", query.GetCommand().CommandText);
         }
 
         [Fact]

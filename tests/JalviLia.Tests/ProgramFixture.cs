@@ -5,6 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using JalviLia.Business.Security;
 using JalviLia.JalviLia;
+using JalviLia.JalviLia.Base;
 using JalviLia.JalviLia.Base.Forms;
 using Xunit;
 
@@ -87,7 +88,8 @@ namespace JalviLia.Tests
                 }
                 Thread.Sleep(100);
             }
-            throw new TimeoutException("Waited in vain for " + what);
+            throw new TimeoutException("Waited in vain for " + what + "; open: " +
+                Run(() => string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => $"{f.GetType().Name} '{f.Text}' {(f.Visible ? "shown" : "hidden")}"))));
         }
 
         public static T Find<T>(Control root, Func<T, bool> where) where T : Control
@@ -110,7 +112,7 @@ namespace JalviLia.Tests
         public static T Find<T>(Control root, string name) where T : Control => Find<T>(root, c => c.Name == name);
 
         /// <summary>A toolbar or menu item of the dashboard, at any depth.</summary>
-        public ToolStripItem MenuItem(string name) => Run(() => Find<ToolStrip>(Parent, "toolMain").Items.Find(name, true).Concat(Find<MenuStrip>(Parent, "mnuMain").Items.Find(name, true)).First());
+        public ToolStripItem MenuItem(string name) => Run(() => Find<ToolStrip>(Parent, "toolMain").Items.FindToolStripItem(name) ?? Find<MenuStrip>(Parent, "mnuMain").Items.FindToolStripItem(name));
 
         /// <summary>Logs in through frmLogin and waits until the dashboard has set up its menus.</summary>
         public void LogIn(string user = DemoUser, string password = DemoPassword)
@@ -125,9 +127,35 @@ namespace JalviLia.Tests
             WaitFor(() => Find<Panel>(Parent, "pnlLoading").Visible == false && Program.CurrentUserID != null, "the menus after login");
         }
 
+        public void EnsureLoggedOut()
+        {
+            if (Program.CurrentUserID != null)
+            {
+                LogOut();
+            }
+        }
+
+        /// <summary>
+        /// Clicks a dashboard menu item as a user does: its drop-downs are opened first.
+        /// </summary>
+        public void ClickMenu(string name)
+        {
+            Post(() =>
+            {
+                var item = MenuItem(name);
+                var owners = new List<ToolStripDropDownItem>();
+                for (var owner = item.OwnerItem as ToolStripDropDownItem; owner != null; owner = owner.OwnerItem as ToolStripDropDownItem)
+                {
+                    owners.Insert(0, owner);
+                }
+                owners.ForEach(owner => owner.ShowDropDown());
+                item.PerformClick();
+            });
+        }
+
         public void LogOut()
         {
-            Post(() => MenuItem("mnuLogout").PerformClick());
+            ClickMenu("mnuLogout");
             WaitFor(() => OpenForm<frmLogin>() != null, "the login after logout");
         }
 

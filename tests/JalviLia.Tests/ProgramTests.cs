@@ -16,6 +16,7 @@ namespace JalviLia.Tests
         public ProgramTests(ProgramFixture program)
         {
             _program = program;
+            _program.EnsureLoggedOut();
         }
 
         private string[] AvailableItems()
@@ -63,7 +64,10 @@ namespace JalviLia.Tests
         {
             _program.LogIn(_program.ViewerName, ProgramFixture.ViewerPassword);
 
-            Assert.Equal(ProgramFixture.ViewerItems.Concat(new[] { "mnuUserOptions" }).OrderBy(n => n), AvailableItems());
+            // The user options menu and its items stay visible whatever the rights.
+            var userOptions = _program.Run(() => All(((ToolStripDropDownItem)_program.MenuItem("mnuUserOptions")).DropDownItems)
+                .Where(i => !(i is ToolStripSeparator)).Select(i => i.Name).ToList());
+            Assert.Equal(ProgramFixture.ViewerItems.Concat(userOptions).Concat(new[] { "mnuUserOptions" }).Distinct().OrderBy(n => n), AvailableItems());
             Assert.False(_program.Run(() => _program.MenuItem("mnuFile").Available));
             Assert.Equal(_program.ViewerName, _program.Run(() => _program.MenuItem("mnuUserOptions").Text));
 
@@ -73,7 +77,7 @@ namespace JalviLia.Tests
 
             // Another user logs in after the logout: the coordinator sees the File menu.
             _program.LogIn();
-            Assert.True(_program.Run(() => ProgramFixture.Find<MenuStrip>(_program.Parent, "mnuMain").Items["mnuFile"].Available));
+            Assert.True(_program.Run(() => _program.MenuItem("mnuFile").Available));
             Assert.Equal("Demo User", _program.Run(() => _program.MenuItem("mnuUserOptions").Text));
             _program.LogOut();
         }

@@ -384,8 +384,9 @@ namespace JalviLia.JalviLia.Base.Forms
 
         public void ForceControlValidation(Control control)
         {
-            // Raises Validating on demand through a non-public Control member located by name.
-            typeof(Control).GetMethod("NotifyValidating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, null);
+            // Raises Validating on demand through the protected OnValidating, which both the .NET
+            // Framework and Mono have (Mono has no NotifyValidating).
+            typeof(Control).GetMethod("OnValidating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new CancelEventArgs() });
         }
 
         private void SetError(Control control, string message)
