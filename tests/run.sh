@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Builds the program and runs every test against a fresh database in the stand-in SQL Server
-# (stubs/SqlServer), on port 1433 as the Data layer's connection string expects.
+# (stubs/SqlServer), on port 1433 as the Data layer's connection string expects. Arguments go to
+# dotnet test (e.g. --filter Name~ProgramTests).
 set -euo pipefail
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
@@ -19,7 +20,7 @@ for _ in $(seq 1 120); do
 done
 
 set +e
-xvfb-run -a dotnet test JalviLia.sln --no-build 2>&1 | tee "$data/test.log"
+xvfb-run -a dotnet test JalviLia.sln --no-build "$@" 2>&1 | tee "$data/test.log"
 status=${PIPESTATUS[0]}
 set -e
 summary=$(grep -E "Failed: +[0-9]+, Passed: +[0-9]+" "$data/test.log" | tail -1)
