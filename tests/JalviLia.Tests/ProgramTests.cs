@@ -53,10 +53,9 @@ namespace JalviLia.Tests
             _program.WaitFor(() => _program.Dialog("Login Failed") != null, "the refusal");
             _program.ClickOn(_program.Dialog("Login Failed"), "OK");
 
-            _program.WaitFor(() => _program.Dialog("Login Failed") == null, "the refusal to close");
+            _program.WaitFor(() => _program.Dialog("Login Failed") == null && login.txtPassword.Text == "", "the refusal to close and the password to clear");
             Assert.NotNull(_program.OpenForm<frmLogin>());
             Assert.Null(Program.CurrentUserID);
-            Assert.Equal("", _program.Run(() => login.txtPassword.Text));
         }
 
         [Fact]
