@@ -241,53 +241,51 @@ namespace JalviLia.JalviLia
 			Dictionary<string, int> recordCounts = new Dictionary<string, int>();
 			List<Dictionary<string, object>> results = new SelectQuery
 			{
-				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("Member", new global::JalviLia.Data.Parts.Field("Member", "MemberID")) },
+				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("Member", new global::JalviLia.Data.Parts.Field("Member", "MemberID"), global::JalviLia.Data.Parts.Select.Operations.Count) },
 				Table = new global::JalviLia.Data.Parts.Table("Member", "Member")
 			}.Execute() as List<Dictionary<string, object>>;
-			// The first value of the first row is taken as the total. The unboxing cast needs an
-			// int in the box, so any other numeric type throws InvalidCastException, and an empty
-			// result throws on the index. This key must match the one PerformExport reads, or that
-			// lookup throws KeyNotFoundException.
+			// COUNT gives one row whose first value is the total, boxed as an int. This key must
+			// match the one PerformExport reads, or that lookup throws KeyNotFoundException.
 			recordCounts.Add("Member", (int)results[0].First().Value);
 
 			results = new SelectQuery
 			{
-				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("IncidentReport", new global::JalviLia.Data.Parts.Field("IncidentReport", "IncidentReportID")) },
+				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("IncidentReport", new global::JalviLia.Data.Parts.Field("IncidentReport", "IncidentReportID"), global::JalviLia.Data.Parts.Select.Operations.Count) },
 				Table = new global::JalviLia.Data.Parts.Table("IR", "IncidentReport")
 			}.Execute() as List<Dictionary<string, object>>;
 			recordCounts.Add("IR", (int)results[0].First().Value);
 
 			results = new SelectQuery
 			{
-				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("Operation", new global::JalviLia.Data.Parts.Field("Operation", "OperationID")) },
+				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("Operation", new global::JalviLia.Data.Parts.Field("Operation", "OperationID"), global::JalviLia.Data.Parts.Select.Operations.Count) },
 				Table = new global::JalviLia.Data.Parts.Table("Operation", "Operation")
 			}.Execute() as List<Dictionary<string, object>>;
 			recordCounts.Add("Operation", (int)results[0].First().Value);
 
 			results = new SelectQuery
 			{
-				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("Shift", new global::JalviLia.Data.Parts.Field("Shift", "ShiftID")) },
+				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("Shift", new global::JalviLia.Data.Parts.Field("Shift", "ShiftID"), global::JalviLia.Data.Parts.Select.Operations.Count) },
 				Table = new global::JalviLia.Data.Parts.Table("Operation", "Shift")
 			}.Execute() as List<Dictionary<string, object>>;
 			recordCounts.Add("Shift", (int)results[0].First().Value);
 
 			results = new SelectQuery
 			{
-				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("Event", new global::JalviLia.Data.Parts.Field("Event", "EventID")) },
+				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("Event", new global::JalviLia.Data.Parts.Field("Event", "EventID"), global::JalviLia.Data.Parts.Select.Operations.Count) },
 				Table = new global::JalviLia.Data.Parts.Table("Operation", "Event")
 			}.Execute() as List<Dictionary<string, object>>;
 			recordCounts.Add("Event", (int)results[0].First().Value);
 
 			results = new SelectQuery
 			{
-				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("Division", new global::JalviLia.Data.Parts.Field("Division", "DivisionID")) },
+				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("Division", new global::JalviLia.Data.Parts.Field("Division", "DivisionID"), global::JalviLia.Data.Parts.Select.Operations.Count) },
 				Table = new global::JalviLia.Data.Parts.Table("Division", "Division")
 			}.Execute() as List<Dictionary<string, object>>;
 			recordCounts.Add("Division", (int)results[0].First().Value);
 
 			results = new SelectQuery
 			{
-				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("User", new global::JalviLia.Data.Parts.Field("User", "UserID")) },
+				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("User", new global::JalviLia.Data.Parts.Field("User", "UserID"), global::JalviLia.Data.Parts.Select.Operations.Count) },
 				Table = new global::JalviLia.Data.Parts.Table("Security", "User")
 			}.Execute() as List<Dictionary<string, object>>;
 			recordCounts.Add("User", (int)results[0].First().Value);

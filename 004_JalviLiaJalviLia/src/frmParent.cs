@@ -544,7 +544,7 @@ namespace JalviLia.JalviLia
 
 		/// <summary>
 		/// Only one .xml file can be chosen. Cancelling returns without loading anything. Malformed
-		/// XML throws from Load before the import form opens.
+		/// XML is refused with a message before the import form opens.
 		/// </summary>
 		private void mnuFileImport_Click(object sender, EventArgs e)
 		{
@@ -555,7 +555,16 @@ namespace JalviLia.JalviLia
 		    ofd.Title = "Open";
 		    if (ofd.ShowDialog() != DialogResult.OK)
 		        return;
-		    XDocument xdoc = XDocument.Load(ofd.FileName);
+		    XDocument xdoc;
+		    try
+		    {
+		        xdoc = XDocument.Load(ofd.FileName);
+		    }
+		    catch (System.Xml.XmlException ex)
+		    {
+		        MessageBox.Show("The file is not a valid XML document:\n\n" + ex.Message, "Import Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+		        return;
+		    }
             // Import is modal, so the dashboard is blocked until it closes.
             new frmImport
 			{

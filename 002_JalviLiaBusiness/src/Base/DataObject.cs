@@ -408,12 +408,13 @@ namespace JalviLia.Business.Base
 
             var iDField = $"{dbTableName}ID";
             // A null key means the record has never been saved and is inserted. Any value means it
-            // is updated.
+            // is updated, except while importing: a key not in the table yet is inserted as it stands.
             var doID = (long?)this.GetType().GetProperty(iDField).GetValue(this);
+            bool isInsert = doID == null || (Communicator.ImportMode && GetByPrimaryKey(GetType(), doID.Value, trans) == null);
 
-            PreValidate(doID == null, trans, validationsToSkip);
+            PreValidate(isInsert, trans, validationsToSkip);
 
-            var validationErrors = Validator.ValidateDataObject(this, doID == null, trans, validationsToSkip);
+            var validationErrors = Validator.ValidateDataObject(this, isInsert, trans, validationsToSkip);
 
             // Messages for the same key are appended with two spaces, so entries the caller passed
             // in are kept and extended.
@@ -436,13 +437,13 @@ namespace JalviLia.Business.Base
                 return false;
             }
 
-            if(!PreSave(doID == null, trans, saveFlags))
+            if(!PreSave(isInsert, trans, saveFlags))
             {
                 trans.Rollback();
                 return false;
             }
 
-            if (doID == null)
+            if (isInsert)
             {
                 if (!SaveInsert(trans))
                 {
@@ -459,7 +460,7 @@ namespace JalviLia.Business.Base
                 }
             }
 
-            if (!PostSave(doID == null, trans, saveFlags))
+            if (!PostSave(isInsert, trans, saveFlags))
             {
                 trans.Rollback();
                 return false;
@@ -587,6 +588,12 @@ namespace JalviLia.Business.Base
                 doID = doID + 1;
             }
 
+            // An import keeps the exported key.
+            if (Communicator.ImportMode && PrimaryKey != null)
+            {
+                doID = PrimaryKey.Value;
+            }
+
             var props = this.GetType().GetProperties();
 
             var fields = new Dictionary<Field, object>();
@@ -605,8 +612,8 @@ namespace JalviLia.Business.Base
                     var field = new Field(TableName, prop.Name);
 
                     // Null properties are left out of the insert, so the database default applies
-                    // to them.
-                    if (value != null)
+                    // to them. The key is in the fields already.
+                    if (value != null && prop.Name != TableName + "ID")
                     {
 
                         if (value.GetType().BaseType == typeof(Enum))

@@ -235,11 +235,12 @@ namespace JalviLia.Business.Security
 
         /// <summary>
         /// Hashes Password only on insert, so later saves store it as it stands. Hashing an already
-        /// hashed value on insert would store a hash of the hash.
+        /// hashed value on insert would store a hash of the hash. An imported user has no password
+        /// (it is not exported), so nothing is hashed while importing.
         /// </summary>
         public override bool PreSave(bool isInsert, Data.Transaction transaction, List<Guid> saveFlags)
         {
-            if (isInsert)
+            if (isInsert && !Business.Base.Communicator.ImportMode)
             {
                 Password = global::JalviLia.Base.Authenticator.HashPassword(Password);
             }
