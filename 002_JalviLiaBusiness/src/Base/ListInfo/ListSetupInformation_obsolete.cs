@@ -251,9 +251,9 @@ namespace JalviLia.Business.Base.ListInfo
     {
         public override PerformResult Perform(Type DataObjectType, long PrimaryKey)
         {
-            // Writes into the handler's own Data dictionary, so primarykey stays set for later
-            // calls.
-            Dictionary<string, object> data = Data;
+            // A copy: the menu's Data dictionary serves every row, and the opened form keeps the
+            // dictionary it is given as its own Data.
+            Dictionary<string, object> data = new Dictionary<string, object>(Data);
             data["primarykey"] = PrimaryKey;
             Communicator.InvokeOpenScreen(this, new Base.CustomEventArgs.OpenScreenEventArgs()
             {

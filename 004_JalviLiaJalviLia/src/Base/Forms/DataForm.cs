@@ -407,6 +407,23 @@ namespace JalviLia.JalviLia.Base.Forms
             _errorProvider.SetError(control, message);
         }
 
+        /// <summary>
+        /// Saves and closes the form. A new record opens again as saved, so that what hangs on its
+        /// key (lists, rights) can be added. On a failed save the form stays open.
+        /// </summary>
+        protected void SaveAndClose()
+        {
+            bool isNew = CurrentViewMode == ViewMode.New;
+            if (Save())
+            {
+                if (isNew)
+                {
+                    ReopenWithPrimaryKey();
+                }
+                Close();
+            }
+        }
+
         protected void ReopenWithPrimaryKey()
         {
             var pIDProperty = _do.GetType().GetProperty(_do.GetName() + "ID");
