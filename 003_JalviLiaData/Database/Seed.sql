@@ -162,6 +162,21 @@ INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Sch
 
 -- ===== Issue 10, operations: list menus of its list sets (ListMenuSecurityID from 500) =====
 
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (500, 1, 'Operation', 'Shift', 'List', 'Open', 1);
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (501, 1, 'Operation', 'Shift', 'List', 'Delete', 1);
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (502, 1, 'Operation', 'AssignmentType', 'List', 'Open', 1);
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (503, 1, 'Operation', 'AssignmentType', 'List', 'Delete', 1);
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (504, 1, 'Operation', 'AssignmentService', 'List', 'Open', 1);
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (505, 1, 'Operation', 'AssignmentService', 'List', 'Delete', 1);
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (506, 1, 'Operation', 'Operation', 'MyOnCalls', 'Open', 1);
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (507, 1, 'Operation', 'Operation', 'MyOnCalls', 'Delete', 1);
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (508, 1, 'Operation', 'Operation', 'AllOnCalls', 'Open', 1);
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (509, 1, 'Operation', 'Operation', 'AllOnCalls', 'Delete', 1);
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (510, 1, 'Operation', 'Operation', 'MyCallsForService', 'Open', 1);
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (511, 1, 'Operation', 'Operation', 'MyCallsForService', 'Delete', 1);
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (512, 1, 'Operation', 'Operation', 'AllCallsForService', 'Open', 1);
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (513, 1, 'Operation', 'Operation', 'AllCallsForService', 'Delete', 1);
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (514, 1, 'Operation', 'HazardStatusCheck', 'List', 'Delete', 1);
 
 
 -- ===== Issue 11, reports: list menus of its list sets (ListMenuSecurityID from 600) =====

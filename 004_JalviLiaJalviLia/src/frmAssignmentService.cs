@@ -1,25 +1,46 @@
-using System;
-using JalviLia.JalviLia.Base.Forms;
-
 namespace JalviLia.JalviLia
 {
-    /// <summary>
-    /// Shift Service. A bare form until its job is written.
-    /// </summary>
-    public class frmAssignmentService : DataForm
-    {
-        public frmAssignmentService()
-        {
-            this.Text = "Shift Service";
-        }
+	using System;
+	using System.Collections.Generic;
+	using Base.Forms;
+	using Business.Operation;
 
-        public override Type DataObjectType
-        {
-            get { return typeof(global::JalviLia.Business.Operation.AssignmentService); }
-        }
+	/// <summary>
+	/// A service (AssignmentService); its number is shown after the "/" of an assignment's type/service.
+	/// </summary>
+	public partial class frmAssignmentService : DataForm
+	{
+		public frmAssignmentService()
+		{
+			InitializeComponent();
+		}
 
-        public override void OnInitialize()
-        {
-        }
-    }
+		public override Type DataObjectType
+		{
+			get { return typeof(AssignmentService); }
+		}
+
+		public override void OnInitialize()
+		{
+			this.txtServiceNumber.Tag = new Dictionary<string, string>() {
+				{ "datafield", "ServiceNumber" }
+			};
+			this.txtDescription.Tag = new Dictionary<string, string>() {
+				{ "datafield", "Description" }
+			};
+		}
+
+		private void cmdSave_Click(object sender, EventArgs e)
+		{
+			if (this.Save())
+			{
+				this.Close();
+			}
+		}
+
+		private void cmdCancel_Click(object sender, EventArgs e)
+		{
+			this.Close();
+		}
+	}
 }

@@ -1,25 +1,43 @@
-using System;
-using JalviLia.JalviLia.Base.Forms;
-
 namespace JalviLia.JalviLia
 {
-    /// <summary>
-    /// Shift Type. A bare form until its job is written.
-    /// </summary>
-    public class frmAssignmentType : DataForm
-    {
-        public frmAssignmentType()
-        {
-            this.Text = "Shift Type";
-        }
+	using System;
+	using System.Collections.Generic;
+	using Base.Forms;
+	using Business.Operation;
 
-        public override Type DataObjectType
-        {
-            get { return typeof(global::JalviLia.Business.Operation.AssignmentType); }
-        }
+	/// <summary>
+	/// A shift type (AssignmentType), shown before the "/" of an assignment's type/service.
+	/// </summary>
+	public partial class frmAssignmentType : DataForm
+	{
+		public frmAssignmentType()
+		{
+			InitializeComponent();
+		}
 
-        public override void OnInitialize()
-        {
-        }
-    }
+		public override Type DataObjectType
+		{
+			get { return typeof(AssignmentType); }
+		}
+
+		public override void OnInitialize()
+		{
+			this.txtDescription.Tag = new Dictionary<string, string>() {
+				{ "datafield", "Description" }
+			};
+		}
+
+		private void cmdSave_Click(object sender, EventArgs e)
+		{
+			if (this.Save())
+			{
+				this.Close();
+			}
+		}
+
+		private void cmdCancel_Click(object sender, EventArgs e)
+		{
+			this.Close();
+		}
+	}
 }

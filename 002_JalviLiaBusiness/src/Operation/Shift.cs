@@ -113,21 +113,18 @@ namespace JalviLia.Business.Operation
 
             if (IsFieldDirty("BriefingID"))
             {
-                Nullable<long> dirtyBriefingID = this.GetDirtyValue<Nullable<long>>("BriefingID");
-                if (dirtyBriefingID != null && dirtyBriefingID != this.BriefingID)
+                if (this.GetDirtyValue<Nullable<long>>("BriefingID") != null)
                 {
-                    Briefing dirtyBriefing = GetByPrimaryKey<Briefing>(dirtyBriefingID.Value, null, null);
+                    Briefing dirtyBriefing = GetByPrimaryKey<Briefing>(this.GetDirtyValue<Nullable<long>>("BriefingID").Value, null, null);
 
-                    // The old briefing may have been deleted meanwhile; then there is nothing to clear.
-                    if (dirtyBriefing != null)
-                    {
-                        dirtyBriefing.ShiftID = null;
-                        dirtyBriefing.PerformSave(new Dictionary<string, string>(), transaction, null,
-                            new List<Guid>() { Briefing.SaveFlags.SkipShiftDissociation });
-                    }
+                    dirtyBriefing.ShiftID = null;
+                    dirtyBriefing.PerformSave(new Dictionary<string, string>(), transaction, null,
+                        new List<Guid>() { Briefing.SaveFlags.SkipShiftDissociation });
                 }
 
-                if (this.BriefingID != null && this.Briefing != null)
+                // This runs after the clearing step. If the dirty and current briefing are the
+                // same row, it ends up linked.
+                if (this.BriefingID != null)
                 {
                     // Needs ShiftID to be set, which holds after the row is saved.
                     this.Briefing.ShiftID = this.ShiftID;

@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using JalviLia.Business.Base.ListInfo;
+
+namespace JalviLia.Business.Operation.ListSet
+{
+    /// <summary>
+    /// All shift types (Operations > Shifts > Types) with open and delete menus.
+    /// </summary>
+    public class AssignmentTypeListSet : BaseListSet
+    {
+        public override string Object => typeof(AssignmentType).Name;
+
+        public override string Schema => "Operation";
+
+        public override string Name => "List";
+
+        public override IEnumerable<DisplayField> DisplayFields(IReadOnlyDictionary<string, object> data)
+        {
+            yield return new DisplayField { FieldName = "Description", WidthOverride = 200 };
+        }
+
+        public override IEnumerable<ListMenu> ListMenus(IReadOnlyDictionary<string, object> data)
+        {
+            yield return new ListMenu { MenuType = ListMenu.MenuTypes.Open };
+            yield return new ListMenu { MenuType = ListMenu.MenuTypes.Delete };
+        }
+
+        public override IEnumerable<ListFilter> ListFilters(IReadOnlyDictionary<string, object> data)
+        {
+            yield return new DefaultListFilter();
+        }
+    }
+}
