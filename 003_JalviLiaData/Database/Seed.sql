@@ -154,6 +154,13 @@ INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Sch
 
 -- ===== Issue 8, members, vehicles and areas: list menus of its list sets (ListMenuSecurityID from 300) =====
 
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (300, 1, 'Member', 'Member', 'List', 'Open', 1);
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (301, 1, 'Member', 'Member', 'List', 'Delete', 1);
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (302, 1, 'Member', 'Vehicle', 'List', 'Open', 1);
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (303, 1, 'Member', 'Vehicle', 'List', 'Delete', 1);
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (304, 1, 'Division', 'Division', 'List', 'Open', 1);
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (305, 1, 'Division', 'Division', 'List', 'Delete', 1);
+
 
 
 -- ===== Issue 9, incident reports: list menus of its list sets (ListMenuSecurityID from 400) =====

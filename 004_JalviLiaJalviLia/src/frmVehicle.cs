@@ -1,25 +1,47 @@
-using System;
-using JalviLia.JalviLia.Base.Forms;
-
 namespace JalviLia.JalviLia
 {
-    /// <summary>
-    /// Vehicle. A bare form until its job is written.
-    /// </summary>
-    public class frmVehicle : DataForm
-    {
-        public frmVehicle()
-        {
-            this.Text = "Vehicle";
-        }
+	using System;
+	using System.Collections.Generic;
+	using Business.Member;
+	using Base.Forms;
 
-        public override Type DataObjectType
-        {
-            get { return typeof(global::JalviLia.Business.Member.Vehicle); }
-        }
+	/// <summary>
+	/// A vehicle: the number assignments show for it and a description.
+	/// </summary>
+	public partial class frmVehicle : DataForm
+	{
+		public frmVehicle()
+		{
+			InitializeComponent();
+		}
 
-        public override void OnInitialize()
-        {
-        }
-    }
+		public override Type DataObjectType
+		{
+			get { return typeof(Vehicle); }
+		}
+
+		public override void OnInitialize()
+		{
+			this.txtVehicleNumber.Tag = new Dictionary<string, string>() {
+				{ "datafield", "VehicleNumber" }
+			};
+			this.txtDescription.Tag = new Dictionary<string, string>() {
+				{ "datafield", "Description" }
+			};
+		}
+
+		private void cmdSave_Click(object sender, EventArgs e)
+		{
+			// On a failed save the form stays open with the entered values.
+			if (this.Save())
+			{
+				this.Close();
+			}
+		}
+
+		private void cmdCancel_Click(object sender, EventArgs e)
+		{
+			this.Close();
+		}
+	}
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using JalviLia.Business.Base;
+using JalviLia.Data;
 
 namespace JalviLia.Business.Division
 {
@@ -18,5 +19,19 @@ namespace JalviLia.Business.Division
 
         [global::JalviLia.Base.Attributes.RelationshipList(nameof(District.DivisionID))]
         public IReadOnlyCollection<District> Districts { get { CheckGet(nameof(Districts)); return _districts; } }
+
+        /// <summary>
+        /// Deletes the division's districts with it (and so their assignment links), so none is
+        /// left to a later division that is given the same key.
+        /// </summary>
+        protected override bool PostDelete(Transaction transaction)
+        {
+            foreach (var district in Districts)
+            {
+                district.Delete(transaction);
+            }
+
+            return true;
+        }
     }
 }
