@@ -36,6 +36,7 @@ namespace JalviLia.Tests
                 { new Field("IncidentReport", "IncidentReportID"), id },
                 { new Field("IncidentReport", "ReportNo"), 42 },
                 { new Field("IncidentReport", "ReportYear"), "2026" },
+                { new Field("IncidentReport", "ReportType"), "1 - Motorist Assist" },
                 { new Field("IncidentReport", "Date"), new DateTime(2026, 2, 28, 0, 0, 0) },
                 { new Field("IncidentReport", "Time"), new TimeSpan(13, 45, 30) },
                 { new Field("IncidentReport", "SeeEvent"), true },

@@ -275,7 +275,7 @@ namespace JalviLia.Tests
         [Fact]
         public void MemberAndDistrictReconciliationAddsAndRemovesOnlyTheDifference()
         {
-            var ids = Enumerable.Range(0, 3).Select(i => Saved(new Member { FirstName = "R" + i }).MemberID.Value).ToList();
+            var ids = Enumerable.Range(0, 3).Select(i => Saved(new Member { FirstName = "R" + i, LastName = "Rec" }).MemberID.Value).ToList();
             var division = Saved(new Division { Name = BusinessTests.Unique("Div") });
             var districts = Enumerable.Range(0, 3).Select(i => Saved(new District { DivisionID = division.DivisionID, Number = "N" + i }).DistrictID.Value).ToList();
             var assignment = Saved(new Assignment());
