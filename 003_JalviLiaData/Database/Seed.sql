@@ -169,6 +169,10 @@ INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Sch
 
 
 -- ===== Issue 12, support tickets and attachments: list menus of its list sets (ListMenuSecurityID from 700) =====
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (700, 1, 'System', 'Attachment', 'List', 'Save', 1);
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (701, 1, 'System', 'Attachment', 'List', 'Delete', 1);
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (702, 1, 'System', 'Attachment', 'All', 'Save', 1);
+INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (703, 1, 'System', 'Attachment', 'All', 'Delete', 1);
 
 
 
