@@ -199,6 +199,8 @@ namespace JalviLia.JalviLia
         {
             foreach (Form f in this.MdiChildren)
                 (f as BaseForm).Enabled = false;
+            // pnlUpdates lies inside pnlLoading, which is hidden once the cache has loaded.
+            this.pnlLoading.Visible = true;
             this.pnlUpdates.Visible = true;
             this.Enabled = false;
             _updater.PerformUpdate(args);

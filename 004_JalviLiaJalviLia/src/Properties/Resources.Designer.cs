@@ -1,6 +1,6 @@
 namespace JalviLia.JalviLia.Properties {
     /// <summary>
-    ///   A strongly-typed resource class for the program's own images. The loading image is a blank
+    ///   A strongly-typed resource class for the program's own images and settings. The loading image is a blank
     ///   placeholder (Resources/blank.png) until the real art is added.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
@@ -25,6 +25,15 @@ namespace JalviLia.JalviLia.Properties {
         internal static global::System.Drawing.Bitmap loading {
             get {
                 return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("loading")));
+            }
+        }
+        
+        /// <summary>
+        ///   The update server's folder that Updater downloads updater.exe and the assemblies from.
+        /// </summary>
+        internal static string UpdateServerAddress {
+            get {
+                return ResourceManager.GetString("UpdateServerAddress");
             }
         }
     }

@@ -16,7 +16,10 @@ namespace JalviLia.JalviLia.Updater
 {
     public class Updater : IDisposable
     {
-        const string baseAddress = "ftp://updates.example/support/JalviLia/";
+        /// <summary>
+        /// The update server's folder, from the UpdateServerAddress resource (Properties/Resources.resx).
+        /// </summary>
+        private static readonly string baseAddress = Properties.Resources.UpdateServerAddress;
         public event EventHandler<UpdateEventArgs> UpdateFound;
 
         private List<string> ASSEMBLIES_TO_CHECK = new List<string>() { "Base", "Business", "Data", "JalviLia" };
@@ -86,8 +89,11 @@ namespace JalviLia.JalviLia.Updater
                     List<UpdateEventArgs.UpdateEventArgsDetail> assembliesToUpdate = new List<UpdateEventArgs.UpdateEventArgsDetail>();
                     foreach (VersionControl serverVersion in serverVersions)
                     {
-                        if (serverVersion.Major > versions[serverVersion.Assembly][0] || serverVersion.Minor > versions[serverVersion.Assembly][1] ||
-                            serverVersion.Build > versions[serverVersion.Assembly][2] || serverVersion.Revision > versions[serverVersion.Assembly][3])
+                        // The first part that differs decides, so 1.0.5.0 is older than 1.1.0.0.
+                        if (serverVersion.Major != versions[serverVersion.Assembly][0] ? serverVersion.Major > versions[serverVersion.Assembly][0] :
+                            serverVersion.Minor != versions[serverVersion.Assembly][1] ? serverVersion.Minor > versions[serverVersion.Assembly][1] :
+                            serverVersion.Build != versions[serverVersion.Assembly][2] ? serverVersion.Build > versions[serverVersion.Assembly][2] :
+                            serverVersion.Revision > versions[serverVersion.Assembly][3])
                         {
                             assembliesToUpdate.Add(new UpdateEventArgs.UpdateEventArgsDetail()
                             {
