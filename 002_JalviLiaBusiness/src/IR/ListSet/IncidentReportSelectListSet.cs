@@ -46,6 +46,18 @@ namespace JalviLia.Business.IR.ListSet
                     Value = IncidentReport.Statuses.Complete,
                 }
             };
+            // "My": only reports the user submitted (the approval user) or completed.
+            if (data.ContainsKey("userspecific"))
+            {
+                long? userID = (long?)data["userid"];
+                var mine = new SearchGroup(new List<ISearchQuery> { new Query { FieldName = "ApprovalForUserID", QueryType = Query.QueryTypes.Equal, Value = userID } }, SearchGroup.SearchGroupTypes.Or);
+                long? memberID = global::JalviLia.Business.Member.Member.GetMemberIDForUserID(userID);
+                if (memberID != null)
+                {
+                    mine.Queries.Add(new Query { FieldName = "CompletedByMemberID", QueryType = Query.QueryTypes.Equal, Value = memberID });
+                }
+                yield return new ListFilter { IsBase = true, Filter = mine };
+            }
             yield return new DefaultListFilter();
         }
     }
