@@ -2,7 +2,9 @@ using JalviLia.Base.Attributes;
 using JalviLia.Business.Base;
 using JalviLia.Business.Base.SearchQuery;
 using JalviLia.Business.Security;
+using JalviLia.Data;
 using System;
+using System.Collections.Generic;
 using System.Xml.Linq;
 
 namespace JalviLia.Business.Customization
@@ -178,6 +180,14 @@ namespace JalviLia.Business.Customization
         }
 
         #endregion
+
+        /// <summary>
+        /// A filter saved with IsLastUsed set takes the mark from the user's other filters of the list.
+        /// </summary>
+        public override bool PreSave(bool isInsert, Transaction transaction, List<Guid> saveFlags)
+        {
+            return !this.IsLastUsed || LastMark.ClearOthers(this, nameof(this.IsLastUsed), transaction);
+        }
 
         /// <summary>
         /// Rebuilds a search from the XML that WriteSearchFilter gives: the root's "type" attribute

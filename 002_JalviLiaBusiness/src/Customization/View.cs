@@ -1,6 +1,7 @@
 using JalviLia.Base.Attributes;
 using JalviLia.Business.Base;
 using JalviLia.Business.Security;
+using JalviLia.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -246,5 +247,13 @@ namespace JalviLia.Business.Customization
         }
 
         #endregion
+
+        /// <summary>
+        /// A view saved with IsLastViewed set takes the mark from the user's other views of the list.
+        /// </summary>
+        public override bool PreSave(bool isInsert, Transaction transaction, List<Guid> saveFlags)
+        {
+            return !this.IsLastViewed || LastMark.ClearOthers(this, nameof(this.IsLastViewed), transaction);
+        }
     }
 }

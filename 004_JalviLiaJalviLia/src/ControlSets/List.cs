@@ -354,6 +354,7 @@ namespace JalviLia.JalviLia.ControlSets
             FilterCache.CachedFilter cachedFilter = (mi.Tag as ToolStripMenuItem).Tag as FilterCache.CachedFilter;
             global::JalviLia.Business.Customization.Filter filter = DataObject.GetByPrimaryKey<global::JalviLia.Business.Customization.Filter>(cachedFilter.FilterID.Value, null, null);
             filter.Delete(null);
+            global::JalviLia.Base.Cache.Cache.GetCache<FilterCache>().RefreshFilter(filter.FilterID);
 
             this.ReloadList();
         }
@@ -424,6 +425,8 @@ namespace JalviLia.JalviLia.ControlSets
                     MessageBox.Show(errorBuilder.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
+
+                global::JalviLia.Base.Cache.Cache.GetCache<FilterCache>().RefreshFilter(filter.FilterID);
             }
             else
             {
@@ -460,6 +463,8 @@ namespace JalviLia.JalviLia.ControlSets
                         MessageBox.Show(errorBuilder.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
+
+                    global::JalviLia.Base.Cache.Cache.GetCache<FilterCache>().RefreshFilter(lastUsedFilter.FilterID);
                 }
 
                 this.selectedDefaultFilter = mi.Tag as ListInfoFilter;
@@ -508,6 +513,7 @@ namespace JalviLia.JalviLia.ControlSets
                 return;
             }
 
+            global::JalviLia.Base.Cache.Cache.GetCache<ViewCache>().RefreshView(view.ViewID);
             this.ReloadList();
         }
 
@@ -519,6 +525,7 @@ namespace JalviLia.JalviLia.ControlSets
 
             View dataObject = DataObject.GetByPrimaryKey<View>(view.ViewID.Value, null, null);
             dataObject.Delete(null);
+            global::JalviLia.Base.Cache.Cache.GetCache<ViewCache>().RefreshView(dataObject.ViewID);
 
             this.ReloadList();
         }
@@ -1018,6 +1025,8 @@ namespace JalviLia.JalviLia.ControlSets
                     MessageBox.Show(errorBuilder.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
+
+                global::JalviLia.Base.Cache.Cache.GetCache<ViewCache>().RefreshView(lastSelectedView.ViewID);
             }
 
             this.ReloadList();
@@ -1147,6 +1156,7 @@ namespace JalviLia.JalviLia.ControlSets
                     return;
                 }
 
+                global::JalviLia.Base.Cache.Cache.GetCache<FilterCache>().RefreshFilter(filter.FilterID);
                 this.ReloadList();
             }
         }

@@ -34,6 +34,12 @@ namespace JalviLia.Business.Customization.Cache
 
             if (filter != null)
             {
+                // Saving it marked took the mark from the list's other filters (Filter.PreSave).
+                foreach (var other in filters.Where(o => filter.IsLastUsed && o.Schema == filter.Schema && o.Object == filter.Object && o.ScreenName == filter.ScreenName && o.UserID == filter.UserID))
+                {
+                    other.IsLastUsed = false;
+                }
+
                 filters.Add(ToCachedFilter(filter));
             }
 

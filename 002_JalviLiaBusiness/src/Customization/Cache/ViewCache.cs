@@ -33,6 +33,12 @@ namespace JalviLia.Business.Customization.Cache
 
             if (view != null)
             {
+                // Saving it marked took the mark from the list's other views (View.PreSave).
+                foreach (var other in views.Where(o => view.IsLastViewed && o.Schema == view.Schema && o.Object == view.Object && o.ScreenName == view.ScreenName && o.UserID == view.UserID))
+                {
+                    other.IsLastViewed = false;
+                }
+
                 views.Add(ToCachedView(view));
             }
 
