@@ -1,0 +1,219 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using JalviLia.Business.Base;
+using JalviLia.Business.Base.SearchQuery;
+using JalviLia.Business.Customization;
+using JalviLia.Business.Security;
+using JalviLia.JalviLia;
+using JalviLia.JalviLia.Base.Forms;
+using JalviLia.JalviLia.ControlSets;
+using Xunit;
+using DataObject = JalviLia.Business.Base.DataObject;
+using SuppressibleMessageBox = JalviLia.Business.Security.SuppressibleMessageBox;
+
+namespace JalviLia.Tests
+{
+    /// <summary>
+    /// The list screens as the dashboard opens them: rows, menu buttons, filters and views.
+    /// </summary>
+    [Collection("Program")]
+    public class ListTests
+    {
+        private readonly ProgramFixture _program;
+
+        public ListTests(ProgramFixture program)
+        {
+            _program = program;
+            _program.EnsureLoggedOut();
+        }
+
+        /// <summary>Opens a list from the dashboard menu and waits until its rows are loaded.</summary>
+        private frmList OpenList(string menu, string title)
+        {
+            _program.ClickMenu(menu);
+            _program.WaitFor(() => _program.OpenForm<frmList>(f => f.Text == title) != null, title);
+            var form = _program.OpenForm<frmList>(f => f.Text == title);
+            WaitLoaded(form);
+            return form;
+        }
+
+        private void WaitLoaded(frmList form)
+        {
+            _program.WaitFor(() => Grid(form).Enabled && !ProgramFixture.Find<Panel>(form, "panLoading").Visible, "the rows of " + form.Text);
+        }
+
+        private static DataGridView Grid(frmList form) => ProgramFixture.Find<DataGridView>(form, "grdList");
+
+        private string[] Headers(frmList form) => _program.Run(() => Grid(form).Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToArray());
+
+        private string[] Column(frmList form, string header) => _program.Run(() =>
+        {
+            var column = Grid(form).Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == header);
+            return Grid(form).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[column.Index].Value as string).ToArray();
+        });
+
+        private ToolStripMenuItem MenuItem(frmList form, string text, string menu) => _program.Run(() =>
+            ((ToolStripMenuItem)ProgramFixture.Find<MenuStrip>(form, "mnuOptions").Items[menu]).DropDownItems.OfType<ToolStripMenuItem>().FirstOrDefault(i => i.Text == text));
+
+        /// <summary>Clicks the button of a row as a user does (the grid's cell-content click).</summary>
+        private void ClickButton(frmList form, string button, string header, string value)
+        {
+            _program.Post(() =>
+            {
+                var grid = Grid(form);
+                int Index(string text) => grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == text).Index;
+                var row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[Index(header)].Value as string == value);
+                typeof(List).GetMethod("grdList_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(ProgramFixture.Find<List>(form, c => true), new object[] { grid, new DataGridViewCellEventArgs(Index(button), row.Index) });
+            });
+        }
+
+        private static Query Equal(string field, object value) => new Query { FieldName = field, QueryType = Query.QueryTypes.Equal, Value = value };
+
+        [Fact]
+        public void AListShowsTheRowsOfItsListSetFilteredByItsBaseFilterWithTheMenuButtons()
+        {
+            var mine = BusinessTests.Unique("mine");
+            var others = BusinessTests.Unique("others");
+            var other = BusinessTests.NewUser(BusinessTests.Unique("o"));
+            Assert.True(new SuppressibleMessageBox { UserID = 1, MessageBoxID = mine, FriendlyName = mine }.PerformSave(new Dictionary<string, string>()));
+            Assert.True(new SuppressibleMessageBox { UserID = other.UserID, MessageBoxID = others, FriendlyName = others }.PerformSave(new Dictionary<string, string>()));
+            _program.LogIn();
+
+            var form = OpenList("mnuSuppressedMessages", "Suppressible Message Box List");
+
+            // Only the user's own rows (the base filter), with a Delete button each and no Open.
+            var expected = DataObject.GetManyByQuery<SuppressibleMessageBox>(Equal("UserID", 1L)).Select(s => s.FriendlyName).OrderBy(n => n);
+            Assert.Equal(expected, Column(form, "Message").OrderBy(n => n));
+            Assert.Contains(mine, Column(form, "Message"));
+            Assert.DoesNotContain(others, Column(form, "Message"));
+            Assert.Equal(new[] { "Delete", "Message" }, Headers(form));
+            _program.Run(() => form.Close());
+            _program.LogOut();
+        }
+
+        [Fact]
+        public void AMissingListSetShowsTheErrorRow()
+        {
+            _program.LogIn();
+            _program.Run(() => BaseForm.OpenListForm<frmList>("Security", "NoSuchObject"));
+            var form = _program.OpenForm<frmList>(f => f.Text == "No Such Object List");
+            _program.WaitFor(() => Grid(form).Rows.Count == 1, "the error row");
+
+            Assert.Equal("An error occurred loading this list", _program.Run(() => Grid(form).Rows[0].Cells[0].Value));
+            _program.Run(() => form.Close());
+            _program.LogOut();
+        }
+
+        [Fact]
+        public void DeleteAsksAndRemovesTheRowOnlyOnYes()
+        {
+            var name = BusinessTests.Unique("del");
+            var user = BusinessTests.NewUser(name);
+            _program.LogIn();
+            var form = OpenList("mnuUserList", "User List");
+
+            ClickButton(form, "Delete", "Username", name);
+            _program.WaitFor(() => _program.Dialog("Warning") != null, "the question");
+            _program.ClickOn(_program.Dialog("Warning"), "No");
+            _program.WaitFor(() => _program.Dialog("Warning") == null, "the question to close");
+            Assert.Contains(name, Column(form, "Username"));
+            Assert.NotNull(DataObject.GetByPrimaryKey<User>(user.UserID.Value));
+
+            ClickButton(form, "Delete", "Username", name);
+            _program.WaitFor(() => _program.Dialog("Warning") != null, "the question");
+            _program.ClickOn(_program.Dialog("Warning"), "Yes");
+            _program.WaitFor(() => !Column(form, "Username").Contains(name) && Grid(form).Enabled, "the row to go");
+            Assert.Null(DataObject.GetByPrimaryKey<User>(user.UserID.Value));
+            _program.Run(() => form.Close());
+            _program.LogOut();
+        }
+
+        [Fact]
+        public void ASavedFilterNarrowsTheRowsSurvivesAReloadAndTheBuiltInOneClearsIt()
+        {
+            var name = BusinessTests.Unique("flt");
+            BusinessTests.NewUser(name);
+            _program.LogIn();
+            var form = OpenList("mnuUserList", "User List");
+
+            _program.Post(() => MenuItem(form, "New", "mnuFilter").PerformClick());
+            _program.WaitFor(() => _program.OpenForm<ListFilter>() != null, "the filter dialog");
+            var dialog = _program.OpenForm<ListFilter>();
+            _program.Run(() =>
+            {
+                dialog.FilterName = name;
+                dialog.Query = Equal("Username", name);
+            });
+            _program.ClickOn(dialog, "OK");
+            _program.WaitFor(() => Column(form, "Username").SequenceEqual(new[] { name }) && Grid(form).Enabled, "the filtered rows");
+
+            // Opened again, the list starts with the saved filter chosen.
+            _program.Run(() => form.Close());
+            form = OpenList("mnuUserList", "User List");
+            Assert.Equal(new[] { name }, Column(form, "Username"));
+            Assert.True(_program.Run(() => MenuItem(form, name, "mnuFilter").Checked));
+
+            _program.Post(() => MenuItem(form, "Default", "mnuFilter").PerformClick());
+            _program.WaitFor(() => Column(form, "Username").Length > 1 && Grid(form).Enabled, "all rows");
+            Assert.False(_program.Run(() => MenuItem(form, name, "mnuFilter").Checked));
+            Assert.False(DataObject.GetByQuery<Filter>(Equal("FilterName", name)).IsLastUsed);
+            _program.Run(() => form.Close());
+            _program.LogOut();
+        }
+
+        [Fact]
+        public void ASavedViewChangesTheColumnsAndDefaultRestoresThem()
+        {
+            var name = BusinessTests.Unique("view");
+            _program.LogIn();
+            var form = OpenList("mnuGroupList", "Group List");
+            Assert.Equal(new[] { "Open", "Delete", "Name" }, Headers(form));
+
+            _program.Post(() => MenuItem(form, "New", "mnuView").PerformClick());
+            _program.WaitFor(() => _program.OpenForm<ListNewView>() != null, "the view dialog");
+            var dialog = _program.OpenForm<ListNewView>();
+            _program.Run(() =>
+            {
+                ProgramFixture.Find<TextBox>(dialog, "txtViewName").Text = name;
+                var grid = ProgramFixture.Find<DataGridView>(dialog, "grdColumns");
+                grid.Rows[0].Cells["colDisplay"].Value = "Group";
+                grid.Rows.Add("GroupID", true, "Number", 60);
+            });
+            _program.ClickOn(dialog, "OK");
+            _program.WaitFor(() => MenuItem(form, name, "mnuView") != null && Grid(form).Enabled, "the new view in the menu");
+
+            _program.Post(() => MenuItem(form, name, "mnuView").PerformClick());
+            _program.WaitFor(() => Headers(form).Contains("Number") && Grid(form).Enabled, "the view's columns");
+            Assert.Equal(new[] { "Open", "Delete", "Group", "Number" }, Headers(form));
+
+            _program.Post(() => MenuItem(form, "Default", "mnuView").PerformClick());
+            _program.WaitFor(() => !Headers(form).Contains("Number") && Grid(form).Enabled, "the default columns");
+            Assert.Equal(new[] { "Open", "Delete", "Name" }, Headers(form));
+            _program.Run(() => form.Close());
+            _program.LogOut();
+        }
+
+        [Fact]
+        public void MarkingAFilterLastUsedUnmarksTheUsersOtherFiltersOfThatListOnly()
+        {
+            var user = BusinessTests.NewUser(BusinessTests.Unique("m"));
+            Filter NewFilter(string screen)
+            {
+                var filter = new Filter { UserID = user.UserID, Schema = "Security", Object = "User", ScreenName = screen, FilterName = screen, IsLastUsed = true, SearchFilter = Equal("Username", "x") };
+                Assert.True(filter.PerformSave(new Dictionary<string, string>()));
+                return filter;
+            }
+
+            var first = NewFilter("List");
+            var otherList = NewFilter("Other");
+            var second = NewFilter("List");
+
+            Assert.False(DataObject.GetByPrimaryKey<Filter>(first.FilterID.Value).IsLastUsed);
+            Assert.True(DataObject.GetByPrimaryKey<Filter>(otherList.FilterID.Value).IsLastUsed);
+            Assert.True(DataObject.GetByPrimaryKey<Filter>(second.FilterID.Value).IsLastUsed);
+        }
+    }
+}
