@@ -130,6 +130,8 @@ namespace JalviLia.JalviLia.ControlSets
                     }
 
                     item.Click -= this.View_Click;
+                    // An open Edit/Delete drop-down of a removed item would paint without its owner.
+                    (item as ToolStripMenuItem).HideDropDown();
                     itemsToRemove.Add(item);
                 }
             }
@@ -145,6 +147,7 @@ namespace JalviLia.JalviLia.ControlSets
                     }
 
                     item.Click -= this.Filter_Click;
+                    (item as ToolStripMenuItem).HideDropDown();
                     itemsToRemove.Add(item);
                 }
             }
