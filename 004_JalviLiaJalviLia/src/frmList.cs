@@ -26,11 +26,21 @@ namespace JalviLia.JalviLia
         public override string ListName { get { return list.ListName; } set { list.ListName = value; SetTitle(); } }
 
         /// <summary>
-        /// "Incident Report List" for a plain list, "My On Calls" for a named one.
+        /// "Incident Report List" for a plain list, "All Incident Reports" for a one-word name and
+        /// "My On Calls" for a longer one.
         /// </summary>
         private void SetTitle()
         {
-            this.Text = ListName == "List" || ListName == null ? $"{Object.CamelCaseToDisplay()} List" : ListName.CamelCaseToDisplay();
+            string name = ListName?.CamelCaseToDisplay();
+
+            if (name == null || name == "List")
+            {
+                this.Text = $"{Object.CamelCaseToDisplay()} List";
+            }
+            else
+            {
+                this.Text = name.Contains(" ") ? name : $"{name} {Object.CamelCaseToDisplay()}s";
+            }
         }
     }
 }

@@ -171,7 +171,7 @@ namespace JalviLia.Tests
             Assert.Equal(new byte[] { 1, 2, 3, 250 }, File.ReadAllBytes(target));
             File.Delete(target);
 
-            var allList = OpenAttachments("mnuSystemAttachmentsAll", "All");
+            var allList = OpenAttachments("mnuSystemAttachmentsAll", "All Attachments");
             var allGrid = ProgramFixture.Find<DataGridView>(allList, "grdList");
             _program.WaitFor(() => Row(allGrid, mine) != null && Row(allGrid, theirs) != null, "both attachments");
             Assert.Contains(other.Username, _program.Run(() => Row(allGrid, theirs).Cells.Cast<DataGridViewCell>().Select(c => c.Value as string)));
