@@ -70,13 +70,7 @@ namespace JalviLia.Tests
         {
             var grid = _program.Run(() => ProgramFixture.Find<DataGridView>(list, "grdList"));
             _program.WaitFor(() => grid.Rows.Cast<DataGridViewRow>().Any(r => r.Cells.Cast<DataGridViewCell>().Any(c => (c.Value as string) == rowText)), "the row " + rowText);
-            _program.Post(() =>
-            {
-                var row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => (c.Value as string) == rowText));
-                var column = grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == button);
-                typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(grid, new object[] { new DataGridViewCellEventArgs(column.Index, row.Index) });
-            });
+            _program.ClickListButton(list, button, r => ProgramFixture.Shows(r, rowText));
         }
 
         /// <summary>Opens the record on the row showing rowText from the list the menu opens.</summary>

@@ -85,13 +85,7 @@ namespace JalviLia.Tests
         /// <summary>Clicks a list menu button of a row, as the grid does for a click on it.</summary>
         private void ClickListButton(frmList list, long primaryKey, string button)
         {
-            _program.Post(() =>
-            {
-                var grid = ProgramFixture.Find<DataGridView>(list, "grdList");
-                int column = grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == button).Index;
-                typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, Row(list, primaryKey).Index) });
-            });
+            _program.ClickListButton(list, button, r => (r.Tag as long?) == primaryKey);
         }
 
         private void DeleteFromList(frmList list, long primaryKey)

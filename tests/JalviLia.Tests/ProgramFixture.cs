@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using JalviLia.Business.Security;
@@ -152,6 +153,26 @@ namespace JalviLia.Tests
                 item.PerformClick();
             });
         }
+
+        /// <summary>
+        /// Clicks a list menu button (Open, Delete, ...) on the first row that matches, as the
+        /// grid does for a click on it. Posted, since the button may open a modal dialog.
+        /// </summary>
+        public void ClickListButton(Control listHost, string button, Func<DataGridViewRow, bool> row)
+        {
+            Post(() =>
+            {
+                var grid = listHost as DataGridView ?? Find<DataGridView>(listHost, "grdList");
+                var column = grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == button);
+                var clicked = grid.Rows.Cast<DataGridViewRow>().First(row);
+                clicked.Selected = true;
+                typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(grid, new object[] { new DataGridViewCellEventArgs(column.Index, clicked.Index) });
+            });
+        }
+
+        /// <summary>Whether a list row shows this text in one of its cells.</summary>
+        public static bool Shows(DataGridViewRow row, string text) => row.Cells.Cast<DataGridViewCell>().Any(c => c.Value as string == text);
 
         public void LogOut()
         {

@@ -144,14 +144,7 @@ namespace JalviLia.Tests
             Assert.DoesNotContain(others.IncidentReportID, rows(my));
 
             // Select on the report's row, as a click on its button.
-            _program.Post(() =>
-            {
-                var grid = ProgramFixture.Find<DataGridView>(my, g => true);
-                var row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Tag as long? == mine.IncidentReportID);
-                row.Selected = true;
-                var column = grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == "Select");
-                typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(column.Index, row.Index) });
-            });
+            _program.ClickListButton(my, "Select", r => r.Tag as long? == mine.IncidentReportID);
             string html = SaveAs("Incident Report " + mine.ReportDisplay);
 
             Assert.Contains(Row("Type", "Traffic Advising"), html);

@@ -77,14 +77,7 @@ namespace JalviLia.Tests
         /// <summary>Clicks a list's menu button on the row showing the text, as a user does.</summary>
         private void ClickListButton(ListControl list, string button, string rowText)
         {
-            _program.Post(() =>
-            {
-                var grid = ProgramFixture.Find<DataGridView>(list, "grdList");
-                var row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => c.Value as string == rowText));
-                var column = grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == button);
-                typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(grid, new object[] { new DataGridViewCellEventArgs(column.Index, row.Index) });
-            });
+            _program.ClickListButton(list, button, r => ProgramFixture.Shows(r, rowText));
         }
 
         private void AnswerDialog(string title, string button)

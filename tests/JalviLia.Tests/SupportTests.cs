@@ -136,12 +136,7 @@ namespace JalviLia.Tests
         /// <summary>Clicks a list menu button as the user does; it may open a modal dialog.</summary>
         private void ClickButton(DataGridView grid, Attachment attachment, string menuText)
         {
-            _program.Post(() =>
-            {
-                var column = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == menuText).Index;
-                typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, Row(grid, attachment).Index) });
-            });
+            _program.ClickListButton(grid, menuText, r => Equals(r.Tag, attachment.AttachmentID));
         }
 
         [Fact]
