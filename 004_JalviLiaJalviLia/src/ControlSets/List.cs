@@ -1208,8 +1208,9 @@ namespace JalviLia.JalviLia.ControlSets
             if (cell is DataGridViewButtonCell)
             {
                 // PreMenuClick fires before the enabled check, so it is raised for disabled
-                // buttons too.
-                this.PreMenuClick?.Invoke(this, cell.Value as string);
+                // buttons too. The text is kept, because a Refresh below removes the cell.
+                string menuText = cell.Value as string;
+                this.PreMenuClick?.Invoke(this, menuText);
 
                 // setting up the tag
                 Dictionary<string, object> tag = (Dictionary<string, object>)cell.Tag;
@@ -1260,7 +1261,7 @@ namespace JalviLia.JalviLia.ControlSets
                         break;
                 }
 
-                this.PostMenuClick?.Invoke(this, cell.Value as string);
+                this.PostMenuClick?.Invoke(this, menuText);
             }
         }
     }

@@ -86,9 +86,10 @@ namespace JalviLia.Business.IR.ListSet
 			}
 			else
 			{
+				// MIN(...) comes back as an unnamed column, so the value is read by position.
 				foreach(var hi in escalatedApprovalIds)
 				{
-					actualReportIds.Add(hi["IncidentReportApprovalTaskSecurityGroupID"]);
+					actualReportIds.Add(hi.Values.First());
 				}
 			}
 

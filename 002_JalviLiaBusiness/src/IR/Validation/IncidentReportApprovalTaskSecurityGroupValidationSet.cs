@@ -36,7 +36,7 @@ namespace JalviLia.Business.IR.Validation
             {
                 ID = new Guid("85A25126-8ABD-4779-80E7-E4EA9B894153"),
                 Field = nameof(IncidentReportApprovalTaskSecurityGroup.Level),
-                ErrorMessage = ValidationRule.CreateErrorMessage("Level",ValidationRule.ErrorMessageTypes.LessOrEqual,1.ToString()),
+                ErrorMessage = ValidationRule.CreateErrorMessage("Level",ValidationRule.ErrorMessageTypes.GreaterOrEqual,1.ToString()),
                 ValidationCondition = new MinValueRule(1)
             };
             // The upper bound of 254 limits a chain to at most 254 distinct levels.
