@@ -354,8 +354,8 @@ namespace JalviLia.JalviLia
                         this.lblStatus.Cursor = Cursors.Hand;
                     }
 
-                    // Submit is offered only while the report is in the Window or Denied state.
-                    this.cmdSubmit.Visible = status == IncidentReport.Statuses.WaitingForApproval || status == IncidentReport.Statuses.Denied;
+                    // Submit is offered only while the report is Unsubmitted or Denied.
+                    this.cmdSubmit.Visible = status == IncidentReport.Statuses.Unsubmitted || status == IncidentReport.Statuses.Denied;
                 }
             }
 

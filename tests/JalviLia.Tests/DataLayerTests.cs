@@ -104,7 +104,10 @@ namespace JalviLia.Tests
             Assert.Equal(id, byDate[0]["IncidentReportID"]);
 
             transaction = new Transaction();
-            new DeleteQuery(new Table("IR", "IncidentReport"), new WhereStatement(new Field("IncidentReport", "IncidentReportID"), WhereStatement.Operations.Equal, id)).Execute(transaction);
+            foreach (var table in new[] { new Table("IR", "IncidentReport"), new Table("IR", "IncidentReportApprovalTaskSecurityGroup"), new Table("ATP", "Report"), new Table("System", "Attachment") })
+            {
+                new DeleteQuery(table, new WhereStatement(new Field(table.TableName, table.TableName + "ID"), WhereStatement.Operations.Equal, id)).Execute(transaction);
+            }
             transaction.Commit();
             Assert.Equal(DBNull.Value, SelectReport(id).Values.First());
         }
