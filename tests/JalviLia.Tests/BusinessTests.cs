@@ -113,6 +113,17 @@ namespace JalviLia.Tests
         }
 
         [Fact]
+        public void ASavedFilterReadsBackItsListOfEnumValues()
+        {
+            var query = new Query { FieldName = "Status", QueryType = Query.QueryTypes.List, Value = new List<object> { IncidentReport.Statuses.Denied, 2 } };
+
+            var read = new Query();
+            read.ReadXML(query.WriteXML());
+
+            Assert.Equal(new List<object> { IncidentReport.Statuses.Denied, 2 }, (List<object>)read.Value);
+        }
+
+        [Fact]
         public void BindingFillsATemplateAcrossNavigations()
         {
             var user = NewUser(Unique("bind"));

@@ -29,13 +29,13 @@ namespace JalviLia.Tests
                 new WhereStatement(new Field("IncidentReport", "IncidentReportID"), WhereStatement.Operations.Equal, id)).Execute(transaction)[0];
         }
 
-        private static void InsertReport(long id, Transaction transaction)
+        internal static void InsertReport(long id, Transaction transaction, string year = "2026")
         {
             new InsertQuery(new Table("IR", "IncidentReport"), new Dictionary<Field, object>
             {
                 { new Field("IncidentReport", "IncidentReportID"), id },
                 { new Field("IncidentReport", "ReportNo"), 42 },
-                { new Field("IncidentReport", "ReportYear"), "2026" },
+                { new Field("IncidentReport", "ReportYear"), year },
                 { new Field("IncidentReport", "ReportType"), "1 - Motorist Assist" },
                 { new Field("IncidentReport", "Date"), new DateTime(2026, 2, 28, 0, 0, 0) },
                 { new Field("IncidentReport", "Time"), new TimeSpan(13, 45, 30) },

@@ -60,14 +60,7 @@ namespace JalviLia.Tests
         /// <summary>Clicks the button of a row as a user does (the grid's cell-content click).</summary>
         private void ClickButton(frmList form, string button, string header, string value)
         {
-            _program.Post(() =>
-            {
-                var grid = Grid(form);
-                int Index(string text) => grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == text).Index;
-                var row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[Index(header)].Value as string == value);
-                typeof(List).GetMethod("grdList_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(ProgramFixture.Find<List>(form, c => true), new object[] { grid, new DataGridViewCellEventArgs(Index(button), row.Index) });
-            });
+            _program.ClickListButton(form, button, r => r.Cells[r.DataGridView.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == header).Index].Value as string == value);
         }
 
         private static Query Equal(string field, object value) => new Query { FieldName = field, QueryType = Query.QueryTypes.Equal, Value = value };
@@ -194,6 +187,32 @@ namespace JalviLia.Tests
             Assert.Equal(new[] { "Open", "Delete", "Name" }, Headers(form));
             _program.Run(() => form.Close());
             _program.LogOut();
+        }
+
+        [Fact]
+        public void AViewKeepsTheFormatOfAListSetColumn()
+        {
+            long reportID = DataLayerTests.NewID();
+            var transaction = new global::JalviLia.Data.Transaction();
+            DataLayerTests.InsertReport(reportID, transaction, System.DateTime.Now.Year.ToString());
+            transaction.Commit();
+            var view = new global::JalviLia.Business.Customization.View
+            {
+                UserID = 1, Schema = "IR", Object = "IncidentReport", ScreenName = "All", ViewName = BusinessTests.Unique("status"), IsLastViewed = true,
+                Columns = "<ViewColumns><ViewColumn Column=\"Status:2\" Visible=\"true\" Display=\"State\" Width=\"120\" /></ViewColumns>"
+            };
+            Assert.True(view.PerformSave(new Dictionary<string, string>()));
+            global::JalviLia.Base.Cache.Cache.GetCache<global::JalviLia.Business.Customization.Cache.ViewCache>().RefreshView(view.ViewID);
+
+            _program.LogIn();
+            var form = OpenList("mnuIRAllIncidentReports", "All Incident Reports");
+            Assert.Equal(new[] { "Open", "Delete", "State" }, Headers(form));
+            Assert.Contains("Unsubmitted", Column(form, "State"));
+
+            _program.Run(() => form.Close());
+            _program.LogOut();
+            view.Delete();
+            DataObject.GetByPrimaryKey<global::JalviLia.Business.IR.IncidentReport>(reportID).Delete();
         }
 
         [Fact]

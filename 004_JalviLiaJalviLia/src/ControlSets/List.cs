@@ -798,7 +798,7 @@ namespace JalviLia.JalviLia.ControlSets
                     }
 
                     // checking for denied field
-                    string fieldname = column.Column.Substring(column.Column.LastIndexOf('.') + 1);
+                    string fieldname = column.Column.Substring(column.Column.LastIndexOf('.') + 1).Split(':')[0];
                     if (deniedFieldCache.GetCachedDeniedFieldForSecurityGroups(dom.GetSchema(), dom.GetName(), fieldname, Program.CurrentSecurityGroups) != null)
                     {
                         continue;
@@ -807,7 +807,7 @@ namespace JalviLia.JalviLia.ControlSets
                 else
                 {
                     // checking for denied field
-                    if (deniedFieldCache.GetCachedDeniedFieldForSecurityGroups(Schema, this.Object, column.Column, Program.CurrentSecurityGroups) != null)
+                    if (deniedFieldCache.GetCachedDeniedFieldForSecurityGroups(Schema, this.Object, column.Column.Split(':')[0], Program.CurrentSecurityGroups) != null)
                     {
                         continue;
                     }
@@ -840,12 +840,12 @@ namespace JalviLia.JalviLia.ControlSets
                 if (column.Column.Contains('.'))
                 {
                     Type relatedType = Binding.GetFinalDataObjectType(column.Column, dataType);
-                    string fieldname = column.Column.Substring(column.Column.LastIndexOf('.') + 1);
+                    string fieldname = column.Column.Substring(column.Column.LastIndexOf('.') + 1).Split(':')[0];
                     displayType = relatedType.GetProperty(fieldname).PropertyType;
                 }
                 else
                 {
-                    displayType = dataType.GetProperty(column.Column).PropertyType;
+                    displayType = dataType.GetProperty(column.Column.Split(':')[0]).PropertyType;
                 }
 
                 DataGridViewColumn dataGridViewColumn;

@@ -156,7 +156,7 @@ namespace JalviLia.Business.Base.SearchQuery
                 foreach (var item in element.Elements())
                 {
                     var itemType = Type.GetType(item.Attribute("type").Value);
-                    items.Add(Convert.ChangeType(item.Value, itemType));
+                    items.Add(itemType.BaseType == typeof(Enum) ? Enum.Parse(itemType, item.Value) : Convert.ChangeType(item.Value, itemType));
                 }
 
                 this.Value = items;

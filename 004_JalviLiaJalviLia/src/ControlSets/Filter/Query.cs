@@ -312,7 +312,7 @@ namespace JalviLia.JalviLia.ControlSets.Filter
                 }
                 
                 var prop       = datatype.GetProperty(fieldname);
-                this.FieldSelected(null, new Tuple<string, Type>(prop.Name, prop.PropertyType));
+                this.FieldSelected(null, new Tuple<string, Type>(this.SearchQuery.FieldName, prop.PropertyType));
             }
             
             // Null and NotNull have no value boxes, so nothing is restored for them.
