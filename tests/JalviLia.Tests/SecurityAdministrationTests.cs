@@ -190,7 +190,7 @@ namespace JalviLia.Tests
         }
 
         [Fact]
-        public void AGroupsNavigationRightShowsTheItemForItsMemberAndItsDeniedFieldsAreListed()
+        public void AGroupsNavigationRightShowsTheItemForItsMemberAndItsDeniedFieldIsDisabled()
         {
             string name = BusinessTests.Unique("grp");
             var form = LogInAndOpen<frmGroup>("mnuGroupNew");
@@ -207,27 +207,37 @@ namespace JalviLia.Tests
             {
                 var nodes = (Dictionary<string, TreeNode>)typeof(frmNavigationSecurity).GetField("treeNodesGivenToolStripNames", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(rights);
                 nodes["mnuMembers"].Checked = true;
+                nodes["mnuMembersMembers"].Checked = true;
+                nodes["mnuMembersMembersNew"].Checked = true;
                 ProgramFixture.Find<Button>(rights, "cmdSave").PerformClick();
             });
 
             // A denied field needs its schema, object and field.
-            Type(saved, "txtDeniedSchema", "Security");
-            Type(saved, "txtDeniedObject", "User");
+            Type(saved, "txtDeniedSchema", "Member");
+            Type(saved, "txtDeniedObject", "Member");
             _program.Post(() => ProgramFixture.Find<Button>(saved, "cmdAddDeniedField").PerformClick());
             AnswerDialog("Error", "OK");
-            Type(saved, "txtDeniedField", "Username");
+            Type(saved, "txtDeniedField", "Rank");
             _program.Run(() => ProgramFixture.Find<Button>(saved, "cmdAddDeniedField").PerformClick());
-            WaitForListText(ProgramFixture.Find<ListControl>(saved, "lstDeniedFields"), "Username");
+            WaitForListText(ProgramFixture.Find<ListControl>(saved, "lstDeniedFields"), "Rank");
             Assert.Single(DataObject.GetManyByQuery<DeniedField>(new Query { FieldName = "GroupID", QueryType = Query.QueryTypes.Equal, Value = groupID }));
             _program.Run(() => saved.Close());
             _program.LogOut();
 
             var member = BusinessTests.NewUser(BusinessTests.Unique("member"), "Member-pw1");
             Assert.True(new GroupUser { UserID = member.UserID.Value, GroupID = groupID }.PerformSave(new Dictionary<string, string>()));
+            Assert.True(new ObjectSecurity { GroupID = groupID, Schema = "Member", Object = "Member", AccessType = ObjectSecurity.AccessTypes.Modifiable }.PerformSave(new Dictionary<string, string>()));
             RefreshCaches();
             _program.LogIn(member.Username, "Member-pw1");
             Assert.True(_program.Run(() => _program.MenuItem("mnuMembers").Available));
             Assert.False(_program.Run(() => _program.MenuItem("mnuSecurity").Available));
+
+            _program.ClickMenu("mnuMembersMembersNew");
+            _program.WaitFor(() => _program.OpenForm<frmMember>() != null, "the member form");
+            var memberForm = _program.OpenForm<frmMember>();
+            Assert.False(_program.Run(() => ProgramFixture.Find<TextBox>(memberForm, "txtRank").Enabled));
+            Assert.True(_program.Run(() => ProgramFixture.Find<TextBox>(memberForm, "txtFirstName").Enabled));
+            _program.Run(() => memberForm.Close());
             _program.LogOut();
         }
 
