@@ -20,7 +20,10 @@ for _ in $(seq 1 120); do
 done
 
 set +e
-xvfb-run -a dotnet test JalviLia.sln --no-build "$@" 2>&1 | tee "$data/test.log"
+# A fresh home for the program under test: Mono's file dialogs keep their last folder there and
+# start in ~/Desktop, which must exist.
+mkdir -p "$data/home/Desktop"
+HOME="$data/home" xvfb-run -a dotnet test JalviLia.sln --no-build "$@" 2>&1 | tee "$data/test.log"
 status=${PIPESTATUS[0]}
 set -e
 summary=$(grep -E "Failed: +[0-9]+, Passed: +[0-9]+" "$data/test.log" | tail -1)

@@ -29,15 +29,6 @@ namespace JalviLia.Tests
             _program.EnsureLoggedOut();
         }
 
-        /// <summary>Types a path into an open or save file dialog and clicks its button.</summary>
-        private void ChooseFile(string title, string path, string button)
-        {
-            _program.WaitFor(() => _program.Dialog(title) != null, "the file dialog " + title);
-            var dialog = _program.Dialog(title);
-            _program.Run(() => ProgramFixture.Find<ComboBox>(dialog, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path);
-            _program.ClickOn(dialog, button);
-        }
-
         /// <summary>Runs the export wizard and answers its save dialog with the path and button.</summary>
         private void Export(string path, string button)
         {
@@ -45,7 +36,7 @@ namespace JalviLia.Tests
             _program.WaitFor(() => _program.OpenForm<frmExport>() != null, "the export wizard");
             var wizard = _program.OpenForm<frmExport>();
             _program.Post(() => ProgramFixture.Find<Button>(wizard, "cmdNext").PerformClick());
-            ChooseFile("Save Export As...", path, button);
+            _program.ChooseFile("Save Export As...", path, button);
             _program.WaitFor(() => ProgramFixture.Find<Button>(wizard, "cmdNext").Text == "Close", "the finished step");
             _program.Run(() => ProgramFixture.Find<Button>(wizard, "cmdNext").PerformClick());
         }
@@ -54,7 +45,7 @@ namespace JalviLia.Tests
         private string Import(string path, out string contents)
         {
             _program.ClickMenu("mnuFileImport");
-            ChooseFile("Open", path, "Open");
+            _program.ChooseFile("Open", path, "Open");
             _program.WaitFor(() => _program.OpenForm<frmImport>() != null, "the import form");
             var form = _program.OpenForm<frmImport>();
             var text = ProgramFixture.Find<TextBox>(form, "txtContents");
@@ -183,7 +174,7 @@ namespace JalviLia.Tests
             // A file that is not well-formed XML is refused before the import form opens.
             File.WriteAllText(path, "<data><object name=\"x\">");
             _program.ClickMenu("mnuFileImport");
-            ChooseFile("Open", path, "Open");
+            _program.ChooseFile("Open", path, "Open");
             _program.WaitFor(() => _program.Dialog("Import Failed") != null, "the refusal");
             Assert.Null(_program.OpenForm<frmImport>());
             _program.ClickOn(_program.Dialog("Import Failed"), "OK");

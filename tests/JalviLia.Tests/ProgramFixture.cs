@@ -128,8 +128,17 @@ namespace JalviLia.Tests
             WaitFor(() => Find<Panel>(Parent, "pnlLoading").Visible == false && Program.CurrentUserID != null, "the menus after login");
         }
 
+        /// <summary>
+        /// Starts a test from the login: windows a failed test left open (dialogs first) are
+        /// closed, and the user is logged out.
+        /// </summary>
         public void EnsureLoggedOut()
         {
+            foreach (var form in Run(() => Application.OpenForms.Cast<Form>().Where(f => !(f is frmParent) && !(f is frmLogin)).Reverse().ToList()))
+            {
+                Post(form.Close);
+                WaitFor(() => !form.Visible || form.IsDisposed, "a window left open to close");
+            }
             if (Program.CurrentUserID != null)
             {
                 LogOut();
@@ -169,6 +178,21 @@ namespace JalviLia.Tests
                 typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(grid, new object[] { new DataGridViewCellEventArgs(column.Index, clicked.Index) });
             });
+        }
+
+        /// <summary>
+        /// Answers the file dialog with this title (Mono's Save/OpenFileDialog) with a file name
+        /// and a button, and waits until it has closed.
+        /// </summary>
+        public void ChooseFile(string title, string path, string button = "Save")
+        {
+            WaitFor(() => Dialog(title) != null, "the file dialog " + title);
+            var dialog = Dialog(title);
+            var fileName = Run(() => Find<ComboBox>(dialog, c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown));
+            Run(() => fileName.Text = path);
+            WaitFor(() => fileName.Text == path, "the file name");
+            ClickOn(dialog, button);
+            WaitFor(() => Dialog(title) == null, "the file dialog to close");
         }
 
         /// <summary>Whether a list row shows this text in one of its cells.</summary>

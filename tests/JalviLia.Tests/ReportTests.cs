@@ -79,11 +79,8 @@ namespace JalviLia.Tests
         private string SaveAs(string title)
         {
             string file = Path.Combine(Path.GetTempPath(), BusinessTests.Unique("report") + ".html");
-            _program.WaitFor(() => _program.Dialog("Save " + title) != null, "the save dialog");
-            var dialog = _program.Dialog("Save " + title);
-            _program.Run(() => ProgramFixture.Find<ComboBox>(dialog, c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file);
-            _program.ClickOn(dialog, "Save");
-            _program.WaitFor(() => File.Exists(file) && _program.Dialog("Save " + title) == null, "the saved report");
+            _program.ChooseFile("Save " + title, file);
+            _program.WaitFor(() => File.Exists(file), "the saved report");
             string html = File.ReadAllText(file);
             File.Delete(file);
             return html;

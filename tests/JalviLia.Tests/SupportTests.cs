@@ -156,11 +156,7 @@ namespace JalviLia.Tests
             // Save: the program asks for a file name and writes the stored bytes there.
             var target = Path.Combine(Path.GetTempPath(), BusinessTests.Unique("saved") + ".bin");
             ClickButton(myGrid, mine, "Save");
-            var title = "Save " + mine.FileName;
-            _program.WaitFor(() => _program.Dialog(title) != null, "the save dialog");
-            var dialog = _program.Dialog(title);
-            _program.Run(() => ProgramFixture.Find<ComboBox>(dialog, c => c.DropDownStyle == ComboBoxStyle.DropDown && c.Visible).Text = target);
-            _program.ClickOn(dialog, "Save");
+            _program.ChooseFile("Save " + mine.FileName, target);
             _program.WaitFor(() => File.Exists(target), "the saved file");
             Assert.Equal(new byte[] { 1, 2, 3, 250 }, File.ReadAllBytes(target));
             File.Delete(target);
