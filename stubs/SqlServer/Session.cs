@@ -1,4 +1,4 @@
-// One client connection: TDS dialog (PRELOGIN, LOGIN7, batches, RPC, transactions, attention)
+// SQL Server stand-in (not a real SQL Server), one client connection: TDS dialog (PRELOGIN, LOGIN7, batches, RPC, transactions, attention)
 // and execution of the translated statements on this connection's own SQLite connection.
 using System.Globalization;
 using System.Net.Sockets;
