@@ -38,30 +38,6 @@ namespace JalviLia.Tests
 
         #region Helpers
 
-        private T OpenFromMenu<T>(string menu) where T : Form
-        {
-            _program.ClickMenu(menu);
-            _program.WaitFor(() => _program.OpenForm<T>() != null, menu);
-            return _program.OpenForm<T>();
-        }
-
-        /// <summary>Types into a field and leaves it, so the form validates it.</summary>
-        private void Enter(DataForm form, string control, string text)
-        {
-            _program.Run(() =>
-            {
-                var c = ProgramFixture.Find<Control>(form, control);
-                c.Text = text;
-                form.ForceControlValidation(c);
-            });
-        }
-
-        private string ErrorOn(DataForm form, string control)
-        {
-            return _program.Run(() => ((ErrorProvider)typeof(DataForm).GetField("_errorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form))
-                .GetError(ProgramFixture.Find<Control>(form, control)));
-        }
-
         /// <summary>Waits for the dialog with this title, clicks the button and waits for it to close.</summary>
         private void Answer(string title, string button)
         {
@@ -170,14 +146,14 @@ namespace JalviLia.Tests
         public void ANewReportIsSavedAndReopenedFromTheList()
         {
             _program.LogIn();
-            var form = OpenFromMenu<frmIncidentReport>("mnuIRNew");
+            var form = _program.OpenFromMenu<frmIncidentReport>("mnuIRNew");
             int number = IncidentReport.GetNextReportNumber(Year);
             Assert.Equal(number.ToString(), _program.Run(() => ProgramFixture.Find<TextBox>(form, "txtReportNo").Text));
 
-            Enter(form, "cboType", "3 - Traffic Advising");
-            Enter(form, "txtDate", "03/15/" + Year);
-            Enter(form, "txtTime", "14:30");
-            Enter(form, "txtNature", "Main St bridge");
+            _program.Enter(form, "cboType", "3 - Traffic Advising");
+            _program.Enter(form, "txtDate", "03/15/" + Year);
+            _program.Enter(form, "txtTime", "14:30");
+            _program.Enter(form, "txtNature", "Main St bridge");
             _program.Run(() =>
             {
                 var see = ProgramFixture.Find<RadioButton>(form, "optSeeYes");
@@ -203,7 +179,7 @@ namespace JalviLia.Tests
             Assert.Equal(IncidentReport.Statuses.Unsubmitted, saved.Status);
             Assert.Equal("Riverside", saved.Area);
 
-            var list = OpenFromMenu<frmList>("mnuIRPending");
+            var list = _program.OpenFromMenu<frmList>("mnuIRPending");
             WaitForRow(list, saved.IncidentReportID.Value);
             ClickRow(list, saved.IncidentReportID.Value, "Open");
             _program.WaitFor(() => _program.OpenForm<frmIncidentReport>() != null, "the report to open");
@@ -234,7 +210,7 @@ namespace JalviLia.Tests
             long othersReport = NewReport(other).IncidentReportID.Value;
 
             _program.LogIn(user.Username, Password);
-            var list = OpenFromMenu<frmList>("mnuIRPending");
+            var list = _program.OpenFromMenu<frmList>("mnuIRPending");
             WaitForRow(list, unfinished.Last());
             var shown = RowKeys(list);
             Assert.All(unfinished, key => Assert.Contains(key, shown));
@@ -243,7 +219,7 @@ namespace JalviLia.Tests
             _program.Run(() => list.Close());
 
             // The List shows the complete reports.
-            list = OpenFromMenu<frmList>("mnuIRList");
+            list = _program.OpenFromMenu<frmList>("mnuIRList");
             WaitForRow(list, complete);
             Assert.DoesNotContain(unfinished[0], RowKeys(list));
             _program.Run(() => list.Close());
@@ -265,11 +241,11 @@ namespace JalviLia.Tests
                 Subscribe(firstApprover, new NewPendingIRMessage(), "To approve: {ReportNo}");
 
                 _program.LogIn(submitter.Username, Password);
-                var form = OpenFromMenu<frmIncidentReport>("mnuIRNew");
+                var form = _program.OpenFromMenu<frmIncidentReport>("mnuIRNew");
                 string number = _program.Run(() => ProgramFixture.Find<TextBox>(form, "txtReportNo").Text);
-                Enter(form, "cboType", "1 - Motorist Assist");
-                Enter(form, "txtDate", "01/05/" + Year);
-                Enter(form, "txtTime", "08:15");
+                _program.Enter(form, "cboType", "1 - Motorist Assist");
+                _program.Enter(form, "txtDate", "01/05/" + Year);
+                _program.Enter(form, "txtTime", "08:15");
                 _program.Post(() => ProgramFixture.Find<Button>(form, "cmdSubmit").PerformClick());
                 _program.WaitFor(() => _program.OpenForm<frmIncidentReport>() == null, "the submitted report to close");
                 _program.LogOut();
@@ -282,7 +258,7 @@ namespace JalviLia.Tests
 
                 _program.LogIn(firstApprover.Username, Password);
                 _program.WaitFor(() => MenuText("mnuIRApprovals") == "My Approvals (1)", "the approval count");
-                var approvals = OpenFromMenu<frmIncidentReportMyApprovals>("mnuIRApprovals");
+                var approvals = _program.OpenFromMenu<frmIncidentReportMyApprovals>("mnuIRApprovals");
                 WaitForRow(approvals, task.IncidentReportApprovalTaskID.Value);
                 ClickRow(approvals, task.IncidentReportApprovalTaskID.Value, "Approve");
                 _program.WaitFor(() => MenuText("mnuIRApprovals") == "My Approvals", "the approval count to clear");
@@ -293,7 +269,7 @@ namespace JalviLia.Tests
                 Assert.Equal(IncidentReport.Statuses.WaitingForApproval, DataObject.GetByPrimaryKey<IncidentReport>(report.IncidentReportID.Value).Status);
 
                 _program.LogIn(secondApprover.Username, Password);
-                approvals = OpenFromMenu<frmIncidentReportMyApprovals>("mnuIRApprovals");
+                approvals = _program.OpenFromMenu<frmIncidentReportMyApprovals>("mnuIRApprovals");
                 WaitForRow(approvals, task.IncidentReportApprovalTaskID.Value);
                 ClickRow(approvals, task.IncidentReportApprovalTaskID.Value, "Approve");
                 _program.WaitFor(() => !RowKeys(approvals).Contains(task.IncidentReportApprovalTaskID.Value), "the approved task to leave the list");
@@ -327,7 +303,7 @@ namespace JalviLia.Tests
                 var task = Tasks(report).Single();
 
                 _program.LogIn(approver.Username, Password);
-                var approvals = OpenFromMenu<frmIncidentReportMyApprovals>("mnuIRApprovals");
+                var approvals = _program.OpenFromMenu<frmIncidentReportMyApprovals>("mnuIRApprovals");
                 WaitForRow(approvals, task.IncidentReportApprovalTaskID.Value);
                 ClickRow(approvals, task.IncidentReportApprovalTaskID.Value, "Deny");
                 _program.WaitFor(() => _program.OpenForm<frmIncidentReportDenyReason>() != null, "the deny reason");
@@ -350,7 +326,7 @@ namespace JalviLia.Tests
 
                 // The submitter sees the reason behind the Denied link and may submit again.
                 _program.LogIn(submitter.Username, Password);
-                var list = OpenFromMenu<frmList>("mnuIRPending");
+                var list = _program.OpenFromMenu<frmList>("mnuIRPending");
                 WaitForRow(list, report.IncidentReportID.Value);
                 ClickRow(list, report.IncidentReportID.Value, "Open");
                 _program.WaitFor(() => _program.OpenForm<frmIncidentReport>() != null, "the denied report");
@@ -375,7 +351,7 @@ namespace JalviLia.Tests
             Func<IncidentReportApprovalTaskSecurityGroup> stored = () => DataObject.GetByQuery<IncidentReportApprovalTaskSecurityGroup>(new Query { FieldName = "SecurityGroupID", QueryType = Query.QueryTypes.Equal, Value = group.GroupID });
 
             _program.LogIn();
-            var form = OpenFromMenu<frmIncidentReportApproverList>("mnuIRApprovers");
+            var form = _program.OpenFromMenu<frmIncidentReportApproverList>("mnuIRApprovers");
             _program.Run(() =>
             {
                 var groups = ProgramFixture.Find<ComboBox>(form, "cboGroup");
@@ -407,7 +383,7 @@ namespace JalviLia.Tests
             var report = NewReport(user);
 
             _program.LogIn(user.Username, Password);
-            var form = OpenFromMenu<frmEmailSettings>("mnuEmailSettings");
+            var form = _program.OpenFromMenu<frmEmailSettings>("mnuEmailSettings");
             _program.Run(() =>
             {
                 var messages = ProgramFixture.Find<CheckedListBox>(form, "lstMessages");
@@ -437,20 +413,20 @@ namespace JalviLia.Tests
             var taken = NewReport(NewUser("taken"));
 
             _program.LogIn();
-            var form = OpenFromMenu<frmIncidentReport>("mnuIRNew");
-            Enter(form, "txtDate", "03/15/2001");
-            Assert.Equal("Date must be in the same year as the Report Year", ErrorOn(form, "txtDate"));
-            Enter(form, "cboType", "Motorist Assist");
-            Assert.Equal("Report Type must either be a valid selection or the original value.", ErrorOn(form, "cboType"));
+            var form = _program.OpenFromMenu<frmIncidentReport>("mnuIRNew");
+            _program.Enter(form, "txtDate", "03/15/2001");
+            Assert.Equal("Date must be in the same year as the Report Year", _program.ErrorOn(form, "txtDate"));
+            _program.Enter(form, "cboType", "Motorist Assist");
+            Assert.Equal("Report Type must either be a valid selection or the original value.", _program.ErrorOn(form, "cboType"));
 
-            Enter(form, "txtDate", "03/15/" + Year);
-            Enter(form, "cboType", "1 - Motorist Assist");
-            Enter(form, "txtTime", "10:00");
-            Enter(form, "txtReportNo", taken.ReportNo.ToString());
-            Assert.Equal("", ErrorOn(form, "txtDate") + ErrorOn(form, "cboType"));
+            _program.Enter(form, "txtDate", "03/15/" + Year);
+            _program.Enter(form, "cboType", "1 - Motorist Assist");
+            _program.Enter(form, "txtTime", "10:00");
+            _program.Enter(form, "txtReportNo", taken.ReportNo.ToString());
+            Assert.Equal("", _program.ErrorOn(form, "txtDate") + _program.ErrorOn(form, "cboType"));
             _program.ClickOn(form, "Save");
             Answer("Error", "OK");
-            Assert.Equal("Report Number must be unique in this year.", ErrorOn(form, "txtReportNo"));
+            Assert.Equal("Report Number must be unique in this year.", _program.ErrorOn(form, "txtReportNo"));
             Assert.Single(DataObject.GetManyByQuery<IncidentReport>(new Query { FieldName = "ReportYear", QueryType = Query.QueryTypes.Equal, Value = Year }), r => r.ReportNo == taken.ReportNo);
 
             _program.Run(() => form.Close());

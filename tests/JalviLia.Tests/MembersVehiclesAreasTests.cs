@@ -24,25 +24,6 @@ namespace JalviLia.Tests
             _program.EnsureLoggedOut();
         }
 
-        /// <summary>Opens a form from the menu and waits for it.</summary>
-        private T OpenFromMenu<T>(string menu) where T : Form
-        {
-            _program.ClickMenu(menu);
-            _program.WaitFor(() => _program.OpenForm<T>() != null, typeof(T).Name);
-            return _program.OpenForm<T>();
-        }
-
-        /// <summary>Types into a data-field control and leaves it, which validates it into the record.</summary>
-        private void Enter(DataForm form, string control, string text)
-        {
-            _program.Run(() =>
-            {
-                var box = ProgramFixture.Find<Control>(form, control);
-                box.Text = text;
-                form.ForceControlValidation(box);
-            });
-        }
-
         private void Click(Form form, string button)
         {
             _program.Post(() => ProgramFixture.Find<Button>(form, button).PerformClick());
@@ -75,7 +56,7 @@ namespace JalviLia.Tests
         /// <summary>Opens the record on the row showing rowText from the list the menu opens.</summary>
         private T OpenFromList<T>(string listMenu, string rowText) where T : DataForm
         {
-            var list = OpenFromMenu<frmList>(listMenu);
+            var list = _program.OpenFromMenu<frmList>(listMenu);
             ClickInList(list, "Open", rowText);
             _program.WaitFor(() => _program.OpenForm<T>() != null, "the opened " + typeof(T).Name);
             _program.Run(() => list.Close());
@@ -94,17 +75,17 @@ namespace JalviLia.Tests
             string first = BusinessTests.Unique("Ann"), last = BusinessTests.Unique("Lee");
             _program.LogIn();
 
-            var form = OpenFromMenu<frmMember>("mnuMembersMembersNew");
+            var form = _program.OpenFromMenu<frmMember>("mnuMembersMembersNew");
             _program.Run(() =>
             {
                 var users = ProgramFixture.Find<ComboBox>(form, "cboUserID");
                 users.SelectedItem = users.Items.Cast<object>().Single(i => i.ToString() == user.Username);
             });
-            Enter(form, "txtFirstName", first);
-            Enter(form, "txtLastName", last);
-            Enter(form, "txtRank", "Sergeant");
-            Enter(form, "txtMemberNumber", "42");
-            Enter(form, "txtEmail", "ann@example.org");
+            _program.Enter(form, "txtFirstName", first);
+            _program.Enter(form, "txtLastName", last);
+            _program.Enter(form, "txtRank", "Sergeant");
+            _program.Enter(form, "txtMemberNumber", "42");
+            _program.Enter(form, "txtEmail", "ann@example.org");
             Save(form);
 
             var reopened = OpenFromList<frmMember>("mnuMembersMembersList", first + " " + last);
@@ -120,9 +101,9 @@ namespace JalviLia.Tests
             string number = BusinessTests.Unique("V-");
             _program.LogIn();
 
-            var form = OpenFromMenu<frmVehicle>("mnuMembersVehiclesNew");
-            Enter(form, "txtVehicleNumber", number);
-            Enter(form, "txtDescription", "Ford Ranger, white");
+            var form = _program.OpenFromMenu<frmVehicle>("mnuMembersVehiclesNew");
+            _program.Enter(form, "txtVehicleNumber", number);
+            _program.Enter(form, "txtDescription", "Ford Ranger, white");
             Save(form);
 
             var reopened = OpenFromList<frmVehicle>("mnuMembersVehiclesList", number);
@@ -138,12 +119,12 @@ namespace JalviLia.Tests
             string name = BusinessTests.Unique("Area");
             _program.LogIn();
 
-            var form = OpenFromMenu<frmArea>("mnuDivisionNew");
-            Enter(form, "txtName", name);
+            var form = _program.OpenFromMenu<frmArea>("mnuDivisionNew");
+            _program.Enter(form, "txtName", name);
             foreach (var district in new[] { new[] { "1", "Harbour" }, new[] { "2", "Old Town" } })
             {
-                Enter(form, "txtDistrictNumber", district[0]);
-                Enter(form, "txtDistrictName", district[1]);
+                _program.Enter(form, "txtDistrictNumber", district[0]);
+                _program.Enter(form, "txtDistrictName", district[1]);
                 _program.Run(() => ProgramFixture.Find<Button>(form, "cmdAddDistrict").PerformClick());
             }
             Save(form);
@@ -156,8 +137,8 @@ namespace JalviLia.Tests
                 ProgramFixture.Find<ListView>(reopened, "lstDistricts").Items[1].Selected = true;
                 ProgramFixture.Find<Button>(reopened, "cmdRemoveDistrict").PerformClick();
             });
-            Enter(reopened, "txtDistrictNumber", "3");
-            Enter(reopened, "txtDistrictName", "Airport");
+            _program.Enter(reopened, "txtDistrictNumber", "3");
+            _program.Enter(reopened, "txtDistrictName", "Airport");
             _program.Run(() => ProgramFixture.Find<Button>(reopened, "cmdAddDistrict").PerformClick());
             Save(reopened);
 
@@ -166,7 +147,7 @@ namespace JalviLia.Tests
             var divisionID = _program.Run(() => again.GetPrimaryKey());
             _program.Run(() => again.Close());
 
-            var list = OpenFromMenu<frmList>("mnuDivisionList");
+            var list = _program.OpenFromMenu<frmList>("mnuDivisionList");
             ClickInList(list, "Delete", name);
             _program.WaitFor(() => _program.Dialog("Warning") != null, "the delete question");
             _program.ClickOn(_program.Dialog("Warning"), "Yes");
@@ -182,26 +163,26 @@ namespace JalviLia.Tests
             _program.LogIn();
 
             // A member without a last name: the save is refused and the form stays open.
-            var member = OpenFromMenu<frmMember>("mnuMembersMembersNew");
+            var member = _program.OpenFromMenu<frmMember>("mnuMembersMembersNew");
             string first = BusinessTests.Unique("NoLast");
-            Enter(member, "txtFirstName", first);
+            _program.Enter(member, "txtFirstName", first);
             Refused(member, "cmdSave");
             Assert.False(member.IsDisposed);
             Assert.Null(DataObject.GetByQuery<Business.Member.Member>(new Query { FieldName = "FirstName", QueryType = Query.QueryTypes.Equal, Value = first }));
             _program.Run(() => member.Close());
 
             // A vehicle without a number.
-            var vehicle = OpenFromMenu<frmVehicle>("mnuMembersVehiclesNew");
+            var vehicle = _program.OpenFromMenu<frmVehicle>("mnuMembersVehiclesNew");
             string description = BusinessTests.Unique("NoNumber");
-            Enter(vehicle, "txtDescription", description);
+            _program.Enter(vehicle, "txtDescription", description);
             Refused(vehicle, "cmdSave");
             Assert.False(vehicle.IsDisposed);
             Assert.Null(DataObject.GetByQuery<Business.Member.Vehicle>(new Query { FieldName = "Description", QueryType = Query.QueryTypes.Equal, Value = description }));
             _program.Run(() => vehicle.Close());
 
             // A district without a number is not added to the area.
-            var area = OpenFromMenu<frmArea>("mnuDivisionNew");
-            Enter(area, "txtDistrictName", "Harbour");
+            var area = _program.OpenFromMenu<frmArea>("mnuDivisionNew");
+            _program.Enter(area, "txtDistrictName", "Harbour");
             Refused(area, "cmdAddDistrict");
             Assert.Empty(Districts(area));
             _program.Run(() => area.Close());

@@ -36,12 +36,6 @@ namespace JalviLia.Tests
 
         private static T Reload<T>(T dataObject) where T : DataObject => DataObject.GetByPrimaryKey<T>(dataObject.PrimaryKey.Value);
 
-        private T OpenedForm<T>(string what, Func<T, bool> where = null) where T : Form
-        {
-            _program.WaitFor(() => _program.OpenForm(where) != null, what);
-            return _program.OpenForm(where);
-        }
-
         /// <summary>Types into a bound box as a user does: the value moves in when it is left.</summary>
         private static void Enter(Form form, string box, string text)
         {
@@ -73,7 +67,7 @@ namespace JalviLia.Tests
         /// <summary>The list screen with this title, once the row of this key has loaded.</summary>
         private frmList ListWithRow(string title, long primaryKey)
         {
-            var list = OpenedForm<frmList>(title, f => f.Text == title);
+            var list = _program.WaitForForm<frmList>(title, f => f.Text == title);
             _program.WaitFor(() => Row(list, primaryKey) != null, "the row in " + title);
             return list;
         }
@@ -109,12 +103,12 @@ namespace JalviLia.Tests
             _program.LogIn();
 
             _program.ClickMenu("mnuOperationsShiftsTypesNew");
-            var typeForm = OpenedForm<frmAssignmentType>("the shift type form");
+            var typeForm = _program.WaitForForm<frmAssignmentType>("the shift type form");
             _program.Run(() => { Enter(typeForm, "txtDescription", type); Click(typeForm, "cmdSave"); });
             var savedType = DataObject.GetByQuery<AssignmentType>(new Query { FieldName = "Description", QueryType = Query.QueryTypes.Equal, Value = type });
 
             _program.ClickMenu("mnuOperationsServicesNew");
-            var serviceForm = OpenedForm<frmAssignmentService>("the service form");
+            var serviceForm = _program.WaitForForm<frmAssignmentService>("the service form");
             _program.Run(() =>
             {
                 Enter(serviceForm, "txtServiceNumber", service);
@@ -127,7 +121,7 @@ namespace JalviLia.Tests
             _program.ClickMenu("mnuOperationsShiftsTypesList");
             var typeList = ListWithRow("Assignment Type List", savedType.AssignmentTypeID.Value);
             ClickListButton(typeList, savedType.AssignmentTypeID.Value, "Open");
-            var opened = OpenedForm<frmAssignmentType>("the opened shift type");
+            var opened = _program.WaitForForm<frmAssignmentType>("the opened shift type");
             Assert.Equal(type, _program.Run(() => ProgramFixture.Find<TextBox>(opened, "txtDescription").Text));
 
             _program.ClickMenu("mnuOperationsServicesList");
@@ -149,7 +143,7 @@ namespace JalviLia.Tests
             _program.LogIn();
 
             _program.ClickMenu("mnuOperationsShiftsNew");
-            var form = OpenedForm<frmShift>("the shift form");
+            var form = _program.WaitForForm<frmShift>("the shift form");
             string missing = BusinessTests.Unique("nobody");
             _program.Run(() =>
             {
@@ -194,7 +188,7 @@ namespace JalviLia.Tests
             _program.ClickMenu("mnuOperationsShiftsList");
             var list = ListWithRow("Shift List", shift.ShiftID.Value);
             ClickListButton(list, shift.ShiftID.Value, "Open");
-            var opened = OpenedForm<frmShift>("the opened shift");
+            var opened = _program.WaitForForm<frmShift>("the opened shift");
             Assert.Equal(missing, _program.Run(() => ProgramFixture.Find<TextBox>(opened, "txtMissing").Text));
             var openedGrid = ProgramFixture.Find<DataGridView>(opened, "grdAssignments");
             _program.Run(() =>
@@ -217,7 +211,7 @@ namespace JalviLia.Tests
             var otherUser = Saved(new Operation { OperationType = Operation.OperationTypes.OnCall, UserID = BusinessTests.NewUser(BusinessTests.Unique("oc")).UserID, StartTime = new DateTime(2099, 1, 1) });
 
             _program.ClickMenu("mnuOperationsOnCallNew");
-            var form = OpenedForm<frmOperationEntry>("the on call entry");
+            var form = _program.WaitForForm<frmOperationEntry>("the on call entry");
             Assert.Equal("On Call", _program.Run(() => form.Text));
             _program.Run(() =>
             {
@@ -244,7 +238,7 @@ namespace JalviLia.Tests
             Assert.Null(_program.Run(() => Row(list, otherType.OperationID.Value)));
             Assert.Null(_program.Run(() => Row(list, otherUser.OperationID.Value)));
             ClickListButton(list, operation.OperationID.Value, "Open");
-            var opened = OpenedForm<frmOperationEntry>("the opened on call", f => f != form);
+            var opened = _program.WaitForForm<frmOperationEntry>("the opened on call", f => f != form);
             Assert.Equal(location, _program.Run(() => ProgramFixture.Find<TextBox>(opened, "txtLocation").Text));
             var events = ProgramFixture.Find<DataGridView>(opened, "grdEvents");
             Assert.Equal(new[] { new DateTime(2026, 5, 1, 20, 45, 0).ToString("g"), "No" }, _program.Run(() => events.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["colCleared"].Value).OrderBy(v => v).ToArray()));

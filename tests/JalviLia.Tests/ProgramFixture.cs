@@ -112,6 +112,38 @@ namespace JalviLia.Tests
 
         public static T Find<T>(Control root, string name) where T : Control => Find<T>(root, c => c.Name == name);
 
+        /// <summary>The open form of this type, once it is open.</summary>
+        public T WaitForForm<T>(string what, Func<T, bool> where = null) where T : Form
+        {
+            WaitFor(() => OpenForm(where) != null, what);
+            return OpenForm(where);
+        }
+
+        /// <summary>Clicks a dashboard menu item and returns the form it opens.</summary>
+        public T OpenFromMenu<T>(string menu) where T : Form
+        {
+            ClickMenu(menu);
+            return WaitForForm<T>(menu);
+        }
+
+        /// <summary>Types into a data-field control and leaves it, so the form validates it.</summary>
+        public void Enter(DataForm form, string control, string text)
+        {
+            Run(() =>
+            {
+                var box = Find<Control>(form, control);
+                box.Text = text;
+                form.ForceControlValidation(box);
+            });
+        }
+
+        /// <summary>The error the form shows beside a control.</summary>
+        public string ErrorOn(DataForm form, string control)
+        {
+            var errors = (ErrorProvider)typeof(DataForm).GetField("_errorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            return Run(() => errors.GetError(Find<Control>(form, control)));
+        }
+
         /// <summary>A toolbar or menu item of the dashboard, at any depth.</summary>
         public ToolStripItem MenuItem(string name) => Run(() => Find<ToolStrip>(Parent, "toolMain").Items.FindToolStripItem(name) ?? Find<MenuStrip>(Parent, "mnuMain").Items.FindToolStripItem(name));
 

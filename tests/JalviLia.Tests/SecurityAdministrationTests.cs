@@ -32,22 +32,6 @@ namespace JalviLia.Tests
             _program.EnsureLoggedOut();
         }
 
-        private void Type(DataForm form, string textBox, string text)
-        {
-            _program.Run(() =>
-            {
-                var box = ProgramFixture.Find<TextBox>(form, textBox);
-                box.Text = text;
-                form.ForceControlValidation(box);
-            });
-        }
-
-        private string ErrorOn(DataForm form, string control)
-        {
-            var errors = (ErrorProvider)typeof(DataForm).GetField("_errorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-            return _program.Run(() => errors.GetError(ProgramFixture.Find<Control>(form, control)));
-        }
-
         /// <summary>The form of a saved record, found by its name field.</summary>
         private T Loaded<T>(string field, string name) where T : DataForm
         {
@@ -112,8 +96,8 @@ namespace JalviLia.Tests
         {
             string name = BusinessTests.Unique("u");
             var form = LogInAndOpen<frmUser>("mnuUserNew");
-            Type(form, "txtUsername", name);
-            Type(form, "txtPassword", "First-pw1");
+            _program.Enter(form, "txtUsername", name);
+            _program.Enter(form, "txtPassword", "First-pw1");
             _program.Post(() => ProgramFixture.Find<Button>(form, "cmdSave").PerformClick());
 
             // The saved user opens again so that its groups can be added.
@@ -175,14 +159,14 @@ namespace JalviLia.Tests
             var taken = BusinessTests.NewUser(BusinessTests.Unique("taken"));
             var form = LogInAndOpen<frmUser>("mnuUserNew");
 
-            Type(form, "txtUsername", new string('x', 31));
-            Assert.Contains("30", ErrorOn(form, "txtUsername"));
+            _program.Enter(form, "txtUsername", new string('x', 31));
+            Assert.Contains("30", _program.ErrorOn(form, "txtUsername"));
 
-            Type(form, "txtUsername", taken.Username);
-            Assert.Equal("", ErrorOn(form, "txtUsername"));
+            _program.Enter(form, "txtUsername", taken.Username);
+            Assert.Equal("", _program.ErrorOn(form, "txtUsername"));
             _program.Post(() => ProgramFixture.Find<Button>(form, "cmdSave").PerformClick());
             AnswerDialog("Error", "OK");
-            Assert.Contains("unique", ErrorOn(form, "txtUsername"), StringComparison.OrdinalIgnoreCase);
+            Assert.Contains("unique", _program.ErrorOn(form, "txtUsername"), StringComparison.OrdinalIgnoreCase);
             Assert.True(_program.Run(() => form.Visible));
             Assert.Single(DataObject.GetManyByQuery<User>(new Query { FieldName = "Username", QueryType = Query.QueryTypes.Equal, Value = taken.Username }));
             _program.Run(() => form.Close());
@@ -195,7 +179,7 @@ namespace JalviLia.Tests
             string name = BusinessTests.Unique("grp");
             var form = LogInAndOpen<frmGroup>("mnuGroupNew");
             Assert.False(_program.Run(() => ProgramFixture.Find<Button>(form, "cmdNavigationSecurity").Enabled));
-            Type(form, "txtName", name);
+            _program.Enter(form, "txtName", name);
             _program.Post(() => ProgramFixture.Find<Button>(form, "cmdSave").PerformClick());
             var saved = Loaded<frmGroup>("Name", name);
             long groupID = _program.Run(() => saved.GetPrimaryKey().Value);
@@ -213,11 +197,11 @@ namespace JalviLia.Tests
             });
 
             // A denied field needs its schema, object and field.
-            Type(saved, "txtDeniedSchema", "Member");
-            Type(saved, "txtDeniedObject", "Member");
+            _program.Enter(saved, "txtDeniedSchema", "Member");
+            _program.Enter(saved, "txtDeniedObject", "Member");
             _program.Post(() => ProgramFixture.Find<Button>(saved, "cmdAddDeniedField").PerformClick());
             AnswerDialog("Error", "OK");
-            Type(saved, "txtDeniedField", "Rank");
+            _program.Enter(saved, "txtDeniedField", "Rank");
             _program.Run(() => ProgramFixture.Find<Button>(saved, "cmdAddDeniedField").PerformClick());
             WaitForListText(ProgramFixture.Find<ListControl>(saved, "lstDeniedFields"), "Rank");
             Assert.Single(DataObject.GetManyByQuery<DeniedField>(new Query { FieldName = "GroupID", QueryType = Query.QueryTypes.Equal, Value = groupID }));
