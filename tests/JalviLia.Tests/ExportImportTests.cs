@@ -7,6 +7,7 @@ using System.Xml.Linq;
 using JalviLia.Business.Base;
 using JalviLia.Business.IR;
 using JalviLia.Business.Member;
+using JalviLia.Business.Operation;
 using JalviLia.Business.Security;
 using JalviLia.JalviLia;
 using Xunit;
@@ -105,17 +106,20 @@ namespace JalviLia.Tests
             user.MemberID = member.MemberID;
             Assert.True(user.PerformSave(new Dictionary<string, string>()));
             var report = NewReport(member.MemberID, user.UserID);
+            var start = new DateTime(2026, 12, 7, 18, 0, 0);
+            var operation = new Operation { UserID = user.UserID, StartTime = start, EndTime = start.AddMinutes(270), Location = BusinessTests.Unique("loc") };
+            Assert.True(operation.PerformSave(new Dictionary<string, string>()));
 
             _program.LogIn();
             string path = TempFile();
             Export(path, "Save");
 
-            // The records this test made are emptied out; the import file holds them as exported,
-            // with DemoUser1 and its member, which exist and so are updated.
+            // The records this test made are emptied out but for the operation; the import file holds
+            // them as exported, with DemoUser1 and its member, which exist and so are updated.
             Assert.True(report.Delete());
             Assert.True(member.Delete());
             Assert.True(user.Delete());
-            var keys = new[] { $"Member:{member.MemberID}", $"Member:1", $"IncidentReport:{report.IncidentReportID}", $"User:{user.UserID}", "User:1" };
+            var keys = new[] { $"Member:{member.MemberID}", $"Member:1", $"IncidentReport:{report.IncidentReportID}", $"User:{user.UserID}", "User:1", $"Operation:{operation.OperationID}" };
             var exported = XDocument.Load(path);
             exported.Root.Elements("object").Where(o => !keys.Contains(Key(o))).Remove();
             exported.Save(path);
@@ -125,7 +129,7 @@ namespace JalviLia.Tests
             Assert.Contains("Member: 2", contents);
             Assert.Contains("IncidentReport: 1", contents);
             Assert.Contains("User: 2", contents);
-            Assert.StartsWith("Created 3, updated 2, failed 0.", report1);
+            Assert.StartsWith("Created 3, updated 3, failed 0.", report1);
 
             var member2 = DataObject.GetByPrimaryKey<Member>(member.MemberID.Value);
             Assert.Equal(new object[] { "Ann", member.LastName, "Sergeant", null, user.UserID },
@@ -136,6 +140,10 @@ namespace JalviLia.Tests
             var report2 = DataObject.GetByPrimaryKey<IncidentReport>(report.IncidentReportID.Value);
             Assert.Equal(new object[] { report.ReportNo, "3 - Traffic Advising", new DateTime(2026, 3, 14), new TimeSpan(14, 30, 0), IncidentReport.Statuses.Complete, true, null, member.MemberID, user.UserID },
                 new object[] { report2.ReportNo, report2.ReportType, report2.Date, report2.Time, report2.Status, report2.HasDashcam, report2.ReportLocationLatitude, report2.CompletedByMemberID, report2.ApprovalForUserID });
+
+            // The operation keeps its time of day.
+            var operation2 = DataObject.GetByPrimaryKey<Operation>(operation.OperationID.Value);
+            Assert.Equal(new DateTime?[] { start, start.AddMinutes(270) }, new[] { operation2.StartTime, operation2.EndTime });
 
             // DemoUser1 was updated, not replaced: its password still logs in.
             _program.LogOut();

@@ -1234,9 +1234,8 @@ namespace JalviLia.Business.Base
                 {
                     DateTime dt = (DateTime)prop.GetValue(this);
 
-                    // Dates are exported as month/day/year with the time of day dropped, so a
-                    // round trip loses the time.
-                    doElement.Add(new XElement("property", new XAttribute("name", prop.Name), relationship != null ? new XAttribute("relationship", relationship) : null, dt.ToString("MM/dd/yyyy")));
+                    // Dates are exported as month/day/year with the time of day.
+                    doElement.Add(new XElement("property", new XAttribute("name", prop.Name), relationship != null ? new XAttribute("relationship", relationship) : null, dt.ToString("MM/dd/yyyy HH:mm:ss")));
                 }
                 else if (prop.PropertyType == typeof(DateTime?))
                 {
@@ -1247,7 +1246,7 @@ namespace JalviLia.Business.Base
                     }
                     else
                     {
-                        doElement.Add(new XElement("property", new XAttribute("name", prop.Name), relationship != null ? new XAttribute("relationship", relationship) : null, dt.Value.ToString("MM/dd/yyyy")));
+                        doElement.Add(new XElement("property", new XAttribute("name", prop.Name), relationship != null ? new XAttribute("relationship", relationship) : null, dt.Value.ToString("MM/dd/yyyy HH:mm:ss")));
                     }
 
                 }
