@@ -408,9 +408,10 @@ namespace JalviLia.Business.Base
 
             var iDField = $"{dbTableName}ID";
             // A null key means the record has never been saved and is inserted. Any value means it
-            // is updated, except while importing: a key not in the table yet is inserted as it stands.
+            // is updated, except while importing: a key set on an object never loaded (its original
+            // key is null) is inserted as it stands.
             var doID = (long?)this.GetType().GetProperty(iDField).GetValue(this);
-            bool isInsert = doID == null || (Communicator.ImportMode && GetByPrimaryKey(GetType(), doID.Value, trans) == null);
+            bool isInsert = doID == null || (Communicator.ImportMode && GetDirtyValue<long?>(iDField) == null);
 
             PreValidate(isInsert, trans, validationsToSkip);
 

@@ -35,9 +35,12 @@ namespace JalviLia.Business.Customization.Cache
             if (filter != null)
             {
                 // Saving it marked took the mark from the list's other filters (Filter.PreSave).
-                foreach (var other in filters.Where(o => filter.IsLastUsed && o.Schema == filter.Schema && o.Object == filter.Object && o.ScreenName == filter.ScreenName && o.UserID == filter.UserID))
+                if (filter.IsLastUsed)
                 {
-                    other.IsLastUsed = false;
+                    foreach (var other in GetCachedFilters(filter.Schema, filter.Object, filter.ScreenName, filter.UserID))
+                    {
+                        other.IsLastUsed = false;
+                    }
                 }
 
                 filters.Add(ToCachedFilter(filter));

@@ -34,9 +34,12 @@ namespace JalviLia.Business.Customization.Cache
             if (view != null)
             {
                 // Saving it marked took the mark from the list's other views (View.PreSave).
-                foreach (var other in views.Where(o => view.IsLastViewed && o.Schema == view.Schema && o.Object == view.Object && o.ScreenName == view.ScreenName && o.UserID == view.UserID))
+                if (view.IsLastViewed)
                 {
-                    other.IsLastViewed = false;
+                    foreach (var other in GetCachedViews(view.Schema, view.Object, view.ScreenName, view.UserID))
+                    {
+                        other.IsLastViewed = false;
+                    }
                 }
 
                 views.Add(ToCachedView(view));
