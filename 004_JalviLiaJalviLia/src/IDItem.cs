@@ -1,5 +1,8 @@
 namespace JalviLia.JalviLia
 {
+	using System.Linq;
+	using System.Windows.Forms;
+
 	/// <summary>
 	/// A list or combo entry: a record's key and the text shown for it.
 	/// </summary>
@@ -18,6 +21,14 @@ namespace JalviLia.JalviLia
 		public override string ToString()
 		{
 			return this.Text;
+		}
+
+		/// <summary>
+		/// Selects the combo's entry with the given key, or none.
+		/// </summary>
+		public static void Select(ComboBox combo, long? id)
+		{
+			combo.SelectedItem = combo.Items.Cast<IDItem>().FirstOrDefault(item => item.ID == id);
 		}
 	}
 }

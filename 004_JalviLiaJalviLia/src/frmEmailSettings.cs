@@ -105,8 +105,7 @@ namespace JalviLia.JalviLia
 		private void FieldInserted(object sender, Tuple<string, Type> e)
 		{
 			(sender as Form)?.Close();
-			// The picker may hand the name with or without braces.
-			_insertTarget.SelectedText = "{" + e.Item1.Trim('{', '}') + "}";
+			_insertTarget.SelectedText = e.Item1;
 		}
 
 		private void cmdSave_Click(object sender, EventArgs e)

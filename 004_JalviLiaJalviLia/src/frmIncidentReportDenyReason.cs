@@ -3,7 +3,6 @@ namespace JalviLia.JalviLia
 	using System;
 	using System.Collections.Generic;
 	using System.Windows.Forms;
-	using Business.Base.SearchQuery;
 	using Business.IR;
 	using Business.IR.Messages;
 	using Base.Forms;
@@ -43,7 +42,7 @@ namespace JalviLia.JalviLia
 			report.Status = IncidentReport.Statuses.Denied;
 			report.PerformSave(new Dictionary<string, string>());
 
-			foreach (IncidentReportApprovalTask task in DataObject.GetManyByQuery<IncidentReportApprovalTask>(new Query { FieldName = "IncidentReportID", QueryType = Query.QueryTypes.Equal, Value = report.IncidentReportID }))
+			foreach (IncidentReportApprovalTask task in report.IncidentReportApprovalTasks)
 			{
 				task.Delete();
 			}

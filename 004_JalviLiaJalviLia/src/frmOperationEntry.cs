@@ -139,7 +139,8 @@ namespace JalviLia.JalviLia
 			{
 				ev.Delete();
 			}
-			foreach (Event ev in _events)
+			// Stored events can't be edited here, so only the new ones are saved.
+			foreach (Event ev in _events.Where(ev => ev.EventID == null))
 			{
 				ev.OperationID = _operation.OperationID.Value;
 				ev.PerformSave(new Dictionary<string, string>());

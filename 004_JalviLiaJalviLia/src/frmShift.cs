@@ -134,11 +134,6 @@ namespace JalviLia.JalviLia
 			}
 		}
 
-		private static void SelectID(ComboBox combo, long? id)
-		{
-			combo.SelectedItem = combo.Items.Cast<IDItem>().FirstOrDefault(item => item.ID == id);
-		}
-
 		private static void Check(CheckedListBox list, IEnumerable<long?> ids)
 		{
 			for (int i = 0; i < list.Items.Count; i++)
@@ -174,11 +169,11 @@ namespace JalviLia.JalviLia
 
 			_assignment = DataObject.GetByPrimaryKey<Assignment>((long)this.grdAssignments.CurrentRow.Tag);
 			LoadAssignments();
-			SelectID(this.cboVehicle, _assignment.VehicleID);
-			SelectID(this.cboDivision, _assignment.DivisionID);
-			SelectID(this.cboAssignmentType, _assignment.AssignmentTypeID);
-			SelectID(this.cboAssignmentService, _assignment.AssignmentServiceID);
-			SelectID(this.cboSwapAssignment, _assignment.SwapAssignmentID);
+			IDItem.Select(this.cboVehicle, _assignment.VehicleID);
+			IDItem.Select(this.cboDivision, _assignment.DivisionID);
+			IDItem.Select(this.cboAssignmentType, _assignment.AssignmentTypeID);
+			IDItem.Select(this.cboAssignmentService, _assignment.AssignmentServiceID);
+			IDItem.Select(this.cboSwapAssignment, _assignment.SwapAssignmentID);
 			Check(this.clbMembers, _assignment.AssignmentMembers.Select(am => am.MemberID));
 			Check(this.clbDistricts, _assignment.AssignmentDistricts.Select(ad => ad.DistrictID));
 			this.txtCheckbacks.Lines = _assignment.Checkbacks.Select(cb => cb.Description).ToArray();

@@ -101,7 +101,6 @@ namespace JalviLia.JalviLia
 			// 
 			// cboMemberID
 			// 
-			cboMemberID.DisplayMember = "Value";
 			cboMemberID.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			cboMemberID.FormattingEnabled = true;
 			cboMemberID.Location = new System.Drawing.Point(106, 87);
@@ -132,7 +131,6 @@ namespace JalviLia.JalviLia
 			// cboGroup
 			// 
 			cboGroup.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-			cboGroup.DisplayMember = "Value";
 			cboGroup.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			cboGroup.FormattingEnabled = true;
 			cboGroup.Location = new System.Drawing.Point(12, 347);

@@ -2,7 +2,6 @@ namespace JalviLia.JalviLia
 {
 	using System;
 	using System.Collections.Generic;
-	using System.Linq;
 	using System.Windows.Forms;
 	using Business.Member;
 	using Business.Security;
@@ -50,14 +49,14 @@ namespace JalviLia.JalviLia
 			};
 
 			// The blank first entry has a null ID, so a user can be saved with no linked member.
-			cboMemberID.Items.Add(new KeyValuePair<long?, string>(null, string.Empty));
+			cboMemberID.Items.Add(new IDItem(null, string.Empty));
 			foreach (Member member in DataObject.GetManyByQuery<Member>())
 			{
-				cboMemberID.Items.Add(new KeyValuePair<long?, string>(member.MemberID, member.Name));
+				cboMemberID.Items.Add(new IDItem(member.MemberID, member.Name));
 			}
 			foreach (Group group in DataObject.GetManyByQuery<Group>())
 			{
-				cboGroup.Items.Add(new KeyValuePair<long?, string>(group.GroupID, group.Name));
+				cboGroup.Items.Add(new IDItem(group.GroupID, group.Name));
 			}
 		}
 
@@ -72,8 +71,7 @@ namespace JalviLia.JalviLia
 			this.cmdAddGroup.Enabled = isLoaded;
 			if (isLoaded && this.hidden_memberID.Text != "")
 			{
-				cboMemberID.SelectedItem = cboMemberID.Items.Cast<KeyValuePair<long?, string>>()
-					.FirstOrDefault(item => item.Key == Convert.ToInt64(this.hidden_memberID.Text));
+				IDItem.Select(cboMemberID, Convert.ToInt64(this.hidden_memberID.Text));
 			}
 		}
 
@@ -86,7 +84,7 @@ namespace JalviLia.JalviLia
 			new GroupUser()
 			{
 				UserID = this.GetPrimaryKey().Value,
-				GroupID = ((KeyValuePair<long?, string>)cboGroup.SelectedItem).Key
+				GroupID = ((IDItem)cboGroup.SelectedItem).ID
 			}.PerformSave(new Dictionary<string, string>());
 			this.lstGroups.ReloadList();
 		}
@@ -94,7 +92,7 @@ namespace JalviLia.JalviLia
 		private void cmdSave_Click(object sender, EventArgs e)
 		{
 			// For the blank entry, the null ID formats as an empty string.
-			this.hidden_memberID.Text = cboMemberID.SelectedItem == null ? null : ((KeyValuePair<long?, string>)cboMemberID.SelectedItem).Key.ToString();
+			this.hidden_memberID.Text = cboMemberID.SelectedItem == null ? null : ((IDItem)cboMemberID.SelectedItem).ID.ToString();
 			this.ForceControlValidation(this.hidden_memberID);
 			this.SaveAndClose();
 		}

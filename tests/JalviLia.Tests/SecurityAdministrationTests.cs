@@ -107,7 +107,7 @@ namespace JalviLia.Tests
             _program.Run(() =>
             {
                 var groups = ProgramFixture.Find<ComboBox>(saved, "cboGroup");
-                groups.SelectedItem = groups.Items.Cast<KeyValuePair<long?, string>>().First(g => g.Value == "Coordinators");
+                groups.SelectedItem = groups.Items.Cast<IDItem>().First(g => g.Text == "Coordinators");
                 ProgramFixture.Find<Button>(saved, "cmdAddGroup").PerformClick();
             });
             WaitForListText(ProgramFixture.Find<ListControl>(saved, "lstGroups"), "Coordinators");

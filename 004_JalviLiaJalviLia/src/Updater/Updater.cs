@@ -90,10 +90,8 @@ namespace JalviLia.JalviLia.Updater
                     foreach (VersionControl serverVersion in serverVersions)
                     {
                         // The first part that differs decides, so 1.0.5.0 is older than 1.1.0.0.
-                        if (serverVersion.Major != versions[serverVersion.Assembly][0] ? serverVersion.Major > versions[serverVersion.Assembly][0] :
-                            serverVersion.Minor != versions[serverVersion.Assembly][1] ? serverVersion.Minor > versions[serverVersion.Assembly][1] :
-                            serverVersion.Build != versions[serverVersion.Assembly][2] ? serverVersion.Build > versions[serverVersion.Assembly][2] :
-                            serverVersion.Revision > versions[serverVersion.Assembly][3])
+                        int[] current = versions[serverVersion.Assembly];
+                        if (new Version(serverVersion.Major, serverVersion.Minor, serverVersion.Build, serverVersion.Revision) > new Version(current[0], current[1], current[2], current[3]))
                         {
                             assembliesToUpdate.Add(new UpdateEventArgs.UpdateEventArgsDetail()
                             {
