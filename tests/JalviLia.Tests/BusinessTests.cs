@@ -25,6 +25,14 @@ namespace JalviLia.Tests
             return user;
         }
 
+        /// <summary>Saves the object, failing with the save's errors if it is refused.</summary>
+        internal static T Saved<T>(T o) where T : DataObject
+        {
+            var errors = new Dictionary<string, string>();
+            Assert.True(o.PerformSave(errors), string.Join("; ", errors.Values));
+            return o;
+        }
+
         [Fact]
         public void AnEntitySavesReloadsQueriesUpdatesAndDeletes()
         {

@@ -33,9 +33,7 @@ namespace JalviLia.Tests
         /// <summary>Runs the export wizard and answers its save dialog with the path and button.</summary>
         private void Export(string path, string button)
         {
-            _program.ClickMenu("mnuExport");
-            _program.WaitFor(() => _program.OpenForm<frmExport>() != null, "the export wizard");
-            var wizard = _program.OpenForm<frmExport>();
+            var wizard = _program.OpenFromMenu<frmExport>("mnuExport");
             _program.Post(() => ProgramFixture.Find<Button>(wizard, "cmdNext").PerformClick());
             _program.ChooseFile("Save Export As...", path, button);
             _program.WaitFor(() => ProgramFixture.Find<Button>(wizard, "cmdNext").Text == "Close", "the finished step");
@@ -47,8 +45,7 @@ namespace JalviLia.Tests
         {
             _program.ClickMenu("mnuFileImport");
             _program.ChooseFile("Open", path, "Open");
-            _program.WaitFor(() => _program.OpenForm<frmImport>() != null, "the import form");
-            var form = _program.OpenForm<frmImport>();
+            var form = _program.WaitForForm<frmImport>("the import form");
             var text = ProgramFixture.Find<TextBox>(form, "txtContents");
             contents = _program.Run(() => text.Text);
             _program.Run(() => ProgramFixture.Find<Button>(form, "cmdImport").PerformClick());
@@ -183,10 +180,8 @@ namespace JalviLia.Tests
             File.WriteAllText(path, "<data><object name=\"x\">");
             _program.ClickMenu("mnuFileImport");
             _program.ChooseFile("Open", path, "Open");
-            _program.WaitFor(() => _program.Dialog("Import Failed") != null, "the refusal");
+            _program.Answer("Import Failed", "OK");
             Assert.Null(_program.OpenForm<frmImport>());
-            _program.ClickOn(_program.Dialog("Import Failed"), "OK");
-            _program.WaitFor(() => _program.Dialog("Import Failed") == null, "the refusal to close");
 
             _program.LogOut();
             File.Delete(path);

@@ -38,14 +38,6 @@ namespace JalviLia.Tests
 
         #region Helpers
 
-        /// <summary>Waits for the dialog with this title, clicks the button and waits for it to close.</summary>
-        private void Answer(string title, string button)
-        {
-            _program.WaitFor(() => _program.Dialog(title) != null, title);
-            _program.ClickOn(_program.Dialog(title), button);
-            _program.WaitFor(() => _program.Dialog(title) == null, title + " to close");
-        }
-
         /// <summary>Waits until the list has loaded and shows the row of this key.</summary>
         private void WaitForRow(Form list, long key)
         {
@@ -55,19 +47,6 @@ namespace JalviLia.Tests
         private long[] RowKeys(Form list)
         {
             return _program.Run(() => ProgramFixture.Find<DataGridView>(list, "grdList").Rows.Cast<DataGridViewRow>().Select(r => r.Tag as long?).Where(k => k != null).Select(k => k.Value).ToArray());
-        }
-
-        /// <summary>Clicks a list's button (Open, Delete, Approve...) on the row of this key.</summary>
-        private void ClickRow(Form list, long key, string button)
-        {
-            _program.Post(() =>
-            {
-                var grid = ProgramFixture.Find<DataGridView>(list, "grdList");
-                var row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Tag as long? == key);
-                var column = grid.Columns.Cast<DataGridViewColumn>().First(c => c.HeaderText == button);
-                typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(grid, new object[] { new DataGridViewCellEventArgs(column.Index, row.Index) });
-            });
         }
 
         /// <summary>
@@ -181,9 +160,8 @@ namespace JalviLia.Tests
 
             var list = _program.OpenFromMenu<frmList>("mnuIRPending");
             WaitForRow(list, saved.IncidentReportID.Value);
-            ClickRow(list, saved.IncidentReportID.Value, "Open");
-            _program.WaitFor(() => _program.OpenForm<frmIncidentReport>() != null, "the report to open");
-            var reopened = _program.OpenForm<frmIncidentReport>();
+            _program.ClickListButton(list, "Open", r => r.Tag as long? == saved.IncidentReportID.Value);
+            var reopened = _program.WaitForForm<frmIncidentReport>("the report to open");
             _program.Run(() =>
             {
                 Assert.Equal("3 - Traffic Advising", ProgramFixture.Find<ComboBox>(reopened, "cboType").Text);
@@ -260,7 +238,7 @@ namespace JalviLia.Tests
                 _program.WaitFor(() => MenuText("mnuIRApprovals") == "My Approvals (1)", "the approval count");
                 var approvals = _program.OpenFromMenu<frmIncidentReportMyApprovals>("mnuIRApprovals");
                 WaitForRow(approvals, task.IncidentReportApprovalTaskID.Value);
-                ClickRow(approvals, task.IncidentReportApprovalTaskID.Value, "Approve");
+                _program.ClickListButton(approvals, "Approve", r => r.Tag as long? == task.IncidentReportApprovalTaskID.Value);
                 _program.WaitFor(() => MenuText("mnuIRApprovals") == "My Approvals", "the approval count to clear");
                 _program.LogOut();
 
@@ -271,7 +249,7 @@ namespace JalviLia.Tests
                 _program.LogIn(secondApprover.Username, Password);
                 approvals = _program.OpenFromMenu<frmIncidentReportMyApprovals>("mnuIRApprovals");
                 WaitForRow(approvals, task.IncidentReportApprovalTaskID.Value);
-                ClickRow(approvals, task.IncidentReportApprovalTaskID.Value, "Approve");
+                _program.ClickListButton(approvals, "Approve", r => r.Tag as long? == task.IncidentReportApprovalTaskID.Value);
                 _program.WaitFor(() => !RowKeys(approvals).Contains(task.IncidentReportApprovalTaskID.Value), "the approved task to leave the list");
                 _program.LogOut();
 
@@ -305,12 +283,11 @@ namespace JalviLia.Tests
                 _program.LogIn(approver.Username, Password);
                 var approvals = _program.OpenFromMenu<frmIncidentReportMyApprovals>("mnuIRApprovals");
                 WaitForRow(approvals, task.IncidentReportApprovalTaskID.Value);
-                ClickRow(approvals, task.IncidentReportApprovalTaskID.Value, "Deny");
-                _program.WaitFor(() => _program.OpenForm<frmIncidentReportDenyReason>() != null, "the deny reason");
-                var deny = _program.OpenForm<frmIncidentReportDenyReason>();
+                _program.ClickListButton(approvals, "Deny", r => r.Tag as long? == task.IncidentReportApprovalTaskID.Value);
+                var deny = _program.WaitForForm<frmIncidentReportDenyReason>("the deny reason");
 
                 _program.ClickOn(deny, "Deny");
-                Answer("Warning", "OK");
+                _program.Answer("Warning", "OK");
                 Assert.Equal(IncidentReport.Statuses.WaitingForApproval, DataObject.GetByPrimaryKey<IncidentReport>(report.IncidentReportID.Value).Status);
 
                 _program.Run(() => ProgramFixture.Find<TextBox>(deny, "txtReason").Text = "No time given");
@@ -328,12 +305,11 @@ namespace JalviLia.Tests
                 _program.LogIn(submitter.Username, Password);
                 var list = _program.OpenFromMenu<frmList>("mnuIRPending");
                 WaitForRow(list, report.IncidentReportID.Value);
-                ClickRow(list, report.IncidentReportID.Value, "Open");
-                _program.WaitFor(() => _program.OpenForm<frmIncidentReport>() != null, "the denied report");
-                var form = _program.OpenForm<frmIncidentReport>();
+                _program.ClickListButton(list, "Open", r => r.Tag as long? == report.IncidentReportID.Value);
+                var form = _program.WaitForForm<frmIncidentReport>("the denied report");
                 Assert.True(_program.Run(() => ProgramFixture.Find<Button>(form, "cmdSubmit").Visible));
                 _program.Post(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ProgramFixture.Find<Label>(form, "lblStatus"), new object[] { EventArgs.Empty }));
-                Answer("Information", "OK");
+                _program.Answer("Information", "OK");
                 _program.Run(() => { form.Close(); list.Close(); });
                 _program.LogOut();
             }
@@ -359,7 +335,7 @@ namespace JalviLia.Tests
                 ProgramFixture.Find<TextBox>(form, "txtLevel").Text = "0";
             });
             _program.ClickOn(form, "Add");
-            Answer("Warning", "OK");
+            _program.Answer("Warning", "OK");
             Assert.Null(stored());
 
             _program.Run(() => ProgramFixture.Find<TextBox>(form, "txtLevel").Text = "3");
@@ -369,8 +345,8 @@ namespace JalviLia.Tests
             Assert.Equal(3, added.Level);
             WaitForRow(form, added.IncidentReportApprovalTaskSecurityGroupID.Value);
 
-            ClickRow(form, added.IncidentReportApprovalTaskSecurityGroupID.Value, "Delete");
-            Answer("Warning", "Yes");
+            _program.ClickListButton(form, "Delete", r => r.Tag as long? == added.IncidentReportApprovalTaskSecurityGroupID.Value);
+            _program.Answer("Warning", "Yes");
             _program.WaitFor(() => stored() == null && !RowKeys(form).Contains(added.IncidentReportApprovalTaskSecurityGroupID.Value), "the approval group to go");
             _program.Run(() => form.Close());
             _program.LogOut();
@@ -425,7 +401,7 @@ namespace JalviLia.Tests
             _program.Enter(form, "txtReportNo", taken.ReportNo.ToString());
             Assert.Equal("", _program.ErrorOn(form, "txtDate") + _program.ErrorOn(form, "cboType"));
             _program.ClickOn(form, "Save");
-            Answer("Error", "OK");
+            _program.Answer("Error", "OK");
             Assert.Equal("Report Number must be unique in this year.", _program.ErrorOn(form, "txtReportNo"));
             Assert.Single(DataObject.GetManyByQuery<IncidentReport>(new Query { FieldName = "ReportYear", QueryType = Query.QueryTypes.Equal, Value = Year }), r => r.ReportNo == taken.ReportNo);
 

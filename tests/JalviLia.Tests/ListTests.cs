@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using JalviLia.Business.Base;
 using JalviLia.Business.Base.SearchQuery;
@@ -33,8 +32,7 @@ namespace JalviLia.Tests
         private frmList OpenList(string menu, string title)
         {
             _program.ClickMenu(menu);
-            _program.WaitFor(() => _program.OpenForm<frmList>(f => f.Text == title) != null, title);
-            var form = _program.OpenForm<frmList>(f => f.Text == title);
+            var form = _program.WaitForForm<frmList>(title, f => f.Text == title);
             WaitLoaded(form);
             return form;
         }
@@ -109,15 +107,12 @@ namespace JalviLia.Tests
             var form = OpenList("mnuUserList", "User List");
 
             ClickButton(form, "Delete", "Username", name);
-            _program.WaitFor(() => _program.Dialog("Warning") != null, "the question");
-            _program.ClickOn(_program.Dialog("Warning"), "No");
-            _program.WaitFor(() => _program.Dialog("Warning") == null, "the question to close");
+            _program.Answer("Warning", "No");
             Assert.Contains(name, Column(form, "Username"));
             Assert.NotNull(DataObject.GetByPrimaryKey<User>(user.UserID.Value));
 
             ClickButton(form, "Delete", "Username", name);
-            _program.WaitFor(() => _program.Dialog("Warning") != null, "the question");
-            _program.ClickOn(_program.Dialog("Warning"), "Yes");
+            _program.Answer("Warning", "Yes");
             _program.WaitFor(() => !Column(form, "Username").Contains(name) && Grid(form).Enabled, "the row to go");
             Assert.Null(DataObject.GetByPrimaryKey<User>(user.UserID.Value));
             _program.Run(() => form.Close());
@@ -133,8 +128,7 @@ namespace JalviLia.Tests
             var form = OpenList("mnuUserList", "User List");
 
             _program.Post(() => MenuItem(form, "New", "mnuFilter").PerformClick());
-            _program.WaitFor(() => _program.OpenForm<ListFilter>() != null, "the filter dialog");
-            var dialog = _program.OpenForm<ListFilter>();
+            var dialog = _program.WaitForForm<ListFilter>("the filter dialog");
             _program.Run(() =>
             {
                 dialog.FilterName = name;
@@ -166,8 +160,7 @@ namespace JalviLia.Tests
             Assert.Equal(new[] { "Open", "Delete", "Name" }, Headers(form));
 
             _program.Post(() => MenuItem(form, "New", "mnuView").PerformClick());
-            _program.WaitFor(() => _program.OpenForm<ListNewView>() != null, "the view dialog");
-            var dialog = _program.OpenForm<ListNewView>();
+            var dialog = _program.WaitForForm<ListNewView>("the view dialog");
             _program.Run(() =>
             {
                 ProgramFixture.Find<TextBox>(dialog, "txtViewName").Text = name;

@@ -33,9 +33,7 @@ namespace JalviLia.Tests
         private void Refused(Form form, string button)
         {
             Click(form, button);
-            _program.WaitFor(() => _program.Dialog("Error") != null, "the refusal");
-            _program.ClickOn(_program.Dialog("Error"), "OK");
-            _program.WaitFor(() => _program.Dialog("Error") == null, "the refusal to close");
+            _program.Answer("Error", "OK");
         }
 
         /// <summary>Saves the form and waits for it to close.</summary>
@@ -49,7 +47,7 @@ namespace JalviLia.Tests
         private void ClickInList(frmList list, string button, string rowText)
         {
             var grid = _program.Run(() => ProgramFixture.Find<DataGridView>(list, "grdList"));
-            _program.WaitFor(() => grid.Rows.Cast<DataGridViewRow>().Any(r => r.Cells.Cast<DataGridViewCell>().Any(c => (c.Value as string) == rowText)), "the row " + rowText);
+            _program.WaitFor(() => grid.Rows.Cast<DataGridViewRow>().Any(r => ProgramFixture.Shows(r, rowText)), "the row " + rowText);
             _program.ClickListButton(list, button, r => ProgramFixture.Shows(r, rowText));
         }
 
@@ -58,9 +56,9 @@ namespace JalviLia.Tests
         {
             var list = _program.OpenFromMenu<frmList>(listMenu);
             ClickInList(list, "Open", rowText);
-            _program.WaitFor(() => _program.OpenForm<T>() != null, "the opened " + typeof(T).Name);
+            var form = _program.WaitForForm<T>("the opened " + typeof(T).Name);
             _program.Run(() => list.Close());
-            return _program.OpenForm<T>();
+            return form;
         }
 
         private string Text(Form form, string control) => _program.Run(() => ProgramFixture.Find<Control>(form, control).Text);
@@ -149,8 +147,7 @@ namespace JalviLia.Tests
 
             var list = _program.OpenFromMenu<frmList>("mnuDivisionList");
             ClickInList(list, "Delete", name);
-            _program.WaitFor(() => _program.Dialog("Warning") != null, "the delete question");
-            _program.ClickOn(_program.Dialog("Warning"), "Yes");
+            _program.Answer("Warning", "Yes");
             _program.WaitFor(() => DataObject.GetByPrimaryKey<Division>(divisionID.Value) == null, "the area's deletion");
             Assert.Empty(DataObject.GetManyByQuery<District>(new Query { FieldName = "DivisionID", QueryType = Query.QueryTypes.Equal, Value = divisionID }));
             _program.Run(() => list.Close());

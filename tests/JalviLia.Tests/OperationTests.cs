@@ -28,24 +28,7 @@ namespace JalviLia.Tests
             _program.EnsureLoggedOut();
         }
 
-        private static T Saved<T>(T dataObject) where T : DataObject
-        {
-            Assert.True(dataObject.PerformSave(new Dictionary<string, string>()));
-            return dataObject;
-        }
-
         private static T Reload<T>(T dataObject) where T : DataObject => DataObject.GetByPrimaryKey<T>(dataObject.PrimaryKey.Value);
-
-        /// <summary>Types into a bound box as a user does: the value moves in when it is left.</summary>
-        private static void Enter(Form form, string box, string text)
-        {
-            var control = ProgramFixture.Find<Control>(form, box);
-            control.Text = text;
-            if (form is global::JalviLia.JalviLia.Base.Forms.DataForm dataForm)
-            {
-                dataForm.ForceControlValidation(control);
-            }
-        }
 
         private static void Click(Form form, string button) => ProgramFixture.Find<Button>(form, button).PerformClick();
 
@@ -84,15 +67,8 @@ namespace JalviLia.Tests
         private void DeleteFromList(frmList list, long primaryKey)
         {
             ClickListButton(list, primaryKey, "Delete");
-            _program.WaitFor(() => _program.Dialog("Warning") != null, "the delete question");
-            _program.ClickOn(_program.Dialog("Warning"), "Yes");
+            _program.Answer("Warning", "Yes");
             _program.WaitFor(() => Row(list, primaryKey) == null, "the deleted row to go");
-        }
-
-        private void CloseAll()
-        {
-            _program.Run(() => _program.Parent.MdiChildren.ToList().ForEach(f => f.Close()));
-            _program.LogOut();
         }
 
         [Fact]
@@ -102,17 +78,15 @@ namespace JalviLia.Tests
             string service = BusinessTests.Unique("S");
             _program.LogIn();
 
-            _program.ClickMenu("mnuOperationsShiftsTypesNew");
-            var typeForm = _program.WaitForForm<frmAssignmentType>("the shift type form");
-            _program.Run(() => { Enter(typeForm, "txtDescription", type); Click(typeForm, "cmdSave"); });
+            var typeForm = _program.OpenFromMenu<frmAssignmentType>("mnuOperationsShiftsTypesNew");
+            _program.Run(() => { _program.Enter(typeForm, "txtDescription", type); Click(typeForm, "cmdSave"); });
             var savedType = DataObject.GetByQuery<AssignmentType>(new Query { FieldName = "Description", QueryType = Query.QueryTypes.Equal, Value = type });
 
-            _program.ClickMenu("mnuOperationsServicesNew");
-            var serviceForm = _program.WaitForForm<frmAssignmentService>("the service form");
+            var serviceForm = _program.OpenFromMenu<frmAssignmentService>("mnuOperationsServicesNew");
             _program.Run(() =>
             {
-                Enter(serviceForm, "txtServiceNumber", service);
-                Enter(serviceForm, "txtDescription", "one man patrol");
+                _program.Enter(serviceForm, "txtServiceNumber", service);
+                _program.Enter(serviceForm, "txtDescription", "one man patrol");
                 Click(serviceForm, "cmdSave");
             });
             var savedService = DataObject.GetByQuery<AssignmentService>(new Query { FieldName = "ServiceNumber", QueryType = Query.QueryTypes.Equal, Value = service });
@@ -128,29 +102,28 @@ namespace JalviLia.Tests
             var serviceList = ListWithRow("Assignment Service List", savedService.AssignmentServiceID.Value);
             DeleteFromList(serviceList, savedService.AssignmentServiceID.Value);
             Assert.Null(Reload(savedService));
-            CloseAll();
+            _program.LogOut();
         }
 
         [Fact]
         public void AShiftIsSavedWithItsBriefingAndAssignmentsThatSwapBothWays()
         {
-            var members = Enumerable.Range(1, 4).Select(i => Saved(new Member { FirstName = "M" + i, LastName = BusinessTests.Unique("L"), MemberNumber = BusinessTests.Unique("") })).ToList();
-            var vehicle = Saved(new Vehicle { VehicleNumber = BusinessTests.Unique("V") });
-            var division = Saved(new Division { Name = BusinessTests.Unique("North") });
-            var district = Saved(new District { DivisionID = division.DivisionID, Number = BusinessTests.Unique("D"), Name = "Centre" });
-            var type = Saved(new AssignmentType { Description = "Patrol" });
-            var service = Saved(new AssignmentService { ServiceNumber = "1MP" });
+            var members = Enumerable.Range(1, 4).Select(i => BusinessTests.Saved(new Member { FirstName = "M" + i, LastName = BusinessTests.Unique("L"), MemberNumber = BusinessTests.Unique("") })).ToList();
+            var vehicle = BusinessTests.Saved(new Vehicle { VehicleNumber = BusinessTests.Unique("V") });
+            var division = BusinessTests.Saved(new Division { Name = BusinessTests.Unique("North") });
+            var district = BusinessTests.Saved(new District { DivisionID = division.DivisionID, Number = BusinessTests.Unique("D"), Name = "Centre" });
+            var type = BusinessTests.Saved(new AssignmentType { Description = "Patrol" });
+            var service = BusinessTests.Saved(new AssignmentService { ServiceNumber = "1MP" });
             _program.LogIn();
 
-            _program.ClickMenu("mnuOperationsShiftsNew");
-            var form = _program.WaitForForm<frmShift>("the shift form");
+            var form = _program.OpenFromMenu<frmShift>("mnuOperationsShiftsNew");
             string missing = BusinessTests.Unique("nobody");
             _program.Run(() =>
             {
-                Enter(form, "txtStartTime", "2026-05-01 18:00");
-                Enter(form, "txtEndTime", "2026-05-02 02:00");
-                Enter(form, "txtMissing", missing);
-                Enter(form, "txtProcedure", "radio every hour");
+                _program.Enter(form, "txtStartTime", "2026-05-01 18:00");
+                _program.Enter(form, "txtEndTime", "2026-05-02 02:00");
+                _program.Enter(form, "txtMissing", missing);
+                _program.Enter(form, "txtProcedure", "radio every hour");
                 for (int a = 0; a < 2; a++)
                 {
                     Choose(form, "cboVehicle", vehicle.VehicleID);
@@ -161,7 +134,7 @@ namespace JalviLia.Tests
                     Check(form, "clbDistricts", district.DistrictID);
                     // The second assignment swaps with the first.
                     Choose(form, "cboSwapAssignment", a == 0 ? null : ProgramFixture.Find<ComboBox>(form, "cboSwapAssignment").Items.Cast<IDItem>().Last().ID);
-                    Enter(form, "txtCheckbacks", "21:00 radio\r\n23:00 radio");
+                    _program.Enter(form, "txtCheckbacks", "21:00 radio\r\n23:00 radio");
                     Click(form, "cmdSaveAssignment");
                 }
             });
@@ -198,7 +171,7 @@ namespace JalviLia.Tests
             });
             Assert.Equal(1, _program.Run(() => openedGrid.Rows.Count));
             Assert.Equal("NO", _program.Run(() => (string)openedGrid.Rows[0].Cells["colSwap"].Value));
-            CloseAll();
+            _program.LogOut();
         }
 
         [Fact]
@@ -207,23 +180,22 @@ namespace JalviLia.Tests
             string location = BusinessTests.Unique("Main St ");
             _program.LogIn();
             // Later starts than the entry's, so they would show above it in the list.
-            var otherType = Saved(new Operation { OperationType = Operation.OperationTypes.CallForService, UserID = Program.CurrentUserID, StartTime = new DateTime(2099, 1, 1) });
-            var otherUser = Saved(new Operation { OperationType = Operation.OperationTypes.OnCall, UserID = BusinessTests.NewUser(BusinessTests.Unique("oc")).UserID, StartTime = new DateTime(2099, 1, 1) });
+            var otherType = BusinessTests.Saved(new Operation { OperationType = Operation.OperationTypes.CallForService, UserID = Program.CurrentUserID, StartTime = new DateTime(2099, 1, 1) });
+            var otherUser = BusinessTests.Saved(new Operation { OperationType = Operation.OperationTypes.OnCall, UserID = BusinessTests.NewUser(BusinessTests.Unique("oc")).UserID, StartTime = new DateTime(2099, 1, 1) });
 
-            _program.ClickMenu("mnuOperationsOnCallNew");
-            var form = _program.WaitForForm<frmOperationEntry>("the on call entry");
+            var form = _program.OpenFromMenu<frmOperationEntry>("mnuOperationsOnCallNew");
             Assert.Equal("On Call", _program.Run(() => form.Text));
             _program.Run(() =>
             {
-                Enter(form, "txtStartTime", "2026-05-01 20:00");
-                Enter(form, "txtLocation", location);
-                Enter(form, "txtEventDate", "2026-05-01");
-                Enter(form, "txtEventTime", "20:15");
-                Enter(form, "txtClearDate", "2026-05-01");
-                Enter(form, "txtClearTime", "20:45");
-                Enter(form, "txtEventNotes", "alarm");
+                _program.Enter(form, "txtStartTime", "2026-05-01 20:00");
+                _program.Enter(form, "txtLocation", location);
+                _program.Enter(form, "txtEventDate", "2026-05-01");
+                _program.Enter(form, "txtEventTime", "20:15");
+                _program.Enter(form, "txtClearDate", "2026-05-01");
+                _program.Enter(form, "txtClearTime", "20:45");
+                _program.Enter(form, "txtEventNotes", "alarm");
                 Click(form, "cmdAddEvent");
-                Enter(form, "txtEventNotes", "still open");
+                _program.Enter(form, "txtEventNotes", "still open");
                 Click(form, "cmdAddEvent");
                 Click(form, "cmdSave");
             });
@@ -242,13 +214,13 @@ namespace JalviLia.Tests
             Assert.Equal(location, _program.Run(() => ProgramFixture.Find<TextBox>(opened, "txtLocation").Text));
             var events = ProgramFixture.Find<DataGridView>(opened, "grdEvents");
             Assert.Equal(new[] { new DateTime(2026, 5, 1, 20, 45, 0).ToString("g"), "No" }, _program.Run(() => events.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["colCleared"].Value).OrderBy(v => v).ToArray()));
-            CloseAll();
+            _program.LogOut();
         }
 
         [Fact]
         public void HazardStatusChecksAreListedAndDeleted()
         {
-            var check = Saved(new HazardStatusCheck { CheckDate = DateTime.Now, Result = BusinessTests.Unique("clear") });
+            var check = BusinessTests.Saved(new HazardStatusCheck { CheckDate = DateTime.Now, Result = BusinessTests.Unique("clear") });
             _program.LogIn();
 
             _program.ClickMenu("mnuOperationsHazardStatusChecks");
@@ -256,16 +228,16 @@ namespace JalviLia.Tests
             Assert.DoesNotContain("Open", _program.Run(() => ProgramFixture.Find<DataGridView>(list, "grdList").Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).ToList()));
             DeleteFromList(list, check.HazardStatusCheckID.Value);
             Assert.Null(Reload(check));
-            CloseAll();
+            _program.LogOut();
         }
 
         [Fact]
         public void MemberAndDistrictReconciliationAddsAndRemovesOnlyTheDifference()
         {
-            var ids = Enumerable.Range(0, 3).Select(i => Saved(new Member { FirstName = "R" + i, LastName = "Rec" }).MemberID.Value).ToList();
-            var division = Saved(new Division { Name = BusinessTests.Unique("Div") });
-            var districts = Enumerable.Range(0, 3).Select(i => Saved(new District { DivisionID = division.DivisionID, Number = "N" + i }).DistrictID.Value).ToList();
-            var assignment = Saved(new Assignment());
+            var ids = Enumerable.Range(0, 3).Select(i => BusinessTests.Saved(new Member { FirstName = "R" + i, LastName = "Rec" }).MemberID.Value).ToList();
+            var division = BusinessTests.Saved(new Division { Name = BusinessTests.Unique("Div") });
+            var districts = Enumerable.Range(0, 3).Select(i => BusinessTests.Saved(new District { DivisionID = division.DivisionID, Number = "N" + i }).DistrictID.Value).ToList();
+            var assignment = BusinessTests.Saved(new Assignment());
 
             assignment.UpdateAssignmentMembers(new List<long> { ids[0], ids[1], ids[1] });
             assignment.UpdateAssignmentDistricts(new List<long> { districts[0], districts[1] });
@@ -286,15 +258,15 @@ namespace JalviLia.Tests
         [Fact]
         public void ASwapPairStaysTwoWayWhenAPartnerChanges()
         {
-            var a = Saved(new Assignment());
-            var b = Saved(new Assignment());
-            var c = Saved(new Assignment());
+            var a = BusinessTests.Saved(new Assignment());
+            var b = BusinessTests.Saved(new Assignment());
+            var c = BusinessTests.Saved(new Assignment());
             void Swap(Assignment assignment, Assignment partner)
             {
                 var loaded = Reload(assignment);
                 loaded.SwapAssignmentID = partner.AssignmentID;
                 loaded.DoSwap = true;
-                Saved(loaded);
+                BusinessTests.Saved(loaded);
             }
             void AssertPair(Assignment x, Assignment y)
             {
@@ -321,22 +293,22 @@ namespace JalviLia.Tests
         [Fact]
         public void BriefingAndShiftLinksMoveWhenEitherSideChanges()
         {
-            var first = Saved(new Shift());
-            var second = Saved(new Shift());
-            var briefing = Saved(new Briefing { ShiftID = first.ShiftID });
+            var first = BusinessTests.Saved(new Shift());
+            var second = BusinessTests.Saved(new Shift());
+            var briefing = BusinessTests.Saved(new Briefing { ShiftID = first.ShiftID });
             Assert.Equal(briefing.BriefingID, Reload(first).BriefingID);
 
             var moved = Reload(briefing);
             moved.ShiftID = second.ShiftID;
-            Saved(moved);
+            BusinessTests.Saved(moved);
             Assert.Null(Reload(first).BriefingID);
             Assert.Equal(briefing.BriefingID, Reload(second).BriefingID);
 
             // From the shift's side: the second shift takes another briefing and lets go of this one.
-            var other = Saved(new Briefing());
+            var other = BusinessTests.Saved(new Briefing());
             var shift = Reload(second);
             shift.BriefingID = other.BriefingID;
-            Saved(shift);
+            BusinessTests.Saved(shift);
             Assert.Null(Reload(briefing).ShiftID);
             Assert.Equal(second.ShiftID, Reload(other).ShiftID);
         }

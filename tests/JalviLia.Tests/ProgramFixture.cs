@@ -126,14 +126,20 @@ namespace JalviLia.Tests
             return WaitForForm<T>(menu);
         }
 
-        /// <summary>Types into a data-field control and leaves it, so the form validates it.</summary>
-        public void Enter(DataForm form, string control, string text)
+        /// <summary>
+        /// Types into a control and leaves it; on a data form, the form validates it so the value
+        /// moves in.
+        /// </summary>
+        public void Enter(Form form, string control, string text)
         {
             Run(() =>
             {
                 var box = Find<Control>(form, control);
                 box.Text = text;
-                form.ForceControlValidation(box);
+                if (form is DataForm dataForm)
+                {
+                    dataForm.ForceControlValidation(box);
+                }
             });
         }
 
@@ -210,6 +216,14 @@ namespace JalviLia.Tests
                 typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(grid, new object[] { new DataGridViewCellEventArgs(column.Index, clicked.Index) });
             });
+        }
+
+        /// <summary>Waits for the dialog with this title, clicks the button and waits for it to close.</summary>
+        public void Answer(string title, string button)
+        {
+            WaitFor(() => Dialog(title) != null, "the dialog " + title);
+            ClickOn(Dialog(title), button);
+            WaitFor(() => Dialog(title) == null, "the dialog " + title + " to close");
         }
 
         /// <summary>

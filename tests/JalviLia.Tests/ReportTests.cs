@@ -30,12 +30,6 @@ namespace JalviLia.Tests
             _program.LogIn();
         }
 
-        private static void Save(Business.Base.DataObject dataObject)
-        {
-            var errors = new Dictionary<string, string>();
-            Assert.True(dataObject.PerformSave(errors), string.Join("; ", errors.Values));
-        }
-
         private static IncidentReport NewReport(DateTime date, int type, IncidentReport.Statuses status, long? memberID = DemoMemberID, long? approvalForUserID = null)
         {
             var report = new IncidentReport
@@ -43,17 +37,17 @@ namespace JalviLia.Tests
                 ReportNo = (int)DataLayerTests.NewID(), ReportYear = date.Year.ToString(), ReportType = $"{type} - {((IncidentReport.ReportTypes)type).ToString().CamelCaseToDisplay()}", Date = date,
                 Time = new TimeSpan(10, 30, 0), Area = BusinessTests.Unique("area"), Status = status, CompletedByMemberID = memberID, ApprovalForUserID = approvalForUserID
             };
-            Save(report);
+            BusinessTests.Saved(report);
             return report;
         }
 
         private static Operation NewOperation(long userID, DateTime start, double hours, params string[] eventNotes)
         {
             var operation = new Operation { UserID = userID, StartTime = start, EndTime = start.AddHours(hours), Location = BusinessTests.Unique("loc") };
-            Save(operation);
+            BusinessTests.Saved(operation);
             foreach (string notes in eventNotes)
             {
-                Save(new Event { OperationID = operation.OperationID.Value, EventDate = start.Date, EventTime = start.TimeOfDay, Notes = notes });
+                BusinessTests.Saved(new Event { OperationID = operation.OperationID.Value, EventDate = start.Date, EventTime = start.TimeOfDay, Notes = notes });
             }
             return operation;
         }
@@ -89,9 +83,7 @@ namespace JalviLia.Tests
         /// <summary>Opens a range screen from the menu, sets the range and presses Produce.</summary>
         private T Produce<T>(string menu, DateTime? start, DateTime? end, Action<T> fill = null) where T : Form
         {
-            _program.ClickMenu(menu);
-            _program.WaitFor(() => _program.OpenForm<T>() != null, typeof(T).Name);
-            var form = _program.OpenForm<T>();
+            var form = _program.OpenFromMenu<T>(menu);
             SetRange(form, start, end);
             if (fill != null)
             {
@@ -103,12 +95,6 @@ namespace JalviLia.Tests
 
         private static string Row(params object[] cells) => "<tr>" + string.Concat(cells.Select(c => $"<td>{c}</td>")) + "</tr>";
 
-        private void Close(Form form)
-        {
-            _program.Run(() => form.Close());
-            _program.LogOut();
-        }
-
         [Fact]
         public void IncidentReportSavesTheSelectedReportWithItsEventsAndMyListsOnlyTheUsersReports()
         {
@@ -119,22 +105,19 @@ namespace JalviLia.Tests
             var unfinished = NewReport(date, 6, IncidentReport.Statuses.Unsubmitted);
             string notes = BusinessTests.Unique("event");
             var operation = NewOperation(DemoUserID, date.AddHours(9), 2);
-            Save(new Event { OperationID = operation.OperationID.Value, IncidentReportID = mine.IncidentReportID, EventDate = date, EventTime = new TimeSpan(9, 15, 0), Notes = notes });
+            BusinessTests.Saved(new Event { OperationID = operation.OperationID.Value, IncidentReportID = mine.IncidentReportID, EventDate = date, EventTime = new TimeSpan(9, 15, 0), Notes = notes });
 
             Func<frmIncidentReportSelection, long?[]> rows = form => _program.Run(() =>
                 ProgramFixture.Find<JalviLia.ControlSets.List>(form, l => true).Rows.Cast<DataGridViewRow>().Select(r => r.Tag as long?).ToArray());
 
-            _program.ClickMenu("mnuReportIncidentReportAllIncidentReports");
-            _program.WaitFor(() => _program.OpenForm<frmIncidentReportSelection>() != null, "the All list");
-            var all = _program.OpenForm<frmIncidentReportSelection>();
+            var all = _program.OpenFromMenu<frmIncidentReportSelection>("mnuReportIncidentReportAllIncidentReports");
             _program.WaitFor(() => rows(all).Contains(others.IncidentReportID), "the reports");
             Assert.Contains(mine.IncidentReportID, rows(all));
             Assert.DoesNotContain(unfinished.IncidentReportID, rows(all));
             _program.Run(() => all.Close());
 
             _program.ClickMenu("mnuReportIncidentReportMyIncidentReports");
-            _program.WaitFor(() => _program.OpenForm<frmIncidentReportSelection>(f => f.Text == "My Incident Reports") != null, "the My list");
-            var my = _program.OpenForm<frmIncidentReportSelection>();
+            var my = _program.WaitForForm<frmIncidentReportSelection>("the My list", f => f.Text == "My Incident Reports");
             _program.WaitFor(() => rows(my).Contains(mine.IncidentReportID), "my reports");
             Assert.Contains(submitted.IncidentReportID, rows(my));
             Assert.DoesNotContain(others.IncidentReportID, rows(my));
@@ -149,7 +132,7 @@ namespace JalviLia.Tests
             Assert.Contains(Row("Area", mine.Area), html);
             Assert.Contains(Row("Date", "2091-03-04"), html);
             Assert.Contains(Row("On Call", "2091-03-04 09:15", "", notes), html);
-            Close(my);
+            _program.LogOut();
         }
 
         [Fact]
@@ -161,7 +144,7 @@ namespace JalviLia.Tests
             var unfinished = NewReport(new DateTime(2092, 5, 10), 3, IncidentReport.Statuses.WaitingForApproval);
             var later = NewReport(new DateTime(2092, 6, 1), 3, IncidentReport.Statuses.Complete);
 
-            var form = Produce<frmIncidentReportSummaryReportSelection>("mnuIncidentReportIncidentReportSummary", new DateTime(2092, 5, 1), new DateTime(2092, 5, 31));
+            Produce<frmIncidentReportSummaryReportSelection>("mnuIncidentReportIncidentReportSummary", new DateTime(2092, 5, 1), new DateTime(2092, 5, 31));
             string html = SaveAs("Incident Report Summary 2092-05-01 to 2092-05-31");
 
             Assert.Contains(Row("Group Donation", 1) + "\n" + Row("Traffic Advising", 2), html);
@@ -172,7 +155,7 @@ namespace JalviLia.Tests
             Assert.Contains(third.ReportDisplay, html);
             Assert.DoesNotContain(unfinished.ReportDisplay, html);
             Assert.DoesNotContain(later.ReportDisplay, html);
-            Close(form);
+            _program.LogOut();
         }
 
         [Fact]
@@ -198,14 +181,14 @@ namespace JalviLia.Tests
             html = SaveAs("Detailed Operation Report 2093-02-03 to 2093-02-05");
             Assert.Contains(Row(2, 3), html);
             Assert.Contains($"{other.Username}, {theirs.Location}", html);
-            Close(form);
+            _program.LogOut();
         }
 
         [Fact]
         public void OperationSummaryGivesEachMembersOperationsAndTotalTime()
         {
             var member = new Member { FirstName = "Zed", LastName = BusinessTests.Unique("Last"), UserID = BusinessTests.NewUser(BusinessTests.Unique("u")).UserID };
-            Save(member);
+            BusinessTests.Saved(member);
             var start = new DateTime(2094, 7, 1, 20, 0, 0);
             NewOperation(DemoUserID, start, 1.5);
             NewOperation(DemoUserID, start.AddDays(2), 24);
@@ -222,30 +205,30 @@ namespace JalviLia.Tests
             html = SaveAs("Operation Summary 2094-07-01 to 2094-07-03");
             Assert.Contains(Row("Demo User", 2, "25:30") + "\n" + Row("Total", 2, "25:30"), html);
             Assert.DoesNotContain(member.Name, html);
-            Close(form);
+            _program.LogOut();
         }
 
         [Fact]
         public void MemberAssignmentReportListsTheMembersShiftAssignmentsOfTheRange()
         {
             var member = new Member { FirstName = "Amy", LastName = BusinessTests.Unique("Last"), MemberNumber = "77" };
-            Save(member);
+            BusinessTests.Saved(member);
             var vehicle = new Vehicle { VehicleNumber = BusinessTests.Unique("V") };
             var type = new AssignmentType { Description = "Patrol" };
             var service = new AssignmentService { ServiceNumber = "1MP" };
             var division = new Division { Name = BusinessTests.Unique("Div") };
-            Save(vehicle); Save(type); Save(service); Save(division);
+            BusinessTests.Saved(vehicle); BusinessTests.Saved(type); BusinessTests.Saved(service); BusinessTests.Saved(division);
             var district = new District { DivisionID = division.DivisionID, Number = "12" };
-            Save(district);
+            BusinessTests.Saved(district);
 
             Func<DateTime, Assignment> assign = start =>
             {
                 var shift = new Shift { StartTime = start, EndTime = start.AddHours(4) };
-                Save(shift);
+                BusinessTests.Saved(shift);
                 var briefing = new Briefing { ShiftID = shift.ShiftID };
-                Save(briefing);
+                BusinessTests.Saved(briefing);
                 var assignment = new Assignment { BriefingID = briefing.BriefingID, VehicleID = vehicle.VehicleID, AssignmentTypeID = type.AssignmentTypeID, AssignmentServiceID = service.AssignmentServiceID, DivisionID = division.DivisionID };
-                Save(assignment);
+                BusinessTests.Saved(assignment);
                 assignment.UpdateAssignmentMembers(new List<long> { member.MemberID.Value, DemoMemberID });
                 assignment.UpdateAssignmentDistricts(new List<long> { district.DistrictID.Value });
                 return assignment;
@@ -253,12 +236,12 @@ namespace JalviLia.Tests
             assign(new DateTime(2095, 1, 10, 19, 0, 0));
             assign(new DateTime(2095, 2, 10, 19, 0, 0));
 
-            var form = Produce<frmMemberAssignmentReportSelection>("mnuReportMemberAssignments", new DateTime(2095, 1, 1), new DateTime(2095, 1, 31),
+            Produce<frmMemberAssignmentReportSelection>("mnuReportMemberAssignments", new DateTime(2095, 1, 1), new DateTime(2095, 1, 31),
                 f => ProgramFixture.Find<ComboBox>(f, "cboMember").SelectedItem = ProgramFixture.Find<ComboBox>(f, "cboMember").Items.Cast<Member>().First(m => m.MemberID == member.MemberID));
             string html = SaveAs($"Assignments of {member.Name} 2095-01-01 to 2095-01-31");
             Assert.Contains("Shifts (1)", html);
             Assert.Contains(Row("2095-01-10 19:00", "2095-01-10 23:00", vehicle.VehicleNumber, "Patrol/1MP", division.Name, "12", "77, 1"), html);
-            Close(form);
+            _program.LogOut();
         }
 
         [Fact]
@@ -268,9 +251,7 @@ namespace JalviLia.Tests
             var form = Produce<frmIncidentReportSummaryReportSelection>("mnuIncidentReportIncidentReportSummary", null, new DateTime(2096, 1, 1));
             for (int i = 0; i < 2; i++)
             {
-                _program.WaitFor(() => _program.Dialog("Report Range") != null, "the refusal");
-                _program.ClickOn(_program.Dialog("Report Range"), "OK");
-                _program.WaitFor(() => _program.Dialog("Report Range") == null, "the refusal to close");
+                _program.Answer("Report Range", "OK");
                 if (i == 0)
                 {
                     SetRange(form, new DateTime(2096, 1, 1), new DateTime(2095, 12, 31));
@@ -278,7 +259,7 @@ namespace JalviLia.Tests
                 }
             }
             Assert.Null(_program.OpenForm<Form>(f => f.Text.StartsWith("Save ")));
-            Close(form);
+            _program.LogOut();
         }
     }
 }

@@ -35,17 +35,13 @@ namespace JalviLia.Tests
         /// <summary>The form of a saved record, found by its name field.</summary>
         private T Loaded<T>(string field, string name) where T : DataForm
         {
-            Func<T, bool> loaded = f => f.CurrentViewMode == DataForm.ViewMode.Load && f.GetValue<string>(field) == name;
-            _program.WaitFor(() => _program.OpenForm(loaded) != null, "the form of " + name);
-            return _program.OpenForm(loaded);
+            return _program.WaitForForm<T>("the form of " + name, f => f.CurrentViewMode == DataForm.ViewMode.Load && f.GetValue<string>(field) == name);
         }
 
         private T LogInAndOpen<T>(string menu) where T : Form
         {
             _program.LogIn();
-            _program.ClickMenu(menu);
-            _program.WaitFor(() => _program.OpenForm<T>() != null, "the form of " + menu);
-            return _program.OpenForm<T>();
+            return _program.OpenFromMenu<T>(menu);
         }
 
         private string[] ListTexts(ListControl list)
@@ -55,20 +51,13 @@ namespace JalviLia.Tests
 
         private void WaitForListText(ListControl list, string text, bool present = true)
         {
-            _program.WaitFor(() => list.Rows.Cast<DataGridViewRow>().Any(r => r.Cells.Cast<DataGridViewCell>().Any(c => c.Value as string == text)) == present, (present ? "" : "no ") + "row " + text);
+            _program.WaitFor(() => list.Rows.Cast<DataGridViewRow>().Any(r => ProgramFixture.Shows(r, text)) == present, (present ? "" : "no ") + "row " + text);
         }
 
         /// <summary>Clicks a list's menu button on the row showing the text, as a user does.</summary>
         private void ClickListButton(ListControl list, string button, string rowText)
         {
             _program.ClickListButton(list, button, r => ProgramFixture.Shows(r, rowText));
-        }
-
-        private void AnswerDialog(string title, string button)
-        {
-            _program.WaitFor(() => _program.Dialog(title) != null, "the dialog " + title);
-            _program.ClickOn(_program.Dialog(title), button);
-            _program.WaitFor(() => _program.Dialog(title) == null, "the dialog " + title + " to close");
         }
 
         /// <summary>Runs the refresh the caches' timer runs and waits for it to end.</summary>
@@ -128,8 +117,7 @@ namespace JalviLia.Tests
             Assert.True(new GroupUser { UserID = second.UserID.Value, GroupID = CoordinatorsID }.PerformSave(new Dictionary<string, string>()));
             _program.LogIn();
             _program.ClickMenu("mnuUserList");
-            _program.WaitFor(() => _program.OpenForm<frmList>(f => f.Object == "User") != null, "the users list");
-            var list = ProgramFixture.Find<ListControl>(_program.OpenForm<frmList>(f => f.Object == "User"), c => true);
+            var list = ProgramFixture.Find<ListControl>(_program.WaitForForm<frmList>("the users list", f => f.Object == "User"), c => true);
             WaitForListText(list, doomed.Username);
 
             // Two users open from the one list; each form lists its own groups, also after a reload.
@@ -146,7 +134,7 @@ namespace JalviLia.Tests
             _program.Run(() => { firstForm.Close(); secondForm.Close(); });
 
             ClickListButton(list, "Delete", doomed.Username);
-            AnswerDialog("Warning", "Yes");
+            _program.Answer("Warning", "Yes");
             WaitForListText(list, doomed.Username, false);
             Assert.Null(StoredUser(doomed.Username));
             _program.Run(() => list.ParentForm.Close());
@@ -165,7 +153,7 @@ namespace JalviLia.Tests
             _program.Enter(form, "txtUsername", taken.Username);
             Assert.Equal("", _program.ErrorOn(form, "txtUsername"));
             _program.Post(() => ProgramFixture.Find<Button>(form, "cmdSave").PerformClick());
-            AnswerDialog("Error", "OK");
+            _program.Answer("Error", "OK");
             Assert.Contains("unique", _program.ErrorOn(form, "txtUsername"), StringComparison.OrdinalIgnoreCase);
             Assert.True(_program.Run(() => form.Visible));
             Assert.Single(DataObject.GetManyByQuery<User>(new Query { FieldName = "Username", QueryType = Query.QueryTypes.Equal, Value = taken.Username }));
@@ -185,8 +173,7 @@ namespace JalviLia.Tests
             long groupID = _program.Run(() => saved.GetPrimaryKey().Value);
 
             _program.Run(() => ProgramFixture.Find<Button>(saved, "cmdNavigationSecurity").PerformClick());
-            _program.WaitFor(() => _program.OpenForm<frmNavigationSecurity>() != null, "the navigation rights");
-            var rights = _program.OpenForm<frmNavigationSecurity>();
+            var rights = _program.WaitForForm<frmNavigationSecurity>("the navigation rights");
             _program.Run(() =>
             {
                 var nodes = (Dictionary<string, TreeNode>)typeof(frmNavigationSecurity).GetField("treeNodesGivenToolStripNames", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(rights);
@@ -200,7 +187,7 @@ namespace JalviLia.Tests
             _program.Enter(saved, "txtDeniedSchema", "Member");
             _program.Enter(saved, "txtDeniedObject", "Member");
             _program.Post(() => ProgramFixture.Find<Button>(saved, "cmdAddDeniedField").PerformClick());
-            AnswerDialog("Error", "OK");
+            _program.Answer("Error", "OK");
             _program.Enter(saved, "txtDeniedField", "Rank");
             _program.Run(() => ProgramFixture.Find<Button>(saved, "cmdAddDeniedField").PerformClick());
             WaitForListText(ProgramFixture.Find<ListControl>(saved, "lstDeniedFields"), "Rank");
@@ -216,9 +203,7 @@ namespace JalviLia.Tests
             Assert.True(_program.Run(() => _program.MenuItem("mnuMembers").Available));
             Assert.False(_program.Run(() => _program.MenuItem("mnuSecurity").Available));
 
-            _program.ClickMenu("mnuMembersMembersNew");
-            _program.WaitFor(() => _program.OpenForm<frmMember>() != null, "the member form");
-            var memberForm = _program.OpenForm<frmMember>();
+            var memberForm = _program.OpenFromMenu<frmMember>("mnuMembersMembersNew");
             Assert.False(_program.Run(() => ProgramFixture.Find<TextBox>(memberForm, "txtRank").Enabled));
             Assert.True(_program.Run(() => ProgramFixture.Find<TextBox>(memberForm, "txtFirstName").Enabled));
             _program.Run(() => memberForm.Close());
@@ -231,9 +216,7 @@ namespace JalviLia.Tests
             var user = BusinessTests.NewUser(BusinessTests.Unique("reset"), "Old-pw1");
             Assert.True(new GroupUser { UserID = user.UserID.Value, GroupID = CoordinatorsID }.PerformSave(new Dictionary<string, string>()));
             _program.LogIn(user.Username, "Old-pw1");
-            _program.ClickMenu("mnuResetPassword");
-            _program.WaitFor(() => _program.OpenForm<frmUserPasswordReset>() != null, "the reset form");
-            var form = _program.OpenForm<frmUserPasswordReset>();
+            var form = _program.OpenFromMenu<frmUserPasswordReset>("mnuResetPassword");
             _program.Run(() =>
             {
                 ProgramFixture.Find<TextBox>(form, "txtNewPassword").Text = "New-pw1";
@@ -250,7 +233,7 @@ namespace JalviLia.Tests
                 login.txtPassword.Text = "Old-pw1";
                 login.cmdLogin.PerformClick();
             });
-            AnswerDialog("Login Failed", "OK");
+            _program.Answer("Login Failed", "OK");
             _program.LogIn(user.Username, "New-pw1");
             Assert.Equal(user.Username, _program.Run(() => _program.MenuItem("mnuUserOptions").Text));
             _program.LogOut();
@@ -263,8 +246,7 @@ namespace JalviLia.Tests
             Assert.True(user.PerformSave(new Dictionary<string, string>()));
             Assert.True(new GroupUser { UserID = user.UserID.Value, GroupID = CoordinatorsID }.PerformSave(new Dictionary<string, string>()));
             _program.LogIn(user.Username, "Given-pw1");
-            _program.WaitFor(() => _program.OpenForm<frmUserPasswordReset>() != null, "the reset form after login");
-            var form = _program.OpenForm<frmUserPasswordReset>();
+            var form = _program.WaitForForm<frmUserPasswordReset>("the reset form after login");
             Action<string, string> save = (password, confirmation) => _program.Post(() =>
             {
                 ProgramFixture.Find<TextBox>(form, "txtNewPassword").Text = password;
@@ -273,9 +255,9 @@ namespace JalviLia.Tests
             });
 
             save("", "");
-            AnswerDialog("Password Not Reset", "OK");
+            _program.Answer("Password Not Reset", "OK");
             save("Chosen-pw1", "Chosen-pw2");
-            AnswerDialog("Password Not Reset", "OK");
+            _program.Answer("Password Not Reset", "OK");
             Assert.True(StoredUser(user.Username).ForceChangePassword);
             save("Chosen-pw1", "Chosen-pw1");
             _program.WaitFor(() => _program.OpenForm<frmUserPasswordReset>() == null, "the reset form to close");
@@ -299,7 +281,7 @@ namespace JalviLia.Tests
             show();
             _program.WaitFor(() => _program.Dialog("Suppressible") != null, "the message");
             _program.Run(() => ProgramFixture.Find<CheckBox>(_program.Dialog("Suppressible"), c => true).Checked = true);
-            AnswerDialog("Suppressible", "Yes");
+            _program.Answer("Suppressible", "Yes");
             _program.WaitFor(() => result != null, "the answer");
             Assert.Equal(SuppressibleMessageBox.SuppressableMessageBoxResult.Yes, result);
 
@@ -309,18 +291,17 @@ namespace JalviLia.Tests
             Assert.Equal(SuppressibleMessageBox.SuppressableMessageBoxResult.Suppressed, result);
 
             _program.ClickMenu("mnuSuppressedMessages");
-            _program.WaitFor(() => _program.OpenForm<frmList>(f => f.Object == "SuppressibleMessageBox") != null, "the suppressed messages");
-            var list = ProgramFixture.Find<ListControl>(_program.OpenForm<frmList>(f => f.Object == "SuppressibleMessageBox"), c => true);
+            var list = ProgramFixture.Find<ListControl>(_program.WaitForForm<frmList>("the suppressed messages", f => f.Object == "SuppressibleMessageBox"), c => true);
             WaitForListText(list, friendlyName);
             ClickListButton(list, "Delete", friendlyName);
-            AnswerDialog("Warning", "Yes");
+            _program.Answer("Warning", "Yes");
             WaitForListText(list, friendlyName, false);
             _program.Run(() => list.ParentForm.Close());
 
             result = null;
             show();
             _program.WaitFor(() => _program.Dialog("Suppressible") != null, "the message again");
-            AnswerDialog("Suppressible", "No");
+            _program.Answer("Suppressible", "No");
             _program.WaitFor(() => result != null, "the answer");
             Assert.Equal(SuppressibleMessageBox.SuppressableMessageBoxResult.No, result);
             Assert.Null(DataObject.GetByQuery<SuppressedMessage>(new Query { FieldName = "MessageBoxID", QueryType = Query.QueryTypes.Equal, Value = id.ToString("D") }));

@@ -30,15 +30,7 @@ namespace JalviLia.Tests
 
         public void Dispose()
         {
-            _program.Run(() => { foreach (var form in _program.Parent.MdiChildren) form.Close(); });
             _program.EnsureLoggedOut();
-        }
-
-        private T Open<T>(string menu) where T : Form
-        {
-            _program.ClickMenu(menu);
-            _program.WaitFor(() => _program.OpenForm<T>() != null, typeof(T).Name);
-            return _program.OpenForm<T>();
         }
 
         private string[][] Rows(DataGridView grid)
@@ -63,7 +55,7 @@ namespace JalviLia.Tests
             var othersSubject = BusinessTests.Unique("theirs");
             Assert.True(new Ticket { CreatedByUserID = other.UserID, Subject = othersSubject, Description = "d", CreatedDate = DateTime.Now }.PerformSave(new Dictionary<string, string>()));
 
-            var form = Open<frmSupportMyTickets>("mnuSupportMyTickets");
+            var form = _program.OpenFromMenu<frmSupportMyTickets>("mnuSupportMyTickets");
             var grid = ProgramFixture.Find<DataGridView>(form, "grdTickets");
             var subject = BusinessTests.Unique("printer");
             Raise(form, subject, "The printer jams.");
@@ -79,12 +71,10 @@ namespace JalviLia.Tests
         [Fact]
         public void ATicketWithoutASubjectIsRefusedAndTheTextStays()
         {
-            var form = Open<frmSupportMyTickets>("mnuSupportMyTickets");
+            var form = _program.OpenFromMenu<frmSupportMyTickets>("mnuSupportMyTickets");
             var before = Rows(ProgramFixture.Find<DataGridView>(form, "grdTickets")).Length;
             Raise(form, "", "No subject given.");
-            _program.WaitFor(() => _program.Dialog("Error") != null, "the refusal");
-            _program.ClickOn(_program.Dialog("Error"), "OK");
-            _program.WaitFor(() => _program.Dialog("Error") == null, "the refusal to close");
+            _program.Answer("Error", "OK");
 
             Assert.Equal("No subject given.", _program.Run(() => ProgramFixture.Find<TextBox>(form, "txtDescription").Text));
             Assert.Equal(before, Rows(ProgramFixture.Find<DataGridView>(form, "grdTickets")).Length);
@@ -97,7 +87,7 @@ namespace JalviLia.Tests
             var ticket = new Ticket { CreatedByUserID = Program.CurrentUserID, Subject = subject, Description = "I cannot log in.", CreatedDate = DateTime.Now };
             Assert.True(ticket.PerformSave(new Dictionary<string, string>()));
 
-            var manager = Open<frmSupportManager>("mnuSupportSupportManager");
+            var manager = _program.OpenFromMenu<frmSupportManager>("mnuSupportSupportManager");
             var grid = ProgramFixture.Find<DataGridView>(manager, "grdTickets");
             _program.Run(() =>
             {
@@ -113,7 +103,7 @@ namespace JalviLia.Tests
             Assert.NotNull(saved.AnsweredDate);
             Assert.Equal("Closed", Rows(grid).Single(r => r[1] == subject)[2]);
 
-            var mine = Open<frmSupportMyTickets>("mnuSupportMyTickets");
+            var mine = _program.OpenFromMenu<frmSupportMyTickets>("mnuSupportMyTickets");
             var row = Rows(ProgramFixture.Find<DataGridView>(mine, "grdTickets")).Single(r => r[0] == subject);
             Assert.Equal("Closed", row[1]);
             Assert.NotEqual("", row[3]);
@@ -123,8 +113,7 @@ namespace JalviLia.Tests
         private frmList OpenAttachments(string menu, string title)
         {
             _program.ClickMenu(menu);
-            _program.WaitFor(() => _program.OpenForm<frmList>(f => f.Text == title) != null, title);
-            return _program.OpenForm<frmList>(f => f.Text == title);
+            return _program.WaitForForm<frmList>(title, f => f.Text == title);
         }
 
         private DataGridViewRow Row(DataGridView grid, Attachment attachment)
@@ -167,8 +156,7 @@ namespace JalviLia.Tests
             Assert.Contains(other.Username, _program.Run(() => Row(allGrid, theirs).Cells.Cast<DataGridViewCell>().Select(c => c.Value as string)));
 
             ClickButton(allGrid, theirs, "Delete");
-            _program.WaitFor(() => _program.Dialog("Warning") != null, "the delete question");
-            _program.ClickOn(_program.Dialog("Warning"), "Yes");
+            _program.Answer("Warning", "Yes");
             _program.WaitFor(() => Row(allGrid, theirs) == null, "the deleted row to go");
             Assert.Null(DataObject.GetByQuery<Attachment>(new Business.Base.SearchQuery.Query { FieldName = "AttachmentID", QueryType = Business.Base.SearchQuery.Query.QueryTypes.Equal, Value = theirs.AttachmentID }));
         }

@@ -128,9 +128,7 @@ namespace JalviLia.Tests
         public void IconCreditsShowsEveryImageWithItsName()
         {
             _program.LogIn();
-            _program.ClickMenu("mnuHelpIconCredits");
-            _program.WaitFor(() => _program.OpenForm<frmIconCredits>() != null, "the icon credits");
-            var form = _program.OpenForm<frmIconCredits>();
+            var form = _program.OpenFromMenu<frmIconCredits>("mnuHelpIconCredits");
 
             var names = typeof(global::JalviLia.Base.Images.Images).GetFields(BindingFlags.Public | BindingFlags.Static).Select(f => f.Name);
             Assert.Equal(names, _program.Run(() => ProgramFixture.Find<ListView>(form, "lvwIcons").Items.Cast<ListViewItem>().Select(i => i.Text).ToList()));
