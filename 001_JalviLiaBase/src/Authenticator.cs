@@ -49,9 +49,15 @@ namespace JalviLia.Base
                     {new Field("User", "Password"), passwordHash }
                 });
             Transaction transaction = new Transaction();
-            createUserQuery.Execute(transaction);
-            transaction.Commit();
-            transaction.Dispose();
+            try
+            {
+                createUserQuery.Execute(transaction);
+                transaction.Commit();
+            }
+            finally
+            {
+                transaction.Dispose();
+            }
         }
 
         /// <summary>
@@ -69,7 +75,7 @@ namespace JalviLia.Base
                 },
                 Table = new Table("Security", "User"),
                 WhereCondition = new WhereStatement(new Field("User", "Username"), WhereStatement.Operations.Equal, user),
-            }.Execute(new Transaction());
+            }.Execute();
 
             // A NULL in the first selected column (Password) counts as a failed login.
             if (authenticationResults.First().Values.First().GetType() == typeof(DBNull))

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.IO;
 using System.Linq;
 using JalviLia.Base;
 using JalviLia.Data;
@@ -19,6 +20,9 @@ namespace JalviLia.Tests
         private static readonly Random _random = new Random();
 
         internal static long NewID() => _random.Next(1000000, int.MaxValue);
+
+        // Client sockets open to the database (port 1433 = 0x0599); a closed connection goes back to the pool.
+        private static int OpenConnections() => File.ReadLines("/proc/net/tcp").Count(line => line.Contains(":0599 01 "));
 
         private static Dictionary<string, object> SelectReport(long id, Transaction transaction = null)
         {
@@ -148,17 +152,27 @@ namespace JalviLia.Tests
         [Fact]
         public void AFailingStatementRaisesSqlException()
         {
-            Assert.Throws<SqlException>(() => new SelectQuery(new List<Select> { new Select("x", new Field("NoSuchTable", "NoSuchColumn")) },
-                new Table("IR", "NoSuchTable")).Execute());
+            SqlConnection.ClearAllPools();
+            int open = OpenConnections();
+            for (int i = 0; i < 2; i++)
+            {
+                Assert.Throws<SqlException>(() => new SelectQuery(new List<Select> { new Select("x", new Field("NoSuchTable", "NoSuchColumn")) },
+                    new Table("IR", "NoSuchTable")).Execute());
+                Assert.Throws<SqlException>(() => new DeleteQuery(new Table("IR", "NoSuchTable")).Execute(null));
+            }
+            Assert.True(OpenConnections() <= open + 1);
         }
 
         [Fact]
         public void AuthenticatorAcceptsTheRightPasswordOnly()
         {
+            SqlConnection.ClearAllPools();
+            int open = OpenConnections();
             Assert.Equal(1, Authenticator.Authenticate(ProgramFixture.DemoUser, ProgramFixture.DemoPassword, out byte[] hash));
             Assert.Equal(36, hash.Length);
             Assert.Throws<UnauthorizedAccessException>(() => Authenticator.Authenticate(ProgramFixture.DemoUser, "wrong", out _));
             Assert.Throws<UnauthorizedAccessException>(() => Authenticator.Authenticate("nobody", ProgramFixture.DemoPassword, out _));
+            Assert.True(OpenConnections() <= open + 1);
         }
     }
 }

@@ -29,11 +29,16 @@ namespace JalviLia.Data.DataEngine
                 command.Connection = Common.GetNewConnection();
             }
 
-            command.ExecuteNonQuery();
-
-            if(_transaction == null)
+            try
             {
-                command.Connection.Close();
+                command.ExecuteNonQuery();
+            }
+            finally
+            {
+                if(_transaction == null)
+                {
+                    command.Connection.Close();
+                }
             }
         }
     }

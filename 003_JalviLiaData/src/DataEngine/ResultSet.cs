@@ -36,10 +36,20 @@ namespace JalviLia.Data.DataEngine
                 command.Connection = Common.GetNewConnection();
             }
 
-            SqlDataReader reader = command.ExecuteReader();
-
             DataTable dataTable = new DataTable();
-            dataTable.Load(reader);
+
+            try
+            {
+                SqlDataReader reader = command.ExecuteReader();
+                dataTable.Load(reader);
+            }
+            finally
+            {
+                if (_transaction == null)
+                {
+                    command.Connection.Close();
+                }
+            }
 
             foreach (DataRow dataTableRow in dataTable.Rows)
             {
@@ -58,11 +68,6 @@ namespace JalviLia.Data.DataEngine
             if (_results.Count == 0)
             {
                 _results.Add(new Dictionary<string, object>() { { String.Empty, DBNull.Value } });
-            }
-
-            if (_transaction == null)
-            {
-                command.Connection.Close();
             }
 
             _hasExecuted = true;
