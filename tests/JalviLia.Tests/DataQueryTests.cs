@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using JalviLia.Data.Condition;
 using JalviLia.Data.Parts;
 using JalviLia.Data.Query;
@@ -55,10 +56,21 @@ namespace JalviLia.Tests
             Assert.Equal("[User].[Flag]!=1", new WhereStatement(F("Flag"), WhereStatement.Operations.NotEqual, true).Evaluate());
             Assert.Equal("[User].[Kind]=1", new WhereStatement(F("Kind"), WhereStatement.Operations.Equal, DayOfWeek.Monday).Evaluate());
             var date = new DateTime(2026, 3, 4, 5, 6, 7);
-            Assert.Equal("[User].[When]='" + date + "'", new WhereStatement(F("When"), WhereStatement.Operations.Equal, date).Evaluate());
+            Assert.Equal("[User].[When]='2026-03-04T05:06:07'", new WhereStatement(F("When"), WhereStatement.Operations.Equal, date).Evaluate());
             Assert.Equal("[User].[UserID] IN (1, 'a''b', 2)",
                 new WhereStatement(F("UserID"), WhereStatement.Operations.List, new List<object> { 1, "a'b", DayOfWeek.Tuesday }).Evaluate());
             Assert.Equal("([User].[UserID] BETWEEN 1 AND 'z')", new WhereStatement(F("UserID"), WhereStatement.Operations.Between, 1, "z").Evaluate());
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal("([User].[When] BETWEEN '2026-03-04T05:06:07' AND '2.5')", new WhereStatement(F("When"), WhereStatement.Operations.Between, date, 2.5).Evaluate());
+                Assert.Equal("[User].[UserID] IN (2.5)", new WhereStatement(F("UserID"), WhereStatement.Operations.List, new List<object> { 2.5 }).Evaluate());
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
@@ -95,6 +107,7 @@ namespace JalviLia.Tests
             var insert = new InsertQuery(new Table("Security", "User"), values).GetCommand();
             Assert.Equal("INSERT INTO [Security].[User] ([User].[UserID], [User].[Username], [User].[MemberID]) VALUES (@UserID, @Username, @MemberID)", insert.CommandText);
             Assert.Equal(7L, insert.Parameters["@UserID"].Value);
+            Assert.Equal(DBNull.Value, insert.Parameters["@MemberID"].Value);
 
             var update = new UpdateQuery(new Table("Security", "User"), values, new WhereStatement(F("UserID"), WhereStatement.Operations.Equal, 7L)).GetCommand();
             Assert.Equal("UPDATE [Security].[User] SET [User].[UserID]=@UserID, [User].[Username]=@Username, [User].[MemberID]=@MemberID WHERE [User].[UserID]=7", update.CommandText);

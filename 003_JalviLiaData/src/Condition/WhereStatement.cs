@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Globalization;
 using JalviLia.Data.Query;
 using JalviLia.Data.Parts;
 
@@ -53,7 +54,7 @@ namespace JalviLia.Data.Condition
                 bool first = true;
                 foreach (object obj in castedRight)
                 {
-                    string data = obj.ToString();
+                    string data = ToSqlText(obj);
 
                     if (obj is Enum)
                         data = Convert.ToInt32((Enum)obj).ToString();
@@ -79,14 +80,14 @@ namespace JalviLia.Data.Condition
                 if (Low is int || Low is long || Low is short || Low is byte)
                     betweenResults += Low.ToString();
                 else
-                    betweenResults += "'" + Low.ToString().Replace("'", "''") + "'";
+                    betweenResults += "'" + ToSqlText(Low).Replace("'", "''") + "'";
 
                 betweenResults += " AND ";
 
                 if (High is int || High is long || High is short || High is byte)
                     betweenResults += High.ToString();
                 else
-                    betweenResults += "'" + High.ToString().Replace("'", "''") + "'";
+                    betweenResults += "'" + ToSqlText(High).Replace("'", "''") + "'";
 
                 betweenResults += ")";
 
@@ -99,7 +100,7 @@ namespace JalviLia.Data.Condition
             }
             
             if (_right is string || _right is DateTime || (_right is Nullable<DateTime>))
-                return String.Format("{0}{1}'{2}'", Left.ToString(), OperationToString(Operation), Right.ToString().Replace("'", "''"));
+                return String.Format("{0}{1}'{2}'", Left.ToString(), OperationToString(Operation), ToSqlText(Right).Replace("'", "''"));
             else if(_right is Enum)
             {
                 return String.Format("{0}{1}{2}", Left.ToString(), OperationToString(Operation), ((int)_right));
@@ -110,7 +111,7 @@ namespace JalviLia.Data.Condition
                 return Left.ToString() + OperationToString(Operation) + converedRight;
             }
             else if (IsNumeric(_right))
-                return String.Format("{0}{1}{2}", Left.ToString(), OperationToString(Operation), Right);
+                return String.Format("{0}{1}{2}", Left.ToString(), OperationToString(Operation), ToSqlText(Right));
             else
                 return String.Format("{0}{1}'{2}'", Left.ToString(), OperationToString(Operation), Right.ToString().Replace("'", "''"));
         }
@@ -120,6 +121,15 @@ namespace JalviLia.Data.Condition
             return value is sbyte || value is byte || value is short || value is ushort
                 || value is int || value is uint || value is long || value is ulong
                 || value is float || value is double || value is decimal;
+        }
+
+        /// <summary>
+        /// Dates as ISO 8601 ('s') and numbers with '.', which the database reads whatever the
+        /// thread culture.
+        /// </summary>
+        private static string ToSqlText(object value)
+        {
+            return value is DateTime ? ((DateTime)value).ToString("s") : Convert.ToString(value, CultureInfo.InvariantCulture);
         }
 
         public Field Left { get => _left; set => _left = value; }

@@ -41,7 +41,7 @@ namespace JalviLia.Data.Query
 
                 seperator = ", ";
 
-                command.Parameters.AddWithValue("@" + entry.Key.FieldName, entry.Value);
+                command.Parameters.AddWithValue("@" + entry.Key.FieldName, (entry.Value != null ? entry.Value : System.DBNull.Value));
             }
             query += ")";
 
