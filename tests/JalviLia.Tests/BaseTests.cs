@@ -1,5 +1,8 @@
 using System;
+using System.Reflection;
+using System.Threading;
 using JalviLia.Base;
+using JalviLia.Base.Cache;
 using Xunit;
 
 namespace JalviLia.Tests
@@ -26,6 +29,32 @@ namespace JalviLia.Tests
 
             Assert.NotEqual(first, second);
             Assert.Equal(36, Convert.FromBase64String(first).Length);
+        }
+
+        public class FailingCache : Cache
+        {
+            internal static bool Fail;
+            internal static FailingCache Failed;
+            public override string FriendlyName => "Failing";
+            public override void FillData()
+            {
+                if (Fail)
+                {
+                    Failed = this;
+                    throw new InvalidOperationException();
+                }
+            }
+        }
+
+        [Fact]
+        public void AFailedCacheRefreshKeepsTheLastSet()
+        {
+            FailingCache.Fail = true;
+            typeof(Cache).GetMethod("RefreshCache_Elapsed", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { null, null });
+            Assert.True(SpinWait.SpinUntil(() => FailingCache.Failed != null, 30000));
+            FailingCache.Fail = false;
+            Thread.Sleep(500);
+            Assert.NotSame(FailingCache.Failed, Cache.GetCache<FailingCache>());
         }
     }
 }

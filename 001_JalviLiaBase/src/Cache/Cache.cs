@@ -32,6 +32,8 @@ namespace JalviLia.Base.Cache
 
         private static bool _initialized = false;
 
+        private static bool _initializeCalled = false;
+
         public abstract void FillData();
 
         public abstract string FriendlyName { get; }
@@ -53,17 +55,19 @@ namespace JalviLia.Base.Cache
 
         public static void Initialize()
         {
-            if (_initialized)
+            if (_initialized || _initializeCalled)
             {
                 return;
             }
 
-            // The first refresh runs before the timer is attached. Because it is async void,
-            // Initialize returns before the data is filled; callers check Initialized.
+            _initializeCalled = true;
+
+            // The first refresh runs before the timer is attached and starts the timer when it
+            // ends. Because it is async void, Initialize returns before the data is filled;
+            // callers check Initialized.
             RefreshCache_Elapsed(null, null);
 
             _refreshCacheTimer.Elapsed += RefreshCache_Elapsed;
-            _refreshCacheTimer.Start();
         }
 
         private static async void RefreshCache_Elapsed(object sender, ElapsedEventArgs e)
@@ -94,8 +98,8 @@ namespace JalviLia.Base.Cache
                 var percentCompletePerCache = numberOfCaches == 0 ? 100 : (decimal)1/numberOfCaches;
 
                 byte percetCompleted = 0;
-               // An exception in any FillData stops the remaining caches from filling, but the set
-               // is still swapped in.
+               // An exception in any FillData stops the remaining caches from filling; the set is
+               // then dropped and the old one kept until the next refresh.
                try
                 {
                      foreach (var newCache in newCaches)
@@ -106,7 +110,11 @@ namespace JalviLia.Base.Cache
                         newCache.Value.FillData();
                     }
                 }
-                catch{            }
+                catch
+                {
+                    _refreshCacheTimer.Start();
+                    return;
+                }
                 _cachesByFullName = new Dictionary<string, Cache>(newCaches);
 
                 // Raises CacheRefreshed only for refreshes after the first.
