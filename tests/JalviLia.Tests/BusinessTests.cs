@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
 using System.Linq;
 using JalviLia.Business.Base;
 using JalviLia.Business.Base.SearchQuery;
 using JalviLia.Business.IR;
 using JalviLia.Business.Member;
+using JalviLia.Business.Operation;
 using JalviLia.Business.Security;
 using JalviLia.Business.System;
 using Xunit;
@@ -31,6 +34,20 @@ namespace JalviLia.Tests
             var errors = new Dictionary<string, string>();
             Assert.True(o.PerformSave(errors), string.Join("; ", errors.Values));
             return o;
+        }
+
+        /// <summary>How many more connections to the database (port 1433, 0599 in /proc/net/tcp) stay open after doing act three times.</summary>
+        private static int ConnectionsLeftOpenBy(Action act)
+        {
+            SqlConnection.ClearAllPools();
+            Func<int> open = () => File.ReadAllLines("/proc/net/tcp").Select(line => line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                .Count(f => f[2].EndsWith(":0599") && f[3] == "01");
+            int before = open();
+            for (int i = 0; i < 3; i++)
+            {
+                act();
+            }
+            return open() - before;
         }
 
         [Fact]
@@ -101,6 +118,18 @@ namespace JalviLia.Tests
 
             Assert.Throws<global::JalviLia.Base.Exceptions.ValidationFailedException>(() => reloaded.SetValue("Username", new string('y', 31)));
             Assert.Throws<global::JalviLia.Base.Exceptions.ConversionException>(() => reloaded.SetValue("ForceChangePassword", "maybe"));
+
+            // A refused save ends the transaction it opened.
+            Assert.True(ConnectionsLeftOpenBy(() => Assert.False(new User { Username = "", Password = "pw" }.PerformSave(new Dictionary<string, string>()))) <= 1);
+
+            // Null clears a nullable number, date or time.
+            var ev = new Event { ClearDate = DateTime.Today, ClearTime = TimeSpan.FromHours(1) };
+            reloaded.SetValue("MemberID", null);
+            ev.SetValue("ClearDate", null);
+            ev.SetValue("ClearTime", null);
+            Assert.Null(reloaded.MemberID);
+            Assert.Null(ev.ClearDate);
+            Assert.Null(ev.ClearTime);
         }
 
         [Fact]
@@ -109,7 +138,10 @@ namespace JalviLia.Tests
             var user = NewUser(Unique("lazy"));
             var attachment = new Attachment { FileName = "a.txt", UserCreatedByID = user.UserID, Data = new byte[] { 9, 8, 7 } };
             Assert.True(attachment.PerformSave(new Dictionary<string, string>()));
-            Assert.Equal(new byte[] { 9, 8, 7 }, DataObject.GetByPrimaryKey<Attachment>(attachment.AttachmentID.Value).Data);
+            var loaded = DataObject.GetByPrimaryKey<Attachment>(attachment.AttachmentID.Value);
+            Assert.Equal(new byte[] { 9, 8, 7 }, loaded.Data);
+            // Each read gives its connection back.
+            Assert.True(ConnectionsLeftOpenBy(() => Assert.NotNull(loaded.Data)) <= 1);
 
             var group = new Group { Name = Unique("g") };
             Assert.True(group.PerformSave(new Dictionary<string, string>()));

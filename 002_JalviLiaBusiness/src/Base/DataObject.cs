@@ -77,8 +77,8 @@ namespace JalviLia.Business.Base
                 //If we don't have an ID then there is nothing to look up and refresh by.
                 if (GetType().GetProperty(GetName() + "ID").GetValue(this) is long doID)
                 {
-                    // The lazy query runs in its own new Transaction, not the caller's, so it does
-                    // not see uncommitted changes made in an outer transaction.
+                    // The lazy query runs on its own connection, outside the caller's transaction,
+                    // so it does not see uncommitted changes made in an outer transaction.
                     var results = new SelectQuery()
                     {
                         Table = new Table(GetSchema(), GetName()),
@@ -89,7 +89,7 @@ namespace JalviLia.Business.Base
                         WhereCondition = new WhereStatement(
                             new Field(GetName(), GetName() + "ID"), WhereStatement.Operations.Equal, doID)
 
-                    }.Execute(new Transaction()) as List<Dictionary<string, object>>;
+                    }.Execute() as List<Dictionary<string, object>>;
 
                     // Only the first column of the first row is read. A null column leaves the
                     // backing field untouched. No row for this ID would make results[0] throw.
@@ -292,6 +292,11 @@ namespace JalviLia.Business.Base
                         convertedValue = DateTime.Parse((string)Value);
                     }
                 }
+                //A null value clears a nullable type.
+                else if (Value == null && Nullable.GetUnderlyingType(propTypeName) != null)
+                {
+                    convertedValue = null;
+                }
                 //If we have a nullable type but the passed in value is an empty string try to set it to null.  If it's a non-nullable
                 //type then it will throw an exception correctly; but if it is nullable we can set as null.
                 //Intentionally done here because of ConvertType failures when trying to convert an empty string to other types.
@@ -431,10 +436,14 @@ namespace JalviLia.Business.Base
                 }
             }
 
-            // This also returns false when the caller passed a non-empty errors dictionary. No
-            // rollback happens on this path.
+            // This also returns false when the caller passed a non-empty errors dictionary. A
+            // transaction created here is rolled back; a caller's is left to the caller.
             if (errors.Any())
             {
+                if (transaction == null)
+                {
+                    trans.Rollback();
+                }
                 return false;
             }
 
@@ -479,12 +488,11 @@ namespace JalviLia.Business.Base
                 prop =>
                     prop.GetCustomAttribute<NonDataFieldAttribute>() == null &&
                     prop.GetCustomAttribute<OperationAttribute>() == null &&
-                    prop.GetCustomAttribute<RelationshipAttribute>() == null &&
                     prop.GetCustomAttribute<RelationshipList>() == null &&
                     prop.GetCustomAttribute<RelationshipNavigationAttribute>() == null))
             {
                 //If a value is null we don't want to try creating an instance of that type
-                //as it will then always return false when compared against.
+                //as it will then always return false when compared against; null is stored as is.
                 if (prop.GetValue(this) != null)
                 {
                     //Enumerators need to have the backing type stored and not the 
@@ -502,6 +510,10 @@ namespace JalviLia.Business.Base
                     {
                         _originalValues.Add(prop.Name, prop.GetValue(this));
                     }
+                }
+                else
+                {
+                    _originalValues.Add(prop.Name, null);
                 }
             }
 
