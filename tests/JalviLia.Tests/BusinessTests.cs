@@ -4,11 +4,13 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using JalviLia.Business.Base;
+using JalviLia.Business.Base.ListInfo;
 using JalviLia.Business.Base.SearchQuery;
 using JalviLia.Business.IR;
 using JalviLia.Business.Member;
 using JalviLia.Business.Operation;
 using JalviLia.Business.Security;
+using JalviLia.Business.Security.ListSet;
 using JalviLia.Business.System;
 using Xunit;
 
@@ -161,6 +163,10 @@ namespace JalviLia.Tests
             read.ReadXML(query.WriteXML());
 
             Assert.Equal(new List<object> { IncidentReport.Statuses.Denied, 2 }, (List<object>)read.Value);
+
+            // A list set builds new filters on every call, equal to the last ones and hashed alike.
+            var data = new Dictionary<string, object> { ["primarykey"] = 1L };
+            Assert.True(new HashSet<ListFilter>(new UserUserGroupsListSet().ListFilters(data)).SetEquals(new UserUserGroupsListSet().ListFilters(data)));
         }
 
         [Fact]

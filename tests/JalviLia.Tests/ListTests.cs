@@ -10,6 +10,7 @@ using JalviLia.JalviLia.Base.Forms;
 using JalviLia.JalviLia.ControlSets;
 using Xunit;
 using DataObject = JalviLia.Business.Base.DataObject;
+using ListSetupInformation = JalviLia.Business.Base.ListInfo.ListSetupInformation;
 using SuppressibleMessageBox = JalviLia.Business.Security.SuppressibleMessageBox;
 
 namespace JalviLia.Tests
@@ -82,6 +83,13 @@ namespace JalviLia.Tests
             Assert.DoesNotContain(others, Column(form, "Message"));
             Assert.Equal(new[] { "Delete", "Message" }, Headers(form));
             _program.Run(() => form.Close());
+
+            // The older list setup builds a list set that has no base filter, and fills a related field.
+#pragma warning disable CS0618 // the obsolete list setup is the job under test
+            Assert.NotEmpty(ListSetupInformation.GetListSetupInformation("Security", "Group", "List", new Dictionary<string, object>(), new long[0]).Rows);
+            var groups = ListSetupInformation.GetListSetupInformation("Security", "GroupUser", "UserGroups", new Dictionary<string, object> { ["primarykey"] = 1L }, new long[0]);
+#pragma warning restore CS0618
+            Assert.Contains("Coordinators", groups.Rows.Select(r => r.Cells.Single(c => c.DBName == "Group.Name").Value));
             _program.LogOut();
         }
 

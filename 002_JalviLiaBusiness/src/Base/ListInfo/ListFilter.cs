@@ -49,9 +49,8 @@ namespace JalviLia.Business.Base.ListInfo
 
             hashCode = (PrimeNumber2 * hashCode) ^ this.FilterName?.GetHashCode() ?? 0;
             hashCode = (hashCode * PrimeNumber) ^ this.IsBase.GetHashCode();
-            // Filter's own hash is used here, not its XML, so two filters that Equals treats as
-            // equal can still hash differently.
-            hashCode = (hashCode * PrimeNumber) ^ this.Filter?.GetHashCode() ?? 0;
+            // Filter's XML is hashed, as Equals compares it, so equal filters hash alike.
+            hashCode = (hashCode * PrimeNumber) ^ this.Filter?.WriteXML().ToString().GetHashCode() ?? 0;
 
             return hashCode;
         }

@@ -91,14 +91,14 @@ namespace JalviLia.Business.Base.ListInfo
             if (filter == null)
                 filter = lst.ListFilters(data).FirstOrDefault();
 
-            // The base filter is ANDed with the chosen one, so it always narrows the result. If
-            // the set has no filters or no base filter, the next statement dereferences null.
+            // The base filter is ANDed with the chosen one, so it always narrows the result. A
+            // missing filter or base filter adds a null query, which the search skips.
             var baseFilter = lst.ListFilters(data).FirstOrDefault(f => f.IsBase == true);
 
             var searchGroup = new SearchGroup()
             {
                 SearchGroupType = SearchGroup.SearchGroupTypes.And,
-                Queries = new List<Business.Base.SearchQuery.ISearchQuery>() { filter.Filter, baseFilter.Filter }
+                Queries = new List<Business.Base.SearchQuery.ISearchQuery>() { filter?.Filter, baseFilter?.Filter }
             };
 
             var dataObjectType = DataObject.GetDataObjectType(schema, objectName);
@@ -130,9 +130,9 @@ namespace JalviLia.Business.Base.ListInfo
                 if (cachedValue == null)
                 {
                     LSIColumn.Types type;
-                    // Only bool? fields become checkboxes, because GetUnderlyingType returns null
-                    // for a plain bool.
-                    if (Nullable.GetUnderlyingType(finalType.GetProperty(finalFieldName).PropertyType) == typeof(bool))
+                    // Both bool and bool? fields become checkboxes.
+                    var propertyType = finalType.GetProperty(finalFieldName).PropertyType;
+                    if ((Nullable.GetUnderlyingType(propertyType) ?? propertyType) == typeof(bool))
                         type = LSIColumn.Types.Checkbox;
                     else
                         type = LSIColumn.Types.Text;
@@ -160,9 +160,9 @@ namespace JalviLia.Business.Base.ListInfo
 
                 foreach (var dbName in dbNames)
                 {
-                    object o;
-                    // A missing value leaves the cell Value null instead of throwing.
-                    record.TryGetValue(dbName, out o);
+                    // A dotted name such as "Group.Name" is read through its navigations. A missing
+                    // value leaves the cell Value null instead of throwing.
+                    object o = dbName.Split('.').Aggregate((object)record, (value, name) => value?.GetType().GetProperty(name)?.GetValue(value));
 
                     var cell = new LSICell()
                     {
