@@ -86,6 +86,20 @@ namespace JalviLia.Tests
         }
 
         [Fact]
+        public void TheDefaultViewLeavesOutTheFieldsOfARelatedObjectTheUsersGroupsMayNotSee()
+        {
+            _program.LogIn(_program.ViewerName, ProgramFixture.ViewerPassword);
+            _program.Run(() => BaseForm.OpenListForm<frmList>("Operation", "HazardStatusCheck"));
+            var form = _program.WaitForForm<frmList>("the list", f => f.Text == "Hazard Status Check List");
+            WaitLoaded(form);
+
+            // "Checked By" is User.Username; the viewers' group has no access to users.
+            Assert.Equal(new[] { "CheckDate", "Result" }, Headers(form));
+            _program.Run(() => form.Close());
+            _program.LogOut();
+        }
+
+        [Fact]
         public void AMissingListSetShowsTheErrorRow()
         {
             _program.LogIn();
@@ -149,6 +163,24 @@ namespace JalviLia.Tests
             Assert.False(DataObject.GetByQuery<Filter>(Equal("FilterName", name)).IsLastUsed);
             _program.Run(() => form.Close());
             _program.LogOut();
+        }
+
+        [Fact]
+        public void ASavedFilterWhoseQueryFailsShowsTheErrorRowWithTheMenusEnabled()
+        {
+            var filter = new Filter { UserID = 1, Schema = "Security", Object = "Group", ScreenName = "List", FilterName = BusinessTests.Unique("gone"), IsLastUsed = true, SearchFilter = Equal("NoSuchField", "x") };
+            Assert.True(filter.PerformSave(new Dictionary<string, string>()));
+            global::JalviLia.Base.Cache.Cache.GetCache<global::JalviLia.Business.Customization.Cache.FilterCache>().RefreshFilter(filter.FilterID);
+            _program.LogIn();
+
+            _program.ClickMenu("mnuGroupList");
+            var form = _program.WaitForForm<frmList>("Group List", f => f.Text == "Group List");
+            _program.WaitFor(() => Grid(form).Rows.Count == 1 && Grid(form).Rows[0].Cells[0].Value as string == "An error occurred loading this list", "the error row");
+            Assert.True(_program.Run(() => Grid(form).Enabled && ProgramFixture.Find<MenuStrip>(form, "mnuOptions").Enabled));
+            _program.Run(() => form.Close());
+            _program.LogOut();
+            filter.Delete();
+            global::JalviLia.Base.Cache.Cache.GetCache<global::JalviLia.Business.Customization.Cache.FilterCache>().RefreshFilter(filter.FilterID);
         }
 
         [Fact]

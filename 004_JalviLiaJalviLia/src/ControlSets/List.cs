@@ -43,6 +43,10 @@ namespace JalviLia.JalviLia.ControlSets
         /// marked last used.
         /// </summary>
         private ListInfoFilter selectedDefaultFilter = null;
+        /// <summary>
+        /// Counts the reloads, so that a load which a later reload replaced shows no error row.
+        /// </summary>
+        private int reloadCount = 0;
 
         public List()
         {
@@ -99,6 +103,7 @@ namespace JalviLia.JalviLia.ControlSets
         /// </summary>
         public void ReloadList()
         {
+            this.reloadCount++;
             try
             {
                 // Runs first and on its own, so a missing list set shows the error row and stops
@@ -182,11 +187,13 @@ namespace JalviLia.JalviLia.ControlSets
             if (viewCache == null || filterCache == null)
             {
                 this.DisplayError(new Exception("Caches not found"));
+                return;
             }
 
             if (!Program.CurrentUserID.HasValue)
             {
                 this.DisplayError(new Exception("UserID not found"));
+                return;
             }
 
             try
@@ -311,14 +318,15 @@ namespace JalviLia.JalviLia.ControlSets
 
                 // When no saved filter is marked last used, the built-in filter remembered in
                 // selectedDefaultFilter is reapplied. On the first load, the entry at index 0,
-                // where the built-in filters start, is picked and remembered.
+                // where the built-in filters start, is picked and remembered. With no built-in
+                // filter, index 0 is the top separator and the rows are loaded unfiltered.
                 if (lastSelectedFilter == null)
                 {
                     if (this.selectedDefaultFilter == null)
                     {
                         var mi = this.mnuFilter.DropDownItems[0] as ToolStripMenuItem;
-                        mi.Checked = true;
-                        this.selectedDefaultFilter = mi.Tag as ListInfoFilter;
+                        if (mi != null) { mi.Checked = true; }
+                        this.selectedDefaultFilter = mi?.Tag as ListInfoFilter;
                     }
                     else
                     {
@@ -385,10 +393,10 @@ namespace JalviLia.JalviLia.ControlSets
                 bool success = filter.PerformSave(errorMessages, null, null, null);
                 if (!success)
                 {
-                    StringBuilder errorBuilder = new StringBuilder("An error occurred attempting to save the Filter:");
+                    StringBuilder errorBuilder = new StringBuilder().AppendLine("An error occurred attempting to save the Filter:");
                     foreach (var error in errorMessages)
                     {
-                        errorBuilder.Append("* " + error.Value);
+                        errorBuilder.AppendLine("* " + error.Value);
                     }
 
                     MessageBox.Show(errorBuilder.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -535,11 +543,12 @@ namespace JalviLia.JalviLia.ControlSets
 
         /// <summary>
         /// Builds grid columns from the list set's display fields, skipping fields denied to the
-        /// user's groups; bool properties get checkbox columns. Returns the field paths to query,
-        /// all visible.
+        /// user's groups and fields of related objects they have no access to; bool properties get
+        /// checkbox columns. Returns the field paths to query, all visible.
         /// </summary>
         private List<Tuple<string, bool>> LoadDefaultView(IReadOnlyDictionary<string, object> data)
         {
+            ObjectSecurityCache securityCache = global::JalviLia.Base.Cache.Cache.GetCache<ObjectSecurityCache>();
             DeniedFieldCache deniedFieldCache = global::JalviLia.Base.Cache.Cache.GetCache<DeniedFieldCache>();
 
             List<string> selectedFields = new List<string>();
@@ -566,6 +575,13 @@ namespace JalviLia.JalviLia.ControlSets
                     Type relatedObjectType = Binding.GetFinalDataObjectType(fieldname, baseDataObjectType);
                     DataObject dom = (DataObject)Activator.CreateInstance(relatedObjectType);
                     fieldname = fieldname.Substring(fieldname.LastIndexOf('.') + 1);
+
+                    // checking for object security, as LoadView does
+                    var securityResult = securityCache.GetCachedObjectSecurityForSecurityGroups(dom.GetSchema(), dom.GetName(), Program.CurrentSecurityGroups);
+                    if (securityResult == null || securityResult.AccessType == ObjectSecurity.AccessTypes.None)
+                    {
+                        continue;
+                    }
 
                     // checking for denied field
                     if (deniedFieldCache.GetCachedDeniedFieldForSecurityGroups(dom.GetSchema(), dom.GetName(), fieldname, Program.CurrentSecurityGroups) != null)
@@ -633,8 +649,9 @@ namespace JalviLia.JalviLia.ControlSets
             }
 
             var baseDataObjectType = DataObject.GetDataObjectType(this.Schema, this.Object);
+            int reload = this.reloadCount;
 
-            await Task.Run(() =>
+            Task load = Task.Run(() =>
             {
                 // This runs on a pool thread, so every UI change in here goes through Invoke in
                 // the helper methods.
@@ -646,7 +663,7 @@ namespace JalviLia.JalviLia.ControlSets
                     Queries = new List<ISearchQuery>()
                 {
                     this.baseFilter,
-                    filter.Filter,
+                    filter?.Filter,
                 }
                 };
                 // When there is neither a base filter nor a chosen filter, null is passed instead
@@ -689,6 +706,17 @@ namespace JalviLia.JalviLia.ControlSets
 
                 this.ClearMessage();
             });
+
+            try
+            {
+                await load;
+            }
+            catch (Exception ex)
+            {
+                // A failed query or row shows the error row and enables the menus again, unless a
+                // later reload has replaced this load.
+                if (reload == this.reloadCount) { this.DisplayError(ex); }
+            }
         }
 
         /// <summary>
@@ -1041,8 +1069,9 @@ namespace JalviLia.JalviLia.ControlSets
             List<SearchOrder> searchOrders = fields.Select((field) => new SearchOrder() { FieldName = field.Item1 }).ToList();
 
             var baseDataObjectType = DataObject.GetDataObjectType(this.Schema, this.Object);
+            int reload = this.reloadCount;
 
-            await Task.Run(() =>
+            Task load = Task.Run(() =>
             {
                 this.ShowSearchingMessage();
 
@@ -1089,6 +1118,15 @@ namespace JalviLia.JalviLia.ControlSets
 
                 this.ClearMessage();
             });
+
+            try
+            {
+                await load;
+            }
+            catch (Exception ex)
+            {
+                if (reload == this.reloadCount) { this.DisplayError(ex); }
+            }
         }
 
         private void mnuDefaultFilter_Click(object sender, EventArgs e)
