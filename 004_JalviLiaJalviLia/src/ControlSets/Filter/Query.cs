@@ -276,6 +276,8 @@ namespace JalviLia.JalviLia.ControlSets.Filter
                 // With no high value, this call only rewrites the list text.
                 this.SetValue(dlg.List, null);
             }
+
+            dlg.Dispose();
         }
 
         #endregion
@@ -388,11 +390,9 @@ namespace JalviLia.JalviLia.ControlSets.Filter
                     {
                         builder.Append(item?.ToString());
                     }
-
-                    // The text is written inside the loop, so an empty list leaves txtList
-                    // unchanged.
-                    this.txtList.Text = builder.ToString();
                 }
+
+                this.txtList.Text = builder.ToString();
             }
 
             if (high != null)
@@ -452,6 +452,7 @@ namespace JalviLia.JalviLia.ControlSets.Filter
             this.cboHigh.Items.Clear();
             this.cboHigh.Visible = false;
 
+            this.lblList.Visible = false;
             this.txtList.Visible = false;
             this.txtList.Text = "";
 
