@@ -107,6 +107,7 @@ namespace JalviLia.JalviLia.Base.Forms
                 e.MessageBoxResult = Business.Base.CustomEventArgs.MessageBoxEventArgs.MessageBoxResults.OK;
                 e.ChosenFileName = saveFile.FileName;
             }
+            saveFile.Dispose();
         }
 
         /// <summary>
@@ -298,6 +299,7 @@ namespace JalviLia.JalviLia.Base.Forms
             catch(Exception ex)
             {
                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                form.Dispose();
                 return new PostFormOpenResult(null);
             }
             if (PrimaryKey != null)

@@ -239,12 +239,12 @@ namespace JalviLia.JalviLia.Base.Forms
                     return;
                 }
             }
-            // An unset DateTime shows the current time, and a TimeSpan shows today at that time of
-            // day.
+            // An unset or null DateTime shows the current time, and a TimeSpan shows today at that
+            // time of day.
             if (controlToSet is DateTimePicker)
             {
                 var datepicker = (DateTimePicker)controlToSet;
-                DateTime valueToSetAsDateTime = new DateTime();
+                DateTime valueToSetAsDateTime = DateTime.Now;
                 if (valueToSet is DateTime)
                 {
                     valueToSetAsDateTime = (DateTime)valueToSet;
@@ -399,6 +399,9 @@ namespace JalviLia.JalviLia.Base.Forms
                 {
                     outstandingErrorsOnControls.Remove(control);
                 }
+                // Save sets a grouped field's error on a container made for that call, so it goes
+                // when one of its controls is found valid.
+                outstandingErrorsOnControls.RemoveWhere((c) => (c as MultiDataFieldContainer)?.DataControls.Contains(control) == true);
             }
             else
             {
