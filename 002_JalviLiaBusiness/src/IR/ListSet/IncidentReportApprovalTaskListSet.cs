@@ -65,13 +65,12 @@ namespace JalviLia.Business.IR.ListSet
 				groupIds.Add(groupid);
 			}
 
-			// Uses MIN without grouping, so this returns one row holding the lowest matching
-			// approval-group ID, not every matching ID.
+			// Every approval-group ID of the user's groups, so tasks awaiting any of them are listed.
 			List<Dictionary<string, Object>> escalatedApprovalIds = new SelectQuery()
 			{
 				Fields = new List<Select>()
 				{
-					new Select("IncidentReportApprovalTaskSecurityGroup", new Field("IncidentReportApprovalTaskSecurityGroup", "IncidentReportApprovalTaskSecurityGroupID"), Select.Operations.Min)
+					new Select("IncidentReportApprovalTaskSecurityGroup", new Field("IncidentReportApprovalTaskSecurityGroup", "IncidentReportApprovalTaskSecurityGroupID"), Select.Operations.Select)
 				},
 				Table = new Table("IR", "IncidentReportApprovalTaskSecurityGroup"),
 				WhereCondition = new JalviLia.Data.Condition.WhereStatement(new Field("IncidentReportApprovalTaskSecurityGroup", "SecurityGroupID"), JalviLia.Data.Condition.WhereStatement.Operations.List, groupIds),
@@ -86,7 +85,6 @@ namespace JalviLia.Business.IR.ListSet
 			}
 			else
 			{
-				// MIN(...) comes back as an unnamed column, so the value is read by position.
 				foreach(var hi in escalatedApprovalIds)
 				{
 					actualReportIds.Add(hi.Values.First());
