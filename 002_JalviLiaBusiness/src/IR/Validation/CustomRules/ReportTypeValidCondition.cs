@@ -40,7 +40,7 @@ namespace JalviLia.Business.IR.Validation.CustomRules
             var informalDisplayText = global::JalviLia.Base.Conversions.CamelCaseToDisplay(enumReportType.ToString(),false);
 
             // check to see if an EnumCode attribute exists
-            var attribute = enumReportType.GetType().GetRuntimeField(enumReportType.ToString()).GetCustomAttribute<EnumCodeAttribute>();
+            var attribute = enumReportType.GetType().GetRuntimeField(enumReportType.ToString())?.GetCustomAttribute<EnumCodeAttribute>();
             if(attribute != null)
             {
                 informalDisplayText = attribute.FullName;
@@ -53,7 +53,7 @@ namespace JalviLia.Business.IR.Validation.CustomRules
             // allow valid report type selection OR
             // the original report type if value is dirty and something else has been selected in the meantime
             // The user will not see this error except that the report type selection may need to change
-            if (!string.Equals(value.ToString(), informalDisplayText) && !string.Equals(value.ToString(), dataObject.GetDirtyValue<string>(nameof(IncidentReport.ReportType))))
+            if (!string.Equals(value.ToString(), informalDisplayText) && !string.Equals(value.ToString(), dataObject?.GetDirtyValue<string>(nameof(IncidentReport.ReportType))))
             {
                 return false;
             }
