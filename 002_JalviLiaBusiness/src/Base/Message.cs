@@ -109,8 +109,7 @@ namespace JalviLia.Business.Base
 
         /// <summary>
         /// Scans every loaded assembly for subclasses of Message and yields one new instance of
-        /// each; an abstract subclass or one without a parameterless constructor makes Activator
-        /// throw.
+        /// each concrete one; one without a parameterless constructor makes Activator throw.
         /// </summary>
         public static IEnumerable<Message> GetAllMessages()
         {
@@ -118,7 +117,7 @@ namespace JalviLia.Business.Base
 
             foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
             {
-                foreach (var type in assembly.GetTypes().Where(t => messageType.IsAssignableFrom(t) && t != messageType))
+                foreach (var type in assembly.GetTypes().Where(t => messageType.IsAssignableFrom(t) && t != messageType && !t.IsAbstract))
                 {
                     var thisMessage = (Message)Activator.CreateInstance(type);
 
