@@ -16,7 +16,7 @@ namespace JalviLia.Business.Base.Validation.ValidationRules
         public bool Evaluate(string field, object value, Data.Transaction transaction, DataObject dataObject)
         {
             int temp = 0;
-            if (!int.TryParse(value.ToString(), out temp))
+            if (!int.TryParse(value?.ToString(), out temp))
                 return false;
 
             if (temp > this._maxValue)

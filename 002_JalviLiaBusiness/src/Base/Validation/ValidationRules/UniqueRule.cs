@@ -27,8 +27,9 @@ namespace JalviLia.Business.Base.Validation.ValidationRules
         
         public bool Evaluate(string field, object value, Transaction transaction, DataObject dataObject)
         {
-            // Missing configuration or a null value lets the rule pass rather than fail.
-            if (value == null || this._schema == null || this._object == null || this._fields.Length == 0)
+            // Missing configuration, a null value or no object to read the fields from lets the
+            // rule pass rather than fail.
+            if (value == null || this._schema == null || this._object == null || this._fields.Length == 0 || dataObject == null)
                 return true;   //Unique can only pass if we supply a schema, object, and fields
             else
             {
