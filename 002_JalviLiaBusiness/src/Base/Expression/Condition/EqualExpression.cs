@@ -13,10 +13,8 @@ namespace JalviLia.Business.Base.Expression.Condition
 
         public EqualExpression(IExpression left, IExpression right)
         {
-            // Fields are stored crossed, so _left holds the right argument. This swaps which side
-            // drives the conversion.
-            _right = left;
-            _left = right;
+            _left = left;
+            _right = right;
         }
 
         public bool Evaluate(IReadOnlyDictionary<string, object> evaluationData)
