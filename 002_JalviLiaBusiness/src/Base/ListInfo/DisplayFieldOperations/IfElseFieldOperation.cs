@@ -2,6 +2,7 @@ using JalviLia.Business.Base.SearchQuery;
 using JalviLia.Data.Parts;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using static JalviLia.Business.Base.SearchQuery.Query;
 
 namespace JalviLia.Business.Base.ListInfo.DisplayFieldOperations
@@ -68,7 +69,7 @@ namespace JalviLia.Business.Base.ListInfo.DisplayFieldOperations
                         }
                         else
                         {
-                            condition += queryItem?.ToString();
+                            condition += Literal(queryItem);
                         }
 
                         firstItem = false;
@@ -89,7 +90,7 @@ namespace JalviLia.Business.Base.ListInfo.DisplayFieldOperations
                     }
                     else
                     {
-                        condition += query.Value?.ToString();
+                        condition += Literal(query.Value);
                     }
                 }
 
@@ -119,7 +120,7 @@ namespace JalviLia.Business.Base.ListInfo.DisplayFieldOperations
             {
                 return "'" + ((string)_trueValue).Replace("'", "''") + "'";
             }
-            return _trueValue.ToString();
+            return Literal(_trueValue);
         }
 
         private string GetFalseValue()
@@ -136,18 +137,37 @@ namespace JalviLia.Business.Base.ListInfo.DisplayFieldOperations
             {
                 return "'" + ((string)_falseValue).Replace("'", "''") + "'";
             }
-            return _falseValue.ToString();
+            return Literal(_falseValue);
         }
 
         private string GetCastType()
         {
             if (_trueValue is string)
-                return "nvarchar";
+                return "nvarchar(max)";
             else if (_trueValue is bool)
                 return "bit";
-            // Only string and bool map to a cast type, so other types leave the cast with no
-            // target.
+            else if (_trueValue is int)
+                return "int";
+            else if (_trueValue is long)
+                return "bigint";
+            else if (_trueValue is decimal || _trueValue is double)
+                return "float";
+            else if (_trueValue is DateTime)
+                return "datetime";
+            // Other types (such as enums) have no cast type and leave the cast with no target.
             return null;
+        }
+
+        /// <summary>
+        /// Bools are written as 1 or 0 and dates as quoted ISO text; other values use ToString.
+        /// </summary>
+        private static string Literal(object value)
+        {
+            if (value is bool)
+                return (bool)value ? "1" : "0";
+            if (value is DateTime)
+                return string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-ddTHH:mm:ss.fff}'", value);
+            return value?.ToString();
         }
     }
 }
