@@ -484,7 +484,7 @@ namespace JalviLia.Business.Operation
         /// "YES/" followed by the partner's member list, or "NO". The partner is read only when
         /// DoSwap is true.
         /// </summary>
-        [Operation(RequiredFields = new string[] { "DoSwap", "SwapAssignment.AssignmentDisplay "})]
+        [Operation(RequiredFields = new string[] { "DoSwap", "SwapAssignment.AssignmentDisplay" })]
         public string SwapDisplay
         {
             get
