@@ -2,11 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using JalviLia.Business.Base;
+using JalviLia.Business.Base.Expression;
+using JalviLia.Business.Base.Expression.Condition;
+using JalviLia.Business.Base.ListInfo.DisplayFieldOperations;
 using JalviLia.Business.Base.SearchQuery;
+using JalviLia.Business.Base.Validation.ValidationRules;
 using JalviLia.Business.IR;
 using JalviLia.Business.Member;
 using JalviLia.Business.Security;
 using JalviLia.Business.System;
+using JalviLia.Data.Parts;
+using JalviLia.Data.Query;
 using Xunit;
 
 namespace JalviLia.Tests
@@ -101,6 +107,38 @@ namespace JalviLia.Tests
 
             Assert.Throws<global::JalviLia.Base.Exceptions.ValidationFailedException>(() => reloaded.SetValue("Username", new string('y', 31)));
             Assert.Throws<global::JalviLia.Base.Exceptions.ConversionException>(() => reloaded.SetValue("ForceChangePassword", "maybe"));
+
+            // An empty number is out of bounds; a unique check with no object to read from passes.
+            Assert.False(new MinValueRule(1).Evaluate("Level", null, null, null));
+            Assert.False(new MaxValueRule(254).Evaluate("Level", null, null, null));
+            Assert.True(new UniqueRule("IR", "IncidentReport", "ReportYear").Evaluate("ReportNo", 1, null, null));
+        }
+
+        [Fact]
+        public void AnEqualConditionConvertsTheRightValueToTheLeftOnesType()
+        {
+            var data = new Dictionary<string, object> { { "Amount", 2.5m } };
+            Assert.False(new EqualExpression(new DataExpression("Amount"), new LiteralExpression(2)).Evaluate(data));
+            Assert.True(new EqualExpression(new DataExpression("Amount"), new LiteralExpression(2.5)).Evaluate(data));
+        }
+
+        [Fact]
+        public void AnIfElseColumnMatchesBoolAndDateConditionsAndCastsNumbers()
+        {
+            var report = Saved(new IncidentReport
+            {
+                ReportNo = IncidentReport.GetNextReportNumber("2001"), ReportYear = "2001", ReportType = "1 - Motorist Assist",
+                Date = new DateTime(2001, 5, 1, 18, 0, 0), Time = new TimeSpan(9, 0, 0), HasDashcam = true
+            });
+            var conditions = new List<Query>
+            {
+                new Query { FieldName = "IncidentReportID", QueryType = Query.QueryTypes.Equal, Value = report.IncidentReportID },
+                new Query { FieldName = "HasDashcam", QueryType = Query.QueryTypes.Equal, Value = true },
+                new Query { FieldName = "Date", QueryType = Query.QueryTypes.Equal, Value = report.Date },
+            };
+            var field = new IfElseFieldOperation("IncidentReport", conditions, 2, 0, "Hit").GetSQLField();
+            var rows = new SelectQuery { Fields = new List<Select> { new Select("IncidentReport", field) }, Table = new Table("IR", "IncidentReport") }.Execute();
+            Assert.Equal(2, rows.Sum(r => (int)r["Hit"]));
         }
 
         [Fact]

@@ -214,7 +214,7 @@ namespace JalviLia.Tests
             {
                 var submitter = NewUser("submitter");
                 var firstApprover = NewUser("approver1", first.SecurityGroupID);
-                var secondApprover = NewUser("approver2", second.SecurityGroupID);
+                var secondApprover = NewUser("approver2", first.SecurityGroupID, second.SecurityGroupID);
                 Subscribe(submitter, new IRApprovedMessage(), "Approved {ReportNo}/{ReportYear}");
                 Subscribe(firstApprover, new NewPendingIRMessage(), "To approve: {ReportNo}");
 
@@ -394,6 +394,8 @@ namespace JalviLia.Tests
             Assert.Equal("Date must be in the same year as the Report Year", _program.ErrorOn(form, "txtDate"));
             _program.Enter(form, "cboType", "Motorist Assist");
             Assert.Equal("Report Type must either be a valid selection or the original value.", _program.ErrorOn(form, "cboType"));
+            _program.Enter(form, "cboType", "99 - Unknown");
+            Assert.Equal("Report Type must either be a valid selection or the original value.", _program.ErrorOn(form, "cboType"));
 
             _program.Enter(form, "txtDate", "03/15/" + Year);
             _program.Enter(form, "cboType", "1 - Motorist Assist");
@@ -408,5 +410,10 @@ namespace JalviLia.Tests
             _program.Run(() => form.Close());
             _program.LogOut();
         }
+    }
+
+    /// <summary>An abstract kind of message between Message and the concrete ones, which e-mail settings leave out.</summary>
+    public abstract class AbstractKindOfMessage : Message
+    {
     }
 }
