@@ -1,17 +1,22 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using System.IO;
 using System.Linq;
 using JalviLia.Business.Base;
+using JalviLia.Business.Base.Expression;
+using JalviLia.Business.Base.Expression.Condition;
 using JalviLia.Business.Base.ListInfo;
+using JalviLia.Business.Base.ListInfo.DisplayFieldOperations;
 using JalviLia.Business.Base.SearchQuery;
+using JalviLia.Business.Base.Validation.ValidationRules;
 using JalviLia.Business.IR;
 using JalviLia.Business.Member;
 using JalviLia.Business.Operation;
 using JalviLia.Business.Security;
 using JalviLia.Business.Security.ListSet;
 using JalviLia.Business.System;
+using JalviLia.Data.Parts;
+using JalviLia.Data.Query;
 using Xunit;
 
 namespace JalviLia.Tests
@@ -38,18 +43,16 @@ namespace JalviLia.Tests
             return o;
         }
 
-        /// <summary>How many more connections to the database (port 1433, 0599 in /proc/net/tcp) stay open after doing act three times.</summary>
+        /// <summary>How many more connections to the database stay open after doing act three times.</summary>
         private static int ConnectionsLeftOpenBy(Action act)
         {
             SqlConnection.ClearAllPools();
-            Func<int> open = () => File.ReadAllLines("/proc/net/tcp").Select(line => line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
-                .Count(f => f[2].EndsWith(":0599") && f[3] == "01");
-            int before = open();
+            int before = DataLayerTests.OpenConnections();
             for (int i = 0; i < 3; i++)
             {
                 act();
             }
-            return open() - before;
+            return DataLayerTests.OpenConnections() - before;
         }
 
         [Fact]
@@ -132,6 +135,38 @@ namespace JalviLia.Tests
             Assert.Null(reloaded.MemberID);
             Assert.Null(ev.ClearDate);
             Assert.Null(ev.ClearTime);
+
+            // An empty number is out of bounds; a unique check with no object to read from passes.
+            Assert.False(new MinValueRule(1).Evaluate("Level", null, null, null));
+            Assert.False(new MaxValueRule(254).Evaluate("Level", null, null, null));
+            Assert.True(new UniqueRule("IR", "IncidentReport", "ReportYear").Evaluate("ReportNo", 1, null, null));
+        }
+
+        [Fact]
+        public void AnEqualConditionConvertsTheRightValueToTheLeftOnesType()
+        {
+            var data = new Dictionary<string, object> { { "Amount", 2.5m } };
+            Assert.False(new EqualExpression(new DataExpression("Amount"), new LiteralExpression(2)).Evaluate(data));
+            Assert.True(new EqualExpression(new DataExpression("Amount"), new LiteralExpression(2.5)).Evaluate(data));
+        }
+
+        [Fact]
+        public void AnIfElseColumnMatchesBoolAndDateConditionsAndCastsNumbers()
+        {
+            var report = Saved(new IncidentReport
+            {
+                ReportNo = IncidentReport.GetNextReportNumber("2001"), ReportYear = "2001", ReportType = "1 - Motorist Assist",
+                Date = new DateTime(2001, 5, 1, 18, 0, 0), Time = new TimeSpan(9, 0, 0), HasDashcam = true
+            });
+            var conditions = new List<Query>
+            {
+                new Query { FieldName = "IncidentReportID", QueryType = Query.QueryTypes.Equal, Value = report.IncidentReportID },
+                new Query { FieldName = "HasDashcam", QueryType = Query.QueryTypes.Equal, Value = true },
+                new Query { FieldName = "Date", QueryType = Query.QueryTypes.Equal, Value = report.Date },
+            };
+            var field = new IfElseFieldOperation("IncidentReport", conditions, 2, 0, "Hit").GetSQLField();
+            var rows = new SelectQuery { Fields = new List<Select> { new Select("IncidentReport", field) }, Table = new Table("IR", "IncidentReport") }.Execute();
+            Assert.Equal(2, rows.Sum(r => (int)r["Hit"]));
         }
 
         [Fact]

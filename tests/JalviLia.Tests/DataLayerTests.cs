@@ -22,7 +22,7 @@ namespace JalviLia.Tests
         internal static long NewID() => _random.Next(1000000, int.MaxValue);
 
         // Client sockets open to the database (port 1433 = 0x0599); a closed connection goes back to the pool.
-        private static int OpenConnections() => File.ReadLines("/proc/net/tcp").Count(line => line.Contains(":0599 01 "));
+        internal static int OpenConnections() => File.ReadLines("/proc/net/tcp").Count(line => line.Contains(":0599 01 "));
 
         private static Dictionary<string, object> SelectReport(long id, Transaction transaction = null)
         {
