@@ -154,6 +154,7 @@ namespace JalviLia.JalviLia
             _updater = new Updater.Updater();
             _updater.UpdateFound += new EventHandler<JalviLia.CustomEventArgs.UpdateEventArgs>(this.UpdateFound);
             _updater.ApplicationExit += new EventHandler(this.Updater_ApplicationExit);
+            _updater.UpdateFailed += new EventHandler<ThreadExceptionEventArgs>(this.Updater_UpdateFailed);
             _updater.Start();
 		}
 
@@ -169,6 +170,20 @@ namespace JalviLia.JalviLia
                     Application.Exit();
                 })
             );
+        }
+
+        /// <summary>
+        /// A failed update is shown, the windows are enabled again and the checks go on.
+        /// </summary>
+        private void Updater_UpdateFailed(object sender, ThreadExceptionEventArgs e)
+        {
+            MessageBox.Show("The update failed:\n\n" + e.Exception.Message, "Update Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            foreach (Form f in this.MdiChildren)
+                f.Enabled = true;
+            this.pnlUpdates.Visible = false;
+            this.pnlLoading.Visible = false;
+            this.Enabled = true;
+            _updater.Start();
         }
 
         private void UpdateFound(object sender, JalviLia.CustomEventArgs.UpdateEventArgs e)

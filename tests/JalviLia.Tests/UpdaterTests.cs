@@ -125,6 +125,19 @@ namespace JalviLia.Tests
         }
 
         [Fact]
+        public void AFailedUpdateNowIsShownAndEnablesTheProgramAgain()
+        {
+            var running = Running();
+            var form = CheckWith(new[] { running[0], running[1] + 1, running[2], running[3] });
+
+            // No update server listens here, so the download fails.
+            _program.Post(() => ProgramFixture.Find<Button>(form, "cmdUpdate").PerformClick());
+            _program.Answer("Update Failed", "OK");
+
+            _program.WaitFor(() => _program.Parent.Enabled && UpdateTimer.Enabled, "the program enabled and checking again");
+        }
+
+        [Fact]
         public void IconCreditsShowsEveryImageWithItsName()
         {
             _program.LogIn();

@@ -36,5 +36,20 @@ namespace JalviLia.JalviLia.Properties {
                 return ResourceManager.GetString("UpdateServerAddress");
             }
         }
+        
+        /// <summary>
+        ///   The login Updater sends to the update server.
+        /// </summary>
+        internal static string UpdateServerUsername {
+            get {
+                return ResourceManager.GetString("UpdateServerUsername");
+            }
+        }
+        
+        internal static string UpdateServerPassword {
+            get {
+                return ResourceManager.GetString("UpdateServerPassword");
+            }
+        }
     }
 }

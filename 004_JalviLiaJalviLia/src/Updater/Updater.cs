@@ -43,6 +43,7 @@ namespace JalviLia.JalviLia.Updater
         public void Dispose()
         {
             _updateTimer.Stop();
+            _updateTimer.Dispose();
         }
 
         public void Start()
@@ -117,26 +118,38 @@ namespace JalviLia.JalviLia.Updater
         }
 
         public event EventHandler ApplicationExit;
+        /// <summary>
+        /// Raised with the error when the download or the start of updater.exe fails.
+        /// </summary>
+        public event EventHandler<System.Threading.ThreadExceptionEventArgs> UpdateFailed;
         public async void PerformUpdate(List<UpdateEventArgs.UpdateEventArgsDetail> updateEventArgsDetail)
         {
-            string folderName = Guid.NewGuid().ToString().Replace("-", string.Empty);
-            Directory.CreateDirectory(folderName);
-            await Task.Run(() =>
+            try
             {
-                using (WebClient client = new WebClient())
+                string folderName = Guid.NewGuid().ToString().Replace("-", string.Empty);
+                Directory.CreateDirectory(folderName);
+                await Task.Run(() =>
                 {
-                    client.Credentials = new NetworkCredential("FTP_USERNAME", "FTP_PASSWORD");
-                    byte[] updaterBytes = client.DownloadData(baseAddress + "updater.exe");
-                    File.WriteAllBytes($@"{folderName}\{"updater.exe"}", updaterBytes);
-                    foreach (var item in updateEventArgsDetail)
+                    using (WebClient client = new WebClient())
                     {
-                        byte[] fileBytes = client.DownloadData(baseAddress + item.AssemblyFileName);
-                        File.WriteAllBytes($@"{folderName}\{item.AssemblyFileName}", fileBytes);
+                        client.Credentials = new NetworkCredential(Properties.Resources.UpdateServerUsername, Properties.Resources.UpdateServerPassword);
+                        byte[] updaterBytes = client.DownloadData(baseAddress + "updater.exe");
+                        File.WriteAllBytes($@"{folderName}\{"updater.exe"}", updaterBytes);
+                        foreach (var item in updateEventArgsDetail)
+                        {
+                            byte[] fileBytes = client.DownloadData(baseAddress + item.AssemblyFileName);
+                            // Only the file name of the server's row is used, so the file stays in the folder.
+                            File.WriteAllBytes($@"{folderName}\{Path.GetFileName(item.AssemblyFileName)}", fileBytes);
+                        }
+                        Process.Start($@"{folderName}\{"updater.exe"}", Process.GetCurrentProcess().Id.ToString() + " " + folderName);
+                        ApplicationExit?.Invoke(null, null);
                     }
-                    Process.Start($@"{folderName}\{"updater.exe"}", Process.GetCurrentProcess().Id.ToString() + " " + folderName);
-                    ApplicationExit?.Invoke(null, null);
-                }
-            });
+                });
+            }
+            catch (Exception ex)
+            {
+                UpdateFailed?.Invoke(this, new System.Threading.ThreadExceptionEventArgs(ex));
+            }
         }
 
         public void SetInterval(int minutes)
