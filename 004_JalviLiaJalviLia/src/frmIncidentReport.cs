@@ -427,13 +427,12 @@ namespace JalviLia.JalviLia
             // The approval user is set before saving so it is stored with the report.
             this.hidden_ApprovalForUserID.Text = Program.CurrentUserID.Value.ToString();
             this.ForceControlValidation(this.hidden_ApprovalForUserID);
-            // A successful save closes the form but the data object remains readable.
-            // IncidentReportID stays null only if the record was never stored, and Submit is
-            // skipped then.
+            // A successful save sets DialogResult to OK and closes the form but the data object
+            // remains readable. A save that fails or is declined leaves the form open, and Submit
+            // is skipped then.
             this.cmdSave.PerformClick();
 
-            long? incidentReportID = this.GetValue<long?>("IncidentReportID");
-            if (incidentReportID != null)
+            if (this.DialogResult == DialogResult.OK)
             {
                 this.CallMethodOnDataObject("Submit");
             }
@@ -475,7 +474,7 @@ namespace JalviLia.JalviLia
 
         private void lnkGeographicalLocation_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            frmLocationSelector locationSelector = new frmLocationSelector();
+            using frmLocationSelector locationSelector = new frmLocationSelector();
 
             // Unparsable or empty coordinates leave the selector's own starting position.
             if(float.TryParse(this.hidden_ReportLocationLatitude.Text, out float latitude))

@@ -310,6 +310,14 @@ namespace JalviLia.Tests
                 Assert.True(_program.Run(() => ProgramFixture.Find<Button>(form, "cmdSubmit").Visible));
                 _program.Post(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ProgramFixture.Find<Label>(form, "lblStatus"), new object[] { EventArgs.Empty }));
                 _program.Answer("Information", "OK");
+
+                // A submit whose save fails leaves the report denied, with no task.
+                _program.Enter(form, "txtDate", "03/15/2001");
+                _program.ClickOn(form, "Submit");
+                _program.Answer("Error", "OK");
+                _program.WaitFor(() => form.Enabled, "the submit to end");
+                Assert.Equal(IncidentReport.Statuses.Denied, DataObject.GetByPrimaryKey<IncidentReport>(report.IncidentReportID.Value).Status);
+                Assert.Empty(Tasks(report));
                 _program.Run(() => { form.Close(); list.Close(); });
                 _program.LogOut();
             }
