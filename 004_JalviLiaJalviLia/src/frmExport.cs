@@ -166,42 +166,41 @@ namespace JalviLia.JalviLia
 
 			List<XElement> records = new List<XElement>();
 
-			// Each Perform method is an iterator, so Task.Run only builds the sequence. Its query,
-			// WriteXml calls and progress updates run later, when the XDocument constructor below
-			// enumerates it on this thread.
+			// Each Perform method is an iterator, enumerated by ToList inside Task.Run, so its query
+			// and WriteXml calls run off this thread; its progress updates come back through Invoke.
 			IEnumerable<XElement> members = await Task.Run(() =>
 			{
-				return this.PerformMembers(recordCounts["Member"]);
+				return this.PerformMembers(recordCounts["Member"]).ToList();
 			});
 
 			IEnumerable<XElement> irs = await Task.Run(() =>
 			{
-				return this.PerformIncidentReports(recordCounts["IR"]);
+				return this.PerformIncidentReports(recordCounts["IR"]).ToList();
 			});
 
 			IEnumerable<XElement> operations = await Task.Run(() =>
 			{
-				return this.PerformOperations(recordCounts["Operation"]);
+				return this.PerformOperations(recordCounts["Operation"]).ToList();
 			});
 
 			IEnumerable<XElement> shifts = await Task.Run(() =>
 			{
-				return this.PerformShifts(recordCounts["Shift"]);
+				return this.PerformShifts(recordCounts["Shift"]).ToList();
 			});
 
 			IEnumerable<XElement> events = await Task.Run(() =>
 			{
-				return this.PerformEvents(recordCounts["Event"]);
+				return this.PerformEvents(recordCounts["Event"]).ToList();
 			});
 
 			IEnumerable<XElement> divisions = await Task.Run(() =>
 			{
-				return PerformDivisions(recordCounts["Division"]);
+				return PerformDivisions(recordCounts["Division"]).ToList();
 			});
 
 			IEnumerable<XElement> users = await Task.Run(() =>
 			{
-				return this.PerformUsers(recordCounts["User"]);
+				return this.PerformUsers(recordCounts["User"]).ToList();
 			});
 
 
@@ -220,7 +219,7 @@ namespace JalviLia.JalviLia
 			lblExportMessage.Text = "Saving...";
 			// Lets the "Saving..." text paint before the modal save dialog takes over.
 			Application.DoEvents();
-			SaveFileDialog dlgSave = new SaveFileDialog();
+			using SaveFileDialog dlgSave = new SaveFileDialog();
 			dlgSave.Title = "Save Export As...";
 			dlgSave.Filter = "XML Files|*.xml";
 			dlgSave.ShowDialog();

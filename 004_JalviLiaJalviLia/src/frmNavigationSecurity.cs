@@ -31,7 +31,7 @@ namespace JalviLia.JalviLia
 			this._groupID = (long?)this.Data["groupid"];
 			// Setup Tree
 
-			frmParent parent = new frmParent();
+			using frmParent parent = new frmParent();
 
 			ToolStrip toolMain = (ToolStrip)parent.Controls["toolMain"];
 

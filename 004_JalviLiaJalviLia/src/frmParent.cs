@@ -306,7 +306,7 @@ namespace JalviLia.JalviLia
 		#region Methods
 
         /// <summary>
-        /// With false, this hides both menus and clears CurrentUserID. With true, it hides every
+        /// With false, this hides both menus and clears CurrentUserID and the approval count. With true, it hides every
         /// toolbar item except user options, waits for the cache, then reveals what the user's
         /// groups allow. Because this is async void, callers continue as soon as the wait starts.
         /// </summary>
@@ -373,7 +373,14 @@ namespace JalviLia.JalviLia
                 });
             }
             else
+            {
                 Program.CurrentUserID = null;
+                // The next user's approval count starts plain; UpdateIRApprovalNumbers sets it only
+                // for users who may approve.
+                this.mnuIR.Text = "Incident Reports";
+                this.mnuIR.BackColor = System.Drawing.SystemColors.Control;
+                this.mnuIRApprovals.Text = "My Approvals";
+            }
         }
 
 		/// <summary>
@@ -565,7 +572,7 @@ namespace JalviLia.JalviLia
 		/// </summary>
 		private void mnuFileImport_Click(object sender, EventArgs e)
 		{
-		    var ofd = new OpenFileDialog();
+		    using var ofd = new OpenFileDialog();
 		    ofd.DefaultExt = ".xml";
 		    ofd.Filter = "XML Files|*.xml";
 		    ofd.Multiselect = false;
@@ -583,10 +590,11 @@ namespace JalviLia.JalviLia
 		        return;
 		    }
             // Import is modal, so the dashboard is blocked until it closes.
-            new frmImport
+            using var import = new frmImport
 			{
 			    ImportDocument = xdoc
-			}.ShowDialog();
+			};
+            import.ShowDialog();
 
 		}
 
