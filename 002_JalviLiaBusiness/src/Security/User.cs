@@ -37,7 +37,7 @@ namespace JalviLia.Business.Security
                 },
                 Table = new Table("Security", "GroupUser"),
                 WhereCondition = new WhereStatement(new Field("GroupUser", "UserID"), WhereStatement.Operations.Equal, userID)
-            }.Execute(new Data.Transaction());
+            }.Execute();
             // Reads only the first row's first value; a DBNull there throws
             // UnauthorizedAccessException, so callers must handle that as well as an empty result.
             if (sq[0].Values.First() == DBNull.Value)

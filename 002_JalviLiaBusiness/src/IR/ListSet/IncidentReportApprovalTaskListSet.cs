@@ -74,7 +74,7 @@ namespace JalviLia.Business.IR.ListSet
 				},
 				Table = new Table("IR", "IncidentReportApprovalTaskSecurityGroup"),
 				WhereCondition = new JalviLia.Data.Condition.WhereStatement(new Field("IncidentReportApprovalTaskSecurityGroup", "SecurityGroupID"), JalviLia.Data.Condition.WhereStatement.Operations.List, groupIds),
-			}.Execute(new Transaction());
+			}.Execute();
 
 			List<object> actualReportIds = new List<Object>();
 			// DBNull means the user has no matching approval group. -1 keeps the List filter
