@@ -162,7 +162,7 @@ namespace JalviLia.Business.Base.ListInfo
                 {
                     // A dotted name such as "Group.Name" is read through its navigations. A missing
                     // value leaves the cell Value null instead of throwing.
-                    object o = dbName.Split('.').Aggregate((object)record, (value, name) => value?.GetType().GetProperty(name)?.GetValue(value));
+                    object o = dbName.Split('.').Aggregate((object)record, (value, name) => { object v = null; (value as DataObject)?.TryGetValue(name, out v); return v; });
 
                     var cell = new LSICell()
                     {
