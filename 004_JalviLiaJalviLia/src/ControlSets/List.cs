@@ -375,7 +375,7 @@ namespace JalviLia.JalviLia.ControlSets
             ToolStripMenuItem mi = sender as ToolStripMenuItem;
             FilterCache.CachedFilter cachedFilter = (mi.Tag as ToolStripMenuItem).Tag as FilterCache.CachedFilter;
 
-            ListFilter filterDialog = new ListFilter();
+            using ListFilter filterDialog = new ListFilter();
             filterDialog.Schema = this.Schema;
             filterDialog.Object = this.Object;
             filterDialog.FilterName = cachedFilter.FilterName;
@@ -492,7 +492,7 @@ namespace JalviLia.JalviLia.ControlSets
             ViewCache.CachedView view = parentMenuItem.Tag as ViewCache.CachedView;
 
             // edit dialog
-            ListEditView listEditView = new ListEditView(view);
+            using ListEditView listEditView = new ListEditView(view);
             DialogResult dialogResult = listEditView.ShowDialog();
 
             if (dialogResult == DialogResult.OK)
@@ -1013,7 +1013,7 @@ namespace JalviLia.JalviLia.ControlSets
         private void mnuNew_Click(object sender, EventArgs e)
         {
             BaseForm parent = (BaseForm)this.ParentForm;
-            ListNewView view = new ListNewView(DataObject.GetDataObjectType(this.Schema, this.Object), this.defaultListSet, parent.GetData(), this.Schema, this.Object, this.ListName);
+            using ListNewView view = new ListNewView(DataObject.GetDataObjectType(this.Schema, this.Object), this.defaultListSet, parent.GetData(), this.Schema, this.Object, this.ListName);
             if (view.ShowDialog() != DialogResult.OK)
             {
                 return;
@@ -1168,7 +1168,7 @@ namespace JalviLia.JalviLia.ControlSets
 
         private void mnuNewFilter_Click(object sender, EventArgs e)
         {
-            ListFilter filterDialog = new ListFilter() { Schema = this.Schema, Object = this.Object };
+            using ListFilter filterDialog = new ListFilter() { Schema = this.Schema, Object = this.Object };
             filterDialog.ShowDialog();
             if (filterDialog.DialogResult == DialogResult.OK)
             {
@@ -1187,7 +1187,7 @@ namespace JalviLia.JalviLia.ControlSets
 
                 if (!success)
                 {
-                    StringBuilder errorBuilder = new StringBuilder("An error occurred while saving your new filter:");
+                    StringBuilder errorBuilder = new StringBuilder().AppendLine("An error occurred while saving your new filter:");
                     foreach (var error in errorMessages)
                     {
                         errorBuilder.AppendLine("* " + error.Value);
