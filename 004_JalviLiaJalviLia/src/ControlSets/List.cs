@@ -649,9 +649,8 @@ namespace JalviLia.JalviLia.ControlSets
             }
 
             var baseDataObjectType = DataObject.GetDataObjectType(this.Schema, this.Object);
-            int reload = this.reloadCount;
 
-            Task load = Task.Run(() =>
+            await this.AwaitLoad(Task.Run(() =>
             {
                 // This runs on a pool thread, so every UI change in here goes through Invoke in
                 // the helper methods.
@@ -705,16 +704,22 @@ namespace JalviLia.JalviLia.ControlSets
                 }
 
                 this.ClearMessage();
-            });
+            }));
+        }
 
+        /// <summary>
+        /// Awaits a background load. A failed query or row shows the error row and enables the
+        /// menus again, unless a later reload has replaced this load.
+        /// </summary>
+        private async Task AwaitLoad(Task load)
+        {
+            int reload = this.reloadCount;
             try
             {
                 await load;
             }
             catch (Exception ex)
             {
-                // A failed query or row shows the error row and enables the menus again, unless a
-                // later reload has replaced this load.
                 if (reload == this.reloadCount) { this.DisplayError(ex); }
             }
         }
@@ -1069,9 +1074,8 @@ namespace JalviLia.JalviLia.ControlSets
             List<SearchOrder> searchOrders = fields.Select((field) => new SearchOrder() { FieldName = field.Item1 }).ToList();
 
             var baseDataObjectType = DataObject.GetDataObjectType(this.Schema, this.Object);
-            int reload = this.reloadCount;
 
-            Task load = Task.Run(() =>
+            await this.AwaitLoad(Task.Run(() =>
             {
                 this.ShowSearchingMessage();
 
@@ -1117,16 +1121,7 @@ namespace JalviLia.JalviLia.ControlSets
                 }
 
                 this.ClearMessage();
-            });
-
-            try
-            {
-                await load;
-            }
-            catch (Exception ex)
-            {
-                if (reload == this.reloadCount) { this.DisplayError(ex); }
-            }
+            }));
         }
 
         private void mnuDefaultFilter_Click(object sender, EventArgs e)
