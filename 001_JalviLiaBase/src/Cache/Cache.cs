@@ -55,7 +55,7 @@ namespace JalviLia.Base.Cache
 
         public static void Initialize()
         {
-            if (_initialized || _initializeCalled)
+            if (_initializeCalled)
             {
                 return;
             }
