@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Linq;
 using JalviLia.Business.Base;
 using JalviLia.Business.Base.Expression;
@@ -41,18 +40,6 @@ namespace JalviLia.Tests
             var errors = new Dictionary<string, string>();
             Assert.True(o.PerformSave(errors), string.Join("; ", errors.Values));
             return o;
-        }
-
-        /// <summary>How many more connections to the database stay open after doing act three times.</summary>
-        private static int ConnectionsLeftOpenBy(Action act)
-        {
-            SqlConnection.ClearAllPools();
-            int before = DataLayerTests.OpenConnections();
-            for (int i = 0; i < 3; i++)
-            {
-                act();
-            }
-            return DataLayerTests.OpenConnections() - before;
         }
 
         [Fact]
@@ -125,7 +112,7 @@ namespace JalviLia.Tests
             Assert.Throws<global::JalviLia.Base.Exceptions.ConversionException>(() => reloaded.SetValue("ForceChangePassword", "maybe"));
 
             // A refused save ends the transaction it opened.
-            Assert.True(ConnectionsLeftOpenBy(() => Assert.False(new User { Username = "", Password = "pw" }.PerformSave(new Dictionary<string, string>()))) <= 1);
+            Assert.True(DataLayerTests.ConnectionsLeftOpenBy(() => Assert.False(new User { Username = "", Password = "pw" }.PerformSave(new Dictionary<string, string>()))) <= 1);
 
             // Null clears a nullable number, date or time.
             var ev = new Event { ClearDate = DateTime.Today, ClearTime = TimeSpan.FromHours(1) };
@@ -178,7 +165,7 @@ namespace JalviLia.Tests
             var loaded = DataObject.GetByPrimaryKey<Attachment>(attachment.AttachmentID.Value);
             Assert.Equal(new byte[] { 9, 8, 7 }, loaded.Data);
             // Each read gives its connection back.
-            Assert.True(ConnectionsLeftOpenBy(() => Assert.NotNull(loaded.Data)) <= 1);
+            Assert.True(DataLayerTests.ConnectionsLeftOpenBy(() => Assert.NotNull(loaded.Data)) <= 1);
 
             var group = new Group { Name = Unique("g") };
             Assert.True(group.PerformSave(new Dictionary<string, string>()));

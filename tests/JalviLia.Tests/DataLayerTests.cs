@@ -21,8 +21,21 @@ namespace JalviLia.Tests
 
         internal static long NewID() => _random.Next(1000000, int.MaxValue);
 
-        // Client sockets open to the database (port 1433 = 0x0599); a closed connection goes back to the pool.
-        internal static int OpenConnections() => File.ReadLines("/proc/net/tcp").Count(line => line.Contains(":0599 01 "));
+        /// <summary>
+        /// How many more client sockets to the database (port 1433 = 0x0599) stay open after doing
+        /// act three times; a closed connection goes back to the pool.
+        /// </summary>
+        internal static int ConnectionsLeftOpenBy(Action act)
+        {
+            SqlConnection.ClearAllPools();
+            Func<int> open = () => File.ReadLines("/proc/net/tcp").Count(line => line.Contains(":0599 01 "));
+            int before = open();
+            for (int i = 0; i < 3; i++)
+            {
+                act();
+            }
+            return open() - before;
+        }
 
         private static Dictionary<string, object> SelectReport(long id, Transaction transaction = null)
         {
@@ -152,27 +165,24 @@ namespace JalviLia.Tests
         [Fact]
         public void AFailingStatementRaisesSqlException()
         {
-            SqlConnection.ClearAllPools();
-            int open = OpenConnections();
-            for (int i = 0; i < 2; i++)
+            Assert.True(ConnectionsLeftOpenBy(() =>
             {
                 Assert.Throws<SqlException>(() => new SelectQuery(new List<Select> { new Select("x", new Field("NoSuchTable", "NoSuchColumn")) },
                     new Table("IR", "NoSuchTable")).Execute());
                 Assert.Throws<SqlException>(() => new DeleteQuery(new Table("IR", "NoSuchTable")).Execute(null));
-            }
-            Assert.True(OpenConnections() <= open + 1);
+            }) <= 1);
         }
 
         [Fact]
         public void AuthenticatorAcceptsTheRightPasswordOnly()
         {
-            SqlConnection.ClearAllPools();
-            int open = OpenConnections();
-            Assert.Equal(1, Authenticator.Authenticate(ProgramFixture.DemoUser, ProgramFixture.DemoPassword, out byte[] hash));
-            Assert.Equal(36, hash.Length);
-            Assert.Throws<UnauthorizedAccessException>(() => Authenticator.Authenticate(ProgramFixture.DemoUser, "wrong", out _));
-            Assert.Throws<UnauthorizedAccessException>(() => Authenticator.Authenticate("nobody", ProgramFixture.DemoPassword, out _));
-            Assert.True(OpenConnections() <= open + 1);
+            Assert.True(ConnectionsLeftOpenBy(() =>
+            {
+                Assert.Equal(1, Authenticator.Authenticate(ProgramFixture.DemoUser, ProgramFixture.DemoPassword, out byte[] hash));
+                Assert.Equal(36, hash.Length);
+                Assert.Throws<UnauthorizedAccessException>(() => Authenticator.Authenticate(ProgramFixture.DemoUser, "wrong", out _));
+                Assert.Throws<UnauthorizedAccessException>(() => Authenticator.Authenticate("nobody", ProgramFixture.DemoPassword, out _));
+            }) <= 1);
         }
     }
 }
