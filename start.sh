@@ -17,5 +17,5 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null; then
     done
 fi
 
-cd 004_JalviLiaJalviLia/bin/Debug
+cd JalviLia.JalviLia/bin/Debug
 exec mono JalviLia.exe

@@ -38,8 +38,8 @@ static class Program
             }
         }
         data ??= DefaultPath("stubs/SqlServer/data", true);
-        schema ??= DefaultPath("003_JalviLiaData/Database/Schema.sql", false);
-        seed ??= DefaultPath("003_JalviLiaData/Database/Seed.sql", false);
+        schema ??= DefaultPath("JalviLia.Data/Database/Schema.sql", false);
+        seed ??= DefaultPath("JalviLia.Data/Database/Seed.sql", false);
 
         var db = new Database(Path.GetFullPath(data));
         db.Initialise(fresh, schema, seed);
@@ -62,7 +62,7 @@ static class Program
     {
         if (isDir ? Directory.Exists(Path.GetDirectoryName(Path.GetFullPath(rel))) : File.Exists(rel)) return rel;
         for (var d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
-            if (Directory.Exists(Path.Combine(d.FullName, "003_JalviLiaData")) || Directory.Exists(Path.Combine(d.FullName, "stubs", "SqlServer")))
+            if (Directory.Exists(Path.Combine(d.FullName, "JalviLia.Data")) || Directory.Exists(Path.Combine(d.FullName, "stubs", "SqlServer")))
                 return Path.Combine(d.FullName, rel);
         return rel;
     }

@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # A STAND-IN for the JalviLia update server, not the real one: Debian's vsftpd serving a folder
-# on loopback as ftp://127.0.0.1/ (the UpdateServerAddress of 004_JalviLiaJalviLia/src/Properties/
+# on loopback as ftp://127.0.0.1/ (the UpdateServerAddress of JalviLia.JalviLia/Properties/
 # Resources.resx), with the one login the program sends, FTP_USERNAME / FTP_PASSWORD, checked by
 # PAM's pam_userdb against a file made here. Runs in the foreground until stopped (as root: it
 # writes /etc/pam.d/jalvilia-updates and listens on port 21).

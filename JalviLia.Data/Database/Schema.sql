@@ -1,7 +1,7 @@
 -- JalviLia database schema.
 --
 -- The stand-in server (stubs/SqlServer) creates a new database from this file; Seed.sql then adds
--- the first data. One table per DataObject subclass in 002_JalviLiaBusiness: the table is
+-- the first data. One table per DataObject subclass in JalviLia.Business: the table is
 -- [<last namespace segment>].[<class name>], the key is [<class name>ID], and there is one column
 -- per persisted property (all except [NonDataField], [Operation], [RelationshipList] and
 -- [RelationshipNavigation] ones). Types: long bigint, int int, byte tinyint, bool bit, string
