@@ -144,15 +144,15 @@ INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Sch
 INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (18, 1, 'IR', 'IncidentReportApprovalTaskSecurityGroup', 'List', 'Delete', 1);
 
 
--- ===== Issue 6, list screens: list menus of its list sets (ListMenuSecurityID from 100) =====
+-- ===== List screens: list menus of their list sets (ListMenuSecurityID from 100) =====
 
 
 
--- ===== Issue 7, users and groups: list menus of its list sets (ListMenuSecurityID from 200) =====
+-- ===== Users and groups: list menus of their list sets (ListMenuSecurityID from 200) =====
 
 
 
--- ===== Issue 8, members, vehicles and areas: list menus of its list sets (ListMenuSecurityID from 300) =====
+-- ===== Members, vehicles and areas: list menus of their list sets (ListMenuSecurityID from 300) =====
 
 INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (300, 1, 'Member', 'Member', 'List', 'Open', 1);
 INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (301, 1, 'Member', 'Member', 'List', 'Delete', 1);
@@ -163,11 +163,11 @@ INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Sch
 
 
 
--- ===== Issue 9, incident reports: list menus of its list sets (ListMenuSecurityID from 400) =====
+-- ===== Incident reports: list menus of their list sets (ListMenuSecurityID from 400) =====
 
 
 
--- ===== Issue 10, operations: list menus of its list sets (ListMenuSecurityID from 500) =====
+-- ===== Operations: list menus of their list sets (ListMenuSecurityID from 500) =====
 
 INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (500, 1, 'Operation', 'Shift', 'List', 'Open', 1);
 INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (501, 1, 'Operation', 'Shift', 'List', 'Delete', 1);
@@ -186,11 +186,11 @@ INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Sch
 INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (514, 1, 'Operation', 'HazardStatusCheck', 'List', 'Delete', 1);
 
 
--- ===== Issue 11, reports: list menus of its list sets (ListMenuSecurityID from 600) =====
+-- ===== Reports: list menus of their list sets (ListMenuSecurityID from 600) =====
 
 
 
--- ===== Issue 12, support tickets and attachments: list menus of its list sets (ListMenuSecurityID from 700) =====
+-- ===== Support tickets and attachments: list menus of their list sets (ListMenuSecurityID from 700) =====
 INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (700, 1, 'System', 'Attachment', 'List', 'Save', 1);
 INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (701, 1, 'System', 'Attachment', 'List', 'Delete', 1);
 INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Schema], [Object], [Name], [MenuText], [Show]) VALUES (702, 1, 'System', 'Attachment', 'All', 'Save', 1);
@@ -198,9 +198,9 @@ INSERT INTO [Security].[ListMenuSecurity] ([ListMenuSecurityID], [GroupID], [Sch
 
 
 
--- ===== Issue 13, export and import: list menus of its list sets (ListMenuSecurityID from 800) =====
+-- ===== Export and import: list menus of their list sets (ListMenuSecurityID from 800) =====
 
 
 
--- ===== Issue 14, updates: list menus of its list sets (ListMenuSecurityID from 900) =====
+-- ===== Updates: list menus of their list sets (ListMenuSecurityID from 900) =====
 
