@@ -57,7 +57,7 @@ namespace JalviLia.Data.Condition
                     string data = ToSqlText(obj);
 
                     if (obj is Enum)
-                        data = Convert.ToInt32((Enum)obj).ToString();
+                        data = Convert.ToInt32(obj).ToString();
                     else if (!IsNumeric(obj))
                         data = string.Format("'{0}'", data.Replace("'", "''"));
 
