@@ -34,9 +34,7 @@ namespace JalviLia.Base
             Array.Copy(salt, 0, combinedHash, 0, 16);
             Array.Copy(hash, 0, combinedHash, 16, 20);
 
-            string savedPasswordHash = Convert.ToBase64String(combinedHash);
-
-            return savedPasswordHash;
+            return Convert.ToBase64String(combinedHash);
         }
 
         public static void CreateUser(string password)

@@ -57,9 +57,7 @@ namespace JalviLia.Data.DataEngine
 
                 foreach (DataColumn column in dataTable.Columns)
                 {
-                    var columnValue = dataTableRow[column];
-
-                    result.Add(column.ColumnName, columnValue);
+                    result.Add(column.ColumnName, dataTableRow[column]);
                 }
 
                 _results.Add(result);
