@@ -61,8 +61,7 @@ namespace JalviLia.Business.Base
         /// <param name="memberName"></param>
         protected void CheckGet([CallerMemberName] string memberName = "")
         {
-            var propertyName = memberName;
-            var property = this.GetType().GetProperty(propertyName);
+            var property = this.GetType().GetProperty(memberName);
 
             if (property == null)
             {
@@ -84,7 +83,7 @@ namespace JalviLia.Business.Base
                         Table = new Table(GetSchema(), GetName()),
                         Fields = new List<Select>()
                         {
-                            new Select(GetName(), new Field(GetName(), propertyName), Select.Operations.Select)
+                            new Select(GetName(), new Field(GetName(), memberName), Select.Operations.Select)
                         },
                         WhereCondition = new WhereStatement(
                             new Field(GetName(), GetName() + "ID"), WhereStatement.Operations.Equal, doID)
@@ -102,8 +101,8 @@ namespace JalviLia.Business.Base
                         // breaks this convention makes GetField return null and SetValue throw.
                         string backingFieldName = string.Format(
                             "_{0}{1}",
-                            propertyName[0].ToString().ToLower(),
-                            propertyName.Substring(1));
+                            memberName[0].ToString().ToLower(),
+                            memberName.Substring(1));
 
                         GetType().GetField(backingFieldName, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(this, value);
                     }
@@ -165,7 +164,7 @@ namespace JalviLia.Business.Base
             else
             {
                 //If the reference already exists we don't need to go back.
-                property = GetType().GetProperty(propertyName + "ID");
+                property = GetType().GetProperty(memberName + "ID");
 
                 if (property == null || property.GetValue(this) == null)
                 {
@@ -178,7 +177,7 @@ namespace JalviLia.Business.Base
                 if (rel != null)
                 {
                     long? primaryKey = property.GetValue(this) as long?;
-                    string backingName = "_" + propertyName[0].ToString().ToLower() + propertyName.Substring(1);
+                    string backingName = "_" + memberName[0].ToString().ToLower() + memberName.Substring(1);
                     var backingField = GetType().GetField(backingName, BindingFlags.NonPublic | BindingFlags.Instance);
                     DataObject dataObj = backingField.GetValue(this) as DataObject;
 
@@ -200,7 +199,7 @@ namespace JalviLia.Business.Base
 
                     if (this._retrievedFields != null)
                     {
-                        properties = this._retrievedFields.Where(field => field.StartsWith(propertyName + ".")).Select(field => field.Substring(field.IndexOf('.') + 1)).ToList();
+                        properties = this._retrievedFields.Where(field => field.StartsWith(memberName + ".")).Select(field => field.Substring(field.IndexOf('.') + 1)).ToList();
                     }
 
                     // The reference is loaded outside any transaction.
@@ -577,7 +576,6 @@ namespace JalviLia.Business.Base
         /// </summary>
         private bool SaveInsert(Transaction transaction)
         {
-            var thisType = this.GetType();
             string dbSchema = this.GetSchema();
             string TableName = this.GetName();
 

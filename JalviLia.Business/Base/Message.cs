@@ -119,9 +119,7 @@ namespace JalviLia.Business.Base
             {
                 foreach (var type in assembly.GetTypes().Where(t => messageType.IsAssignableFrom(t) && t != messageType && !t.IsAbstract))
                 {
-                    var thisMessage = (Message)Activator.CreateInstance(type);
-
-                    yield return thisMessage;
+                    yield return (Message)Activator.CreateInstance(type);
                 }
             }
 

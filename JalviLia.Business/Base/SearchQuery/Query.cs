@@ -93,8 +93,7 @@ namespace JalviLia.Business.Base.SearchQuery
         public void ReadXML(XElement xElement)
         {
             this.FieldName = xElement.Attribute(nameof(this.FieldName)).Value;
-            var x = int.Parse(xElement.Attribute(nameof(this.QueryType)).Value);
-            this.QueryType = (QueryTypes)x;
+            this.QueryType = (QueryTypes)int.Parse(xElement.Attribute(nameof(this.QueryType)).Value);
 
             if (xElement.Attribute("ValueType") != null)
                 this.ReadValue(xElement);

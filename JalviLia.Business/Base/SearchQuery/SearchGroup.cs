@@ -40,19 +40,17 @@ namespace JalviLia.Business.Base.SearchQuery
         /// </summary>
         public void ReadXML(XElement xElement)
         {
-            var st = int.Parse(xElement.Attribute("SearchGroupType").Value);
-            SearchGroupType = (SearchGroupTypes)st;
+            SearchGroupType = (SearchGroupTypes)int.Parse(xElement.Attribute("SearchGroupType").Value);
 
             foreach (var item in xElement.Elements())
             {
-                var query = item;
-                var fullName = query.Attribute("type").Value;
+                var fullName = item.Attribute("type").Value;
                 var type = Type.GetType(fullName);
 
                 //create the query type from the type stored in the elements...
                 var queryObject = (ISearchQuery)Activator.CreateInstance(type);
 
-                queryObject.ReadXML(query);
+                queryObject.ReadXML(item);
 
                 this.Queries.Add(queryObject);
             }

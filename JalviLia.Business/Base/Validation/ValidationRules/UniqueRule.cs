@@ -61,10 +61,9 @@ namespace JalviLia.Business.Base.Validation.ValidationRules
                 // The count runs in the caller's transaction so uncommitted rows from the same
                 // save are counted.
                 var results = (List<Dictionary<string, object>>)query.Execute(transaction);
-                var returnedObject = results[0].First().Value;
 
                 // A count that is not boxed as int gives null, which is not 0, so the rule fails.
-                var count = returnedObject as int?;
+                var count = results[0].First().Value as int?;
 
                 // On update the saved row itself matches, so a count of 1 fails unless this rule
                 // is set to skip updates.
