@@ -222,14 +222,14 @@ namespace JalviLia.Business.Base
         {
 
             PropertyInfo info = this.GetType().GetProperty(Property);
-            var propTypeName = info.PropertyType;
+            var propType = info.PropertyType;
             object convertedValue = null;
 
             //Finding conversions
             try
             {
                 //Enum conversion 
-                if (propTypeName.BaseType == typeof(Enum))
+                if (propType.BaseType == typeof(Enum))
                 {
                     int result = 0;
                     // A numeric string is stored as int. PropertyInfo.SetValue does not convert
@@ -240,7 +240,7 @@ namespace JalviLia.Business.Base
                     }
                     else
                     {
-                        foreach (Enum e in Enum.GetValues(propTypeName))
+                        foreach (Enum e in Enum.GetValues(propType))
                         {
                             EnumCodeAttribute codeAttribute = e.GetType().GetRuntimeField(e.ToString()).GetCustomAttribute<EnumCodeAttribute>();
                             if (codeAttribute != null)
@@ -266,7 +266,7 @@ namespace JalviLia.Business.Base
                     }
                 }
                 //TimeSpan conversion.
-                else if (propTypeName == typeof(TimeSpan))
+                else if (propType == typeof(TimeSpan))
                 {
                     // "  :" and "  /  /" are taken as blank masked input and mean empty.
                     // Non-nullable types get their default value and nullable types get null
@@ -280,7 +280,7 @@ namespace JalviLia.Business.Base
                         convertedValue = TimeSpan.Parse((string)Value);
                     }
                 }
-                else if (propTypeName == typeof(DateTime))
+                else if (propType == typeof(DateTime))
                 {
                     if (((string)Value == "  /  /") || (string)Value == "")
                     {
@@ -292,7 +292,7 @@ namespace JalviLia.Business.Base
                     }
                 }
                 //A null value clears a nullable type.
-                else if (Value == null && Nullable.GetUnderlyingType(propTypeName) != null)
+                else if (Value == null && Nullable.GetUnderlyingType(propType) != null)
                 {
                     convertedValue = null;
                 }
@@ -300,18 +300,18 @@ namespace JalviLia.Business.Base
                 //type then it will throw an exception correctly; but if it is nullable we can set as null.
                 //Intentionally done here because of ConvertType failures when trying to convert an empty string to other types.
                 else if (Value is string && (string)Value == string.Empty &&  
-                    (propTypeName == typeof(byte?) || propTypeName == typeof(short?) ||
-                    propTypeName == typeof(int?) || propTypeName == typeof(long?) || propTypeName == typeof(bool?)))
+                    (propType == typeof(byte?) || propType == typeof(short?) ||
+                    propType == typeof(int?) || propType == typeof(long?) || propType == typeof(bool?)))
                 {
                     convertedValue = null;
                 }
                 else
                 {
-                    if (propTypeName.IsGenericType && propTypeName.GetGenericTypeDefinition().Equals(typeof(Nullable<>)))
+                    if (propType.IsGenericType && propType.GetGenericTypeDefinition().Equals(typeof(Nullable<>)))
                     {
-                        propTypeName = Nullable.GetUnderlyingType(propTypeName);
+                        propType = Nullable.GetUnderlyingType(propType);
                     }
-                    if (propTypeName == typeof(TimeSpan))
+                    if (propType == typeof(TimeSpan))
                     {
                         if ((string)Value == "  :" || (string)Value == "")
                         {
@@ -322,7 +322,7 @@ namespace JalviLia.Business.Base
                             convertedValue = TimeSpan.Parse((string)Value);
                         }
                     }
-                    else if (propTypeName == typeof(DateTime))
+                    else if (propType == typeof(DateTime))
                     {
                         if (((string)Value == "  /  /") || (string)Value == "")
                         {
@@ -333,9 +333,9 @@ namespace JalviLia.Business.Base
                             convertedValue = DateTime.Parse((string)Value);
                         }
                     }
-                    else if (propTypeName.BaseType == typeof(Enum))
+                    else if (propType.BaseType == typeof(Enum))
                     {
-                        foreach (Enum e in Enum.GetValues(propTypeName))
+                        foreach (Enum e in Enum.GetValues(propType))
                         {
                             EnumCodeAttribute codeAttribute = e.GetType().GetRuntimeField(e.ToString()).GetCustomAttribute<EnumCodeAttribute>();
                             if (codeAttribute != null)
@@ -357,13 +357,13 @@ namespace JalviLia.Business.Base
                     }
                     else
                     {
-                        convertedValue = Convert.ChangeType(Value, propTypeName);
+                        convertedValue = Convert.ChangeType(Value, propType);
                     }
                 }
             }
             catch
             {
-                throw new ConversionException("Could not convert to " + propTypeName.Name);
+                throw new ConversionException("Could not convert to " + propType.Name);
             }
 
             var dbSchema = this.GetSchema();

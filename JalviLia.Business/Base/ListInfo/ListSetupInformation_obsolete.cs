@@ -162,12 +162,12 @@ namespace JalviLia.Business.Base.ListInfo
                 {
                     // A dotted name such as "Group.Name" is read through its navigations. A missing
                     // value leaves the cell Value null instead of throwing.
-                    object o = dbName.Split('.').Aggregate((object)record, (value, name) => { object v = null; (value as DataObject)?.TryGetValue(name, out v); return v; });
+                    object cellValue = dbName.Split('.').Aggregate((object)record, (value, name) => { object v = null; (value as DataObject)?.TryGetValue(name, out v); return v; });
 
                     var cell = new LSICell()
                     {
                         DBName = dbName,
-                        Value = o
+                        Value = cellValue
                     };
 
                     row.Cells.Add(cell);
@@ -187,9 +187,9 @@ namespace JalviLia.Business.Base.ListInfo
             var listSetType = typeof(BaseListSet);
             foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
             {
-                var msciTypes = assembly.GetTypes().Where(t => listSetType.IsAssignableFrom(t));
+                var listSetTypes = assembly.GetTypes().Where(t => listSetType.IsAssignableFrom(t));
 
-                foreach (var type in msciTypes)
+                foreach (var type in listSetTypes)
                 {
                     // Every candidate type needs a public parameterless constructor.
                     var listSet = (BaseListSet)Activator.CreateInstance(type);

@@ -68,16 +68,16 @@ namespace JalviLia.Business.Base.SearchQuery
                     throw new InvalidOperationException("Part " + parts[i] + " is missing the relationship attribute");
                 var attribute = pi.GetCustomAttribute<RelationshipAttribute>();
                 
-                var query = (DataObject)Activator.CreateInstance(attribute.RelationshipTo);
+                var relatedObject = (DataObject)Activator.CreateInstance(attribute.RelationshipTo);
 
-                joins.Add(new Join(new Table(query.GetSchema(), query.GetName()),
+                joins.Add(new Join(new Table(relatedObject.GetSchema(), relatedObject.GetName()),
                         new Field(dataObject.GetName(), parts[i] + "ID"),
-                        new Field(query.GetName(), attribute.ForeignKeyName ?? parts[i] + "ID")
+                        new Field(relatedObject.GetName(), attribute.ForeignKeyName ?? parts[i] + "ID")
                     ));
 
                 // The next part is looked up on the related type, so the path follows the
                 // relationships step by step.
-                current = query;
+                current = relatedObject;
             }
 
 

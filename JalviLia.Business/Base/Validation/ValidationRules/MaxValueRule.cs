@@ -15,11 +15,11 @@ namespace JalviLia.Business.Base.Validation.ValidationRules
         /// </summary>
         public bool Evaluate(string field, object value, Data.Transaction transaction, DataObject dataObject)
         {
-            int temp = 0;
-            if (!int.TryParse(value?.ToString(), out temp))
+            int number = 0;
+            if (!int.TryParse(value?.ToString(), out number))
                 return false;
 
-            if (temp > this._maxValue)
+            if (number > this._maxValue)
                 return false;
 
             return true;

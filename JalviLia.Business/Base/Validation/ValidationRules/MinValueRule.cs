@@ -14,11 +14,11 @@ namespace JalviLia.Business.Base.Validation.ValidationRules
         /// </summary>
         public bool Evaluate(string field, object value, Data.Transaction transaction, DataObject dataObject)
         {
-            int temp = 0;
-            if (!int.TryParse(value?.ToString(), out temp))
+            int number = 0;
+            if (!int.TryParse(value?.ToString(), out number))
                 return false;
 
-            if (temp < this._minValue)
+            if (number < this._minValue)
                 return false;
             return true;
         }

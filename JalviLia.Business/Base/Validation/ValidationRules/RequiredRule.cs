@@ -24,10 +24,10 @@ namespace JalviLia.Business.Base.Validation.ValidationRules
 
             if (value.GetType() == typeof(TimeSpan))
             {
-                TimeSpan temp = (TimeSpan)value;
+                TimeSpan time = (TimeSpan)value;
                 // Days and seconds are ignored, so for example one day exactly still counts as
                 // missing.
-                if (temp.Hours == 0 && temp.Minutes == 0)
+                if (time.Hours == 0 && time.Minutes == 0)
                     return false;
             }
 
