@@ -61,8 +61,7 @@ namespace JalviLia.Business.Base
         /// <param name="memberName"></param>
         protected void CheckGet([CallerMemberName] string memberName = "")
         {
-            var propertyName = memberName;
-            var property = this.GetType().GetProperty(propertyName);
+            var property = this.GetType().GetProperty(memberName);
 
             if (property == null)
             {
@@ -84,7 +83,7 @@ namespace JalviLia.Business.Base
                         Table = new Table(GetSchema(), GetName()),
                         Fields = new List<Select>()
                         {
-                            new Select(GetName(), new Field(GetName(), propertyName), Select.Operations.Select)
+                            new Select(GetName(), new Field(GetName(), memberName), Select.Operations.Select)
                         },
                         WhereCondition = new WhereStatement(
                             new Field(GetName(), GetName() + "ID"), WhereStatement.Operations.Equal, doID)
@@ -102,8 +101,8 @@ namespace JalviLia.Business.Base
                         // breaks this convention makes GetField return null and SetValue throw.
                         string backingFieldName = string.Format(
                             "_{0}{1}",
-                            propertyName[0].ToString().ToLower(),
-                            propertyName.Substring(1));
+                            memberName[0].ToString().ToLower(),
+                            memberName.Substring(1));
 
                         GetType().GetField(backingFieldName, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(this, value);
                     }
@@ -165,7 +164,7 @@ namespace JalviLia.Business.Base
             else
             {
                 //If the reference already exists we don't need to go back.
-                property = GetType().GetProperty(propertyName + "ID");
+                property = GetType().GetProperty(memberName + "ID");
 
                 if (property == null || property.GetValue(this) == null)
                 {
@@ -178,7 +177,7 @@ namespace JalviLia.Business.Base
                 if (rel != null)
                 {
                     long? primaryKey = property.GetValue(this) as long?;
-                    string backingName = "_" + propertyName[0].ToString().ToLower() + propertyName.Substring(1);
+                    string backingName = "_" + memberName[0].ToString().ToLower() + memberName.Substring(1);
                     var backingField = GetType().GetField(backingName, BindingFlags.NonPublic | BindingFlags.Instance);
                     DataObject dataObj = backingField.GetValue(this) as DataObject;
 
@@ -200,7 +199,7 @@ namespace JalviLia.Business.Base
 
                     if (this._retrievedFields != null)
                     {
-                        properties = this._retrievedFields.Where(field => field.StartsWith(propertyName + ".")).Select(field => field.Substring(field.IndexOf('.') + 1)).ToList();
+                        properties = this._retrievedFields.Where(field => field.StartsWith(memberName + ".")).Select(field => field.Substring(field.IndexOf('.') + 1)).ToList();
                     }
 
                     // The reference is loaded outside any transaction.
@@ -223,14 +222,14 @@ namespace JalviLia.Business.Base
         {
 
             PropertyInfo info = this.GetType().GetProperty(Property);
-            var propTypeName = info.PropertyType;
+            var propType = info.PropertyType;
             object convertedValue = null;
 
             //Finding conversions
             try
             {
                 //Enum conversion 
-                if (propTypeName.BaseType == typeof(Enum))
+                if (propType.BaseType == typeof(Enum))
                 {
                     int result = 0;
                     // A numeric string is stored as int. PropertyInfo.SetValue does not convert
@@ -241,7 +240,7 @@ namespace JalviLia.Business.Base
                     }
                     else
                     {
-                        foreach (Enum e in Enum.GetValues(propTypeName))
+                        foreach (Enum e in Enum.GetValues(propType))
                         {
                             EnumCodeAttribute codeAttribute = e.GetType().GetRuntimeField(e.ToString()).GetCustomAttribute<EnumCodeAttribute>();
                             if (codeAttribute != null)
@@ -267,7 +266,7 @@ namespace JalviLia.Business.Base
                     }
                 }
                 //TimeSpan conversion.
-                else if (propTypeName == typeof(TimeSpan))
+                else if (propType == typeof(TimeSpan))
                 {
                     // "  :" and "  /  /" are taken as blank masked input and mean empty.
                     // Non-nullable types get their default value and nullable types get null
@@ -281,7 +280,7 @@ namespace JalviLia.Business.Base
                         convertedValue = TimeSpan.Parse((string)Value);
                     }
                 }
-                else if (propTypeName == typeof(DateTime))
+                else if (propType == typeof(DateTime))
                 {
                     if (((string)Value == "  /  /") || (string)Value == "")
                     {
@@ -293,7 +292,7 @@ namespace JalviLia.Business.Base
                     }
                 }
                 //A null value clears a nullable type.
-                else if (Value == null && Nullable.GetUnderlyingType(propTypeName) != null)
+                else if (Value == null && Nullable.GetUnderlyingType(propType) != null)
                 {
                     convertedValue = null;
                 }
@@ -301,18 +300,18 @@ namespace JalviLia.Business.Base
                 //type then it will throw an exception correctly; but if it is nullable we can set as null.
                 //Intentionally done here because of ConvertType failures when trying to convert an empty string to other types.
                 else if (Value is string && (string)Value == string.Empty &&  
-                    (propTypeName == typeof(byte?) || propTypeName == typeof(short?) ||
-                    propTypeName == typeof(int?) || propTypeName == typeof(long?) || propTypeName == typeof(bool?)))
+                    (propType == typeof(byte?) || propType == typeof(short?) ||
+                    propType == typeof(int?) || propType == typeof(long?) || propType == typeof(bool?)))
                 {
                     convertedValue = null;
                 }
                 else
                 {
-                    if (propTypeName.IsGenericType && propTypeName.GetGenericTypeDefinition().Equals(typeof(Nullable<>)))
+                    if (propType.IsGenericType && propType.GetGenericTypeDefinition().Equals(typeof(Nullable<>)))
                     {
-                        propTypeName = Nullable.GetUnderlyingType(propTypeName);
+                        propType = Nullable.GetUnderlyingType(propType);
                     }
-                    if (propTypeName == typeof(TimeSpan))
+                    if (propType == typeof(TimeSpan))
                     {
                         if ((string)Value == "  :" || (string)Value == "")
                         {
@@ -323,7 +322,7 @@ namespace JalviLia.Business.Base
                             convertedValue = TimeSpan.Parse((string)Value);
                         }
                     }
-                    else if (propTypeName == typeof(DateTime))
+                    else if (propType == typeof(DateTime))
                     {
                         if (((string)Value == "  /  /") || (string)Value == "")
                         {
@@ -334,9 +333,9 @@ namespace JalviLia.Business.Base
                             convertedValue = DateTime.Parse((string)Value);
                         }
                     }
-                    else if (propTypeName.BaseType == typeof(Enum))
+                    else if (propType.BaseType == typeof(Enum))
                     {
-                        foreach (Enum e in Enum.GetValues(propTypeName))
+                        foreach (Enum e in Enum.GetValues(propType))
                         {
                             EnumCodeAttribute codeAttribute = e.GetType().GetRuntimeField(e.ToString()).GetCustomAttribute<EnumCodeAttribute>();
                             if (codeAttribute != null)
@@ -358,13 +357,13 @@ namespace JalviLia.Business.Base
                     }
                     else
                     {
-                        convertedValue = Convert.ChangeType(Value, propTypeName);
+                        convertedValue = Convert.ChangeType(Value, propType);
                     }
                 }
             }
             catch
             {
-                throw new ConversionException("Could not convert to " + propTypeName.Name);
+                throw new ConversionException("Could not convert to " + propType.Name);
             }
 
             var dbSchema = this.GetSchema();
@@ -577,7 +576,6 @@ namespace JalviLia.Business.Base
         /// </summary>
         private bool SaveInsert(Transaction transaction)
         {
-            var thisType = this.GetType();
             string dbSchema = this.GetSchema();
             string TableName = this.GetName();
 
