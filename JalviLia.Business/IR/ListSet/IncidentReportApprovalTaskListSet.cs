@@ -66,7 +66,7 @@ namespace JalviLia.Business.IR.ListSet
 			}
 
 			// Every approval-group ID of the user's groups, so tasks awaiting any of them are listed.
-			List<Dictionary<string, Object>> escalatedApprovalIds = new SelectQuery()
+			List<Dictionary<string, Object>> approvalGroupRows = new SelectQuery()
 			{
 				Fields = new List<Select>()
 				{
@@ -76,18 +76,18 @@ namespace JalviLia.Business.IR.ListSet
 				WhereCondition = new JalviLia.Data.Condition.WhereStatement(new Field("IncidentReportApprovalTaskSecurityGroup", "SecurityGroupID"), JalviLia.Data.Condition.WhereStatement.Operations.List, groupIds),
 			}.Execute();
 
-			List<object> actualReportIds = new List<Object>();
+			List<object> approvalGroupIds = new List<Object>();
 			// DBNull means the user has no matching approval group. -1 keeps the List filter
 			// non-empty so it matches no tasks.
-			if(escalatedApprovalIds[0].Values.First() is DBNull)
+			if(approvalGroupRows[0].Values.First() is DBNull)
 			{
-				actualReportIds.Add(-1); 
+				approvalGroupIds.Add(-1); 
 			}
 			else
 			{
-				foreach(var hi in escalatedApprovalIds)
+				foreach(var row in approvalGroupRows)
 				{
-					actualReportIds.Add(hi.Values.First());
+					approvalGroupIds.Add(row.Values.First());
 				}
 			}
 
@@ -110,7 +110,7 @@ namespace JalviLia.Business.IR.ListSet
 						{
 							FieldName = "IncidentReportApprovalTaskSecurityGroupID",
 							QueryType = Query.QueryTypes.List,
-							Value = actualReportIds
+							Value = approvalGroupIds
 						}
 					}
 				}
