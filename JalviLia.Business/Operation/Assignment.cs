@@ -305,9 +305,9 @@ namespace JalviLia.Business.Operation
         {
             using (Transaction trans = new Transaction())
             {
-                foreach (AssignmentDistrict assDis in this.AssignmentDistricts)
+                foreach (AssignmentDistrict assignmentDistrict in this.AssignmentDistricts)
                 {
-                    assDis.Delete(trans);
+                    assignmentDistrict.Delete(trans);
                 } 
                 trans.Commit();
             }
@@ -347,9 +347,9 @@ namespace JalviLia.Business.Operation
                  };
                 IReadOnlyCollection<AssignmentMember> removes = GetManyByQuery<AssignmentMember>(search, null, null, null);
 
-                foreach (AssignmentMember remove2 in removes)
+                foreach (AssignmentMember assignmentMember in removes)
                 {
-                    remove2.Delete(null);
+                    assignmentMember.Delete(null);
                 }
             }
         }
@@ -382,9 +382,9 @@ namespace JalviLia.Business.Operation
                  };
                 IReadOnlyCollection<AssignmentDistrict> removes = GetManyByQuery<AssignmentDistrict>(search, null, null, null);
 
-                foreach (AssignmentDistrict remove2 in removes)
+                foreach (AssignmentDistrict assignmentDistrict in removes)
                 {
-                    remove2.Delete(null);
+                    assignmentDistrict.Delete(null);
                 }
             }
         }
