@@ -29,7 +29,7 @@ namespace JalviLia.Business.Security
             {
                 return new HashSet<long>();
             }
-            var sq = new SelectQuery()
+            var rows = new SelectQuery()
             {
                 Fields = new List<Select>()
                 {
@@ -40,12 +40,12 @@ namespace JalviLia.Business.Security
             }.Execute();
             // Reads only the first row's first value; a DBNull there throws
             // UnauthorizedAccessException, so callers must handle that as well as an empty result.
-            if (sq[0].Values.First() == DBNull.Value)
+            if (rows[0].Values.First() == DBNull.Value)
             {
                 throw new UnauthorizedAccessException();
             }
             var groups = new HashSet<long>();
-            foreach (var record in sq)
+            foreach (var record in rows)
             {
                 // The cast to long requires GroupID to come back as a 64-bit integer.
                 groups.Add((long)record["GroupID"]);
