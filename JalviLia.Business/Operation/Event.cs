@@ -190,14 +190,7 @@ namespace JalviLia.Business.Operation
         {
             get
             {
-                DateTime? dt = default(DateTime?);
-
-                DateTime? date = this.EventDate;
-                TimeSpan time = this.EventTime;
-
-                dt = date == null ? null : (DateTime?)(date.Value + time);
-
-                return dt;
+                return this.EventDate + this.EventTime;
             }
         }
 
