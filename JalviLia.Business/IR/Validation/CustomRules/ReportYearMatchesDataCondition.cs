@@ -29,8 +29,7 @@ namespace JalviLia.Business.IR.Validation.CustomRules
                 return true;
             }
 
-            var newDateTime = value as DateTime?;
-            return newDateTime.Value.Year == shortReportYear;
+            return dateTime.Value.Year == shortReportYear;
         }
     }
 }
