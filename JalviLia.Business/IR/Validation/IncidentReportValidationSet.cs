@@ -117,7 +117,7 @@ namespace JalviLia.Business.IR.Validation
                 ID = new Guid("3CFA0329-9E9B-47AD-B16A-8B319B6C0931"),
                 Field = nameof(IncidentReport.Date),
                 ErrorMessage = $"Date must be in the same year as the Report Year",
-                ValidationCondition = new ReportYearMatchesDataCondition()
+                ValidationCondition = new ReportYearMatchesDateCondition()
             };
             // Accepts a current selection or the stored value, so older report types still pass on
             // save.

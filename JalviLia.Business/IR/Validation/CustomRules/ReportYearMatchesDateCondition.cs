@@ -9,7 +9,7 @@ namespace JalviLia.Business.IR.Validation.CustomRules
     /// <summary>
     /// Checks that the incident date falls in the report year.
     /// </summary>
-    public class ReportYearMatchesDataCondition : IValidationCondition
+    public class ReportYearMatchesDateCondition : IValidationCondition
     {
         public bool Evaluate(string field, object value, Transaction transaction, DataObject dataObject)
         {
