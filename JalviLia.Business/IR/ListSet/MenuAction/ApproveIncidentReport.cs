@@ -29,7 +29,7 @@ namespace JalviLia.Business.IR.ListSet.MenuAction
             // chosen.
             if (existing.IncidentReportApprovalTaskSecurityGroupID == null)
             {
-                throw new global::JalviLia.Base.Exceptions.DataObjectNotFoundException(string.Concat("Could not locate an Incident Report Approval Task Security Group record tied to this Incident Report Approval Task."));
+                throw new global::JalviLia.Base.Exceptions.DataObjectNotFoundException("Could not locate an Incident Report Approval Task Security Group record tied to this Incident Report Approval Task.");
 
             }
 
