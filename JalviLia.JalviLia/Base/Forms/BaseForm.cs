@@ -203,7 +203,7 @@ namespace JalviLia.JalviLia.Base.Forms
         public static PostFormOpenResult OpenListForm<T>(string Schema, string Object, Dictionary<string, object> data = null)
             where T : ListForm
         {
-            ListForm form = (ListForm)Activator.CreateInstance<T>();
+            ListForm form = Activator.CreateInstance<T>();
             if (data == null)
             {
                 data = new Dictionary<string, object>() { { "userid", Program.CurrentUserID } };
@@ -237,16 +237,16 @@ namespace JalviLia.JalviLia.Base.Forms
             {
                 case Business.Base.CustomEventArgs.OpenScreenEventArgs.ScreenTypes.Data:
                     long? primaryKey = null;
-                    if (((Dictionary<string, object>)e.Data != null) && ((Dictionary<string, object>)e.Data).ContainsKey("primarykey"))
+                    if ((e.Data != null) && e.Data.ContainsKey("primarykey"))
                     {
                         // Goes through ToString, so a boxed int or a numeric string both work.
                         // Non-numeric text throws FormatException.
-                        primaryKey = long.Parse(((Dictionary<string, object>)e.Data)["primarykey"].ToString());
+                        primaryKey = long.Parse(e.Data["primarykey"].ToString());
                     }
-                    OpenDataForm(e.DataObjectType, primaryKey, (Dictionary<string, object>)e.Data);
+                    OpenDataForm(e.DataObjectType, primaryKey, e.Data);
                     break;
                 case Business.Base.CustomEventArgs.OpenScreenEventArgs.ScreenTypes.Static:
-                    OpenStaticForm(e.ScreenName, (Dictionary<string, object>)e.Data);
+                    OpenStaticForm(e.ScreenName, e.Data);
                     break;
             }
         }
