@@ -6,6 +6,7 @@ using JalviLia.Base;
 using JalviLia.Base.Attributes;
 using JalviLia.Base.Cache;
 using JalviLia.Business.Base;
+using JalviLia.Business.Security;
 using JalviLia.Business.Security.Cache;
 using JalviLia.Data;
 using System.ComponentModel;
@@ -75,9 +76,9 @@ namespace JalviLia.JalviLia.Base.Forms
             bool isDenied = true;
             if (objectSecurity != null)
             {
-                // Access type 1 is read-only: every data-field control is disabled. Type 2 leaves
-                // controls enabled. Any other value, or no security record, denies.
-                if ((int)objectSecurity.AccessType == 1)
+                // ReadOnly disables every data-field control. Modifiable leaves controls enabled.
+                // Any other value, or no security record, denies.
+                if (objectSecurity.AccessType == ObjectSecurity.AccessTypes.ReadOnly)
                 {
                     foreach (var dataField in GetDataFieldControls(Controls))
                     {
@@ -85,7 +86,7 @@ namespace JalviLia.JalviLia.Base.Forms
                     }
                     isDenied = false;
                 }
-                if ((int)objectSecurity.AccessType == 2)
+                if (objectSecurity.AccessType == ObjectSecurity.AccessTypes.Modifiable)
                 {
                     isDenied = false;
                 }
