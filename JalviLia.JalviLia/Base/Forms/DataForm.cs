@@ -65,8 +65,7 @@ namespace JalviLia.JalviLia.Base.Forms
             TieControlsToValidation(Controls);
             if (_do == null)
             {
-                Type doType = DataObjectType;
-                _do = (DataObject)Activator.CreateInstance(doType);
+                _do = (DataObject)Activator.CreateInstance(DataObjectType);
             }
             _errorProvider = new ErrorProvider();
             _errorProvider.BlinkStyle = ErrorBlinkStyle.NeverBlink;
