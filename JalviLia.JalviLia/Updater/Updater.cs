@@ -134,14 +134,14 @@ namespace JalviLia.JalviLia.Updater
                     {
                         client.Credentials = new NetworkCredential(Properties.Resources.UpdateServerUsername, Properties.Resources.UpdateServerPassword);
                         byte[] updaterBytes = client.DownloadData(baseAddress + "updater.exe");
-                        File.WriteAllBytes($@"{folderName}\{"updater.exe"}", updaterBytes);
+                        File.WriteAllBytes($@"{folderName}\updater.exe", updaterBytes);
                         foreach (var item in updateEventArgsDetail)
                         {
                             byte[] fileBytes = client.DownloadData(baseAddress + item.AssemblyFileName);
                             // Only the file name of the server's row is used, so the file stays in the folder.
                             File.WriteAllBytes($@"{folderName}\{Path.GetFileName(item.AssemblyFileName)}", fileBytes);
                         }
-                        Process.Start($@"{folderName}\{"updater.exe"}", Process.GetCurrentProcess().Id.ToString() + " " + folderName);
+                        Process.Start($@"{folderName}\updater.exe", Process.GetCurrentProcess().Id.ToString() + " " + folderName);
                         ApplicationExit?.Invoke(null, null);
                     }
                 });
