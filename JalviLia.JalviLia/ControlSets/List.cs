@@ -486,9 +486,9 @@ namespace JalviLia.JalviLia.ControlSets
 
         private void Edit_Click(object sender, EventArgs e)
         {
-            ToolStripMenuItem menuItemDelete = sender as ToolStripMenuItem;
+            ToolStripMenuItem menuItemEdit = sender as ToolStripMenuItem;
             // The sub-item's Tag is the view's menu item, whose Tag is the CachedView.
-            ToolStripMenuItem parentMenuItem = menuItemDelete.Tag as ToolStripMenuItem;
+            ToolStripMenuItem parentMenuItem = menuItemEdit.Tag as ToolStripMenuItem;
             ViewCache.CachedView view = parentMenuItem.Tag as ViewCache.CachedView;
 
             // edit dialog
@@ -573,18 +573,18 @@ namespace JalviLia.JalviLia.ControlSets
                 {
                     // pulling data off of related object
                     Type relatedObjectType = Binding.GetFinalDataObjectType(fieldname, baseDataObjectType);
-                    DataObject dom = (DataObject)Activator.CreateInstance(relatedObjectType);
+                    DataObject relatedObject = (DataObject)Activator.CreateInstance(relatedObjectType);
                     fieldname = fieldname.Substring(fieldname.LastIndexOf('.') + 1);
 
                     // checking for object security, as LoadView does
-                    var securityResult = securityCache.GetCachedObjectSecurityForSecurityGroups(dom.GetSchema(), dom.GetName(), Program.CurrentSecurityGroups);
+                    var securityResult = securityCache.GetCachedObjectSecurityForSecurityGroups(relatedObject.GetSchema(), relatedObject.GetName(), Program.CurrentSecurityGroups);
                     if (securityResult == null || securityResult.AccessType == ObjectSecurity.AccessTypes.None)
                     {
                         continue;
                     }
 
                     // checking for denied field
-                    if (deniedFieldCache.GetCachedDeniedFieldForSecurityGroups(dom.GetSchema(), dom.GetName(), fieldname, Program.CurrentSecurityGroups) != null)
+                    if (deniedFieldCache.GetCachedDeniedFieldForSecurityGroups(relatedObject.GetSchema(), relatedObject.GetName(), fieldname, Program.CurrentSecurityGroups) != null)
                     {
                         continue;
                     }
@@ -740,7 +740,7 @@ namespace JalviLia.JalviLia.ControlSets
 
                 var columnTag = (this.grdList.Columns[i] as DataGridViewButtonColumn).Tag as Dictionary<string, object>;
                 Type handler = columnTag["handler"] as Type;
-                Dictionary<string, object> columneData = columnTag["data"] as Dictionary<string, object>;
+                Dictionary<string, object> columnData = columnTag["data"] as Dictionary<string, object>;
                 ICondition enabledCondition = columnTag["enabledcondition"] as ICondition;
 
                 Dictionary<string, object> conditionData = new Dictionary<string, object>();
@@ -748,7 +748,7 @@ namespace JalviLia.JalviLia.ControlSets
                 // Keys from the menu data, the parent form's data and the result object are
                 // merged. A key present twice with different values makes ToDictionary throw, and
                 // Add below throws if the object's name is already a key.
-                conditionData = conditionData.Union(columneData).Union(form.GetData() ?? new Dictionary<string, object>()).ToDictionary((kvp) => kvp.Key, (kvp) => kvp.Value);
+                conditionData = conditionData.Union(columnData).Union(form.GetData() ?? new Dictionary<string, object>()).ToDictionary((kvp) => kvp.Key, (kvp) => kvp.Value);
                 conditionData.Add(dataObject.GetName(), dataObject);
 
                 if (enabledCondition != null)
@@ -770,7 +770,7 @@ namespace JalviLia.JalviLia.ControlSets
 
                 tag.Add("handler", handler);
                 tag.Add("primarykey", dataObject.PrimaryKey);
-                tag.Add("data", columneData);
+                tag.Add("data", columnData);
 
                 this.grdList[i, index].Tag = tag;
             }
@@ -819,10 +819,10 @@ namespace JalviLia.JalviLia.ControlSets
             {
                 if (column.Column.Contains('.'))
                 {
-                    DataObject dom = (DataObject)Activator.CreateInstance(Binding.GetFinalDataObjectType(column.Column, baseDataObjectType));
+                    DataObject relatedObject = (DataObject)Activator.CreateInstance(Binding.GetFinalDataObjectType(column.Column, baseDataObjectType));
 
                     // checking for object security
-                    var securityResult = securityCache.GetCachedObjectSecurityForSecurityGroups(dom.GetSchema(), dom.GetName(), Program.CurrentSecurityGroups);
+                    var securityResult = securityCache.GetCachedObjectSecurityForSecurityGroups(relatedObject.GetSchema(), relatedObject.GetName(), Program.CurrentSecurityGroups);
                     // A related object with no security entry for the user's groups is treated
                     // like AccessType None, and its column is dropped.
                     if (securityResult == null || securityResult.AccessType == ObjectSecurity.AccessTypes.None)
@@ -832,7 +832,7 @@ namespace JalviLia.JalviLia.ControlSets
 
                     // checking for denied field
                     string fieldname = column.Column.Substring(column.Column.LastIndexOf('.') + 1).Split(':')[0];
-                    if (deniedFieldCache.GetCachedDeniedFieldForSecurityGroups(dom.GetSchema(), dom.GetName(), fieldname, Program.CurrentSecurityGroups) != null)
+                    if (deniedFieldCache.GetCachedDeniedFieldForSecurityGroups(relatedObject.GetSchema(), relatedObject.GetName(), fieldname, Program.CurrentSecurityGroups) != null)
                     {
                         continue;
                     }
