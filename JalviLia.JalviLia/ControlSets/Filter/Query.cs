@@ -148,16 +148,16 @@ namespace JalviLia.JalviLia.ControlSets.Filter
                 return;
             }
 
-            var rtnval = (sender as Control);
+            var control = (sender as Control);
             // In Between mode the first box feeds Low, and High is fed separately by
             // QueryHighChanged. In every other mode it feeds Value.
             if (cboFilterType.SelectedItem is FilterTypeItem && (cboFilterType.SelectedItem as FilterTypeItem).QueryType == QueryTypes.Between)
             {
-                this.SearchQuery.Low = this.GetValue(rtnval);
+                this.SearchQuery.Low = this.GetValue(control);
             }
             else
             {
-                this.SearchQuery.Value = this.GetValue(rtnval);
+                this.SearchQuery.Value = this.GetValue(control);
             }
         }
 
@@ -198,9 +198,9 @@ namespace JalviLia.JalviLia.ControlSets.Filter
                 return;
             }
 
-            var rtnval = (sender as Control);
+            var control = (sender as Control);
 
-            this.SearchQuery.High = this.GetValue(rtnval);
+            this.SearchQuery.High = this.GetValue(control);
         }
 
         private void cboFilterType_SelectedIndexChanged(object sender, EventArgs e)
