@@ -147,20 +147,20 @@ namespace JalviLia.JalviLia.Base.Forms
                     break;
             }
             DialogResult result = MessageBox.Show(e.Message, e.Title, buttonType, displayIcon);
-            Business.Base.CustomEventArgs.MessageBoxEventArgs.MessageBoxResults wdResult = Business.Base.CustomEventArgs.MessageBoxEventArgs.MessageBoxResults.NoResponse;
+            Business.Base.CustomEventArgs.MessageBoxEventArgs.MessageBoxResults messageBoxResult = Business.Base.CustomEventArgs.MessageBoxEventArgs.MessageBoxResults.NoResponse;
             switch (result)
             {
                 case DialogResult.Yes:
-                    wdResult = Business.Base.CustomEventArgs.MessageBoxEventArgs.MessageBoxResults.Yes;
+                    messageBoxResult = Business.Base.CustomEventArgs.MessageBoxEventArgs.MessageBoxResults.Yes;
                     break;
                 case DialogResult.No:
-                    wdResult = Business.Base.CustomEventArgs.MessageBoxEventArgs.MessageBoxResults.No;
+                    messageBoxResult = Business.Base.CustomEventArgs.MessageBoxEventArgs.MessageBoxResults.No;
                     break;
                 case DialogResult.OK:
-                    wdResult = Business.Base.CustomEventArgs.MessageBoxEventArgs.MessageBoxResults.OK;
+                    messageBoxResult = Business.Base.CustomEventArgs.MessageBoxEventArgs.MessageBoxResults.OK;
                     break;
             }
-            e.MessageBoxResult = wdResult;
+            e.MessageBoxResult = messageBoxResult;
         }
 
         /// <summary>
