@@ -242,7 +242,7 @@ namespace JalviLia.JalviLia
 			{
 				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("Member", new global::JalviLia.Data.Parts.Field("Member", "MemberID"), global::JalviLia.Data.Parts.Select.Operations.Count) },
 				Table = new global::JalviLia.Data.Parts.Table("Member", "Member")
-			}.Execute() as List<Dictionary<string, object>>;
+			}.Execute();
 			// COUNT gives one row whose first value is the total, boxed as an int. This key must
 			// match the one PerformExport reads, or that lookup throws KeyNotFoundException.
 			recordCounts.Add("Member", (int)results[0].First().Value);
@@ -251,42 +251,42 @@ namespace JalviLia.JalviLia
 			{
 				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("IncidentReport", new global::JalviLia.Data.Parts.Field("IncidentReport", "IncidentReportID"), global::JalviLia.Data.Parts.Select.Operations.Count) },
 				Table = new global::JalviLia.Data.Parts.Table("IR", "IncidentReport")
-			}.Execute() as List<Dictionary<string, object>>;
+			}.Execute();
 			recordCounts.Add("IR", (int)results[0].First().Value);
 
 			results = new SelectQuery
 			{
 				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("Operation", new global::JalviLia.Data.Parts.Field("Operation", "OperationID"), global::JalviLia.Data.Parts.Select.Operations.Count) },
 				Table = new global::JalviLia.Data.Parts.Table("Operation", "Operation")
-			}.Execute() as List<Dictionary<string, object>>;
+			}.Execute();
 			recordCounts.Add("Operation", (int)results[0].First().Value);
 
 			results = new SelectQuery
 			{
 				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("Shift", new global::JalviLia.Data.Parts.Field("Shift", "ShiftID"), global::JalviLia.Data.Parts.Select.Operations.Count) },
 				Table = new global::JalviLia.Data.Parts.Table("Operation", "Shift")
-			}.Execute() as List<Dictionary<string, object>>;
+			}.Execute();
 			recordCounts.Add("Shift", (int)results[0].First().Value);
 
 			results = new SelectQuery
 			{
 				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("Event", new global::JalviLia.Data.Parts.Field("Event", "EventID"), global::JalviLia.Data.Parts.Select.Operations.Count) },
 				Table = new global::JalviLia.Data.Parts.Table("Operation", "Event")
-			}.Execute() as List<Dictionary<string, object>>;
+			}.Execute();
 			recordCounts.Add("Event", (int)results[0].First().Value);
 
 			results = new SelectQuery
 			{
 				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("Division", new global::JalviLia.Data.Parts.Field("Division", "DivisionID"), global::JalviLia.Data.Parts.Select.Operations.Count) },
 				Table = new global::JalviLia.Data.Parts.Table("Division", "Division")
-			}.Execute() as List<Dictionary<string, object>>;
+			}.Execute();
 			recordCounts.Add("Division", (int)results[0].First().Value);
 
 			results = new SelectQuery
 			{
 				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("User", new global::JalviLia.Data.Parts.Field("User", "UserID"), global::JalviLia.Data.Parts.Select.Operations.Count) },
 				Table = new global::JalviLia.Data.Parts.Table("Security", "User")
-			}.Execute() as List<Dictionary<string, object>>;
+			}.Execute();
 			recordCounts.Add("User", (int)results[0].First().Value);
 
 			return recordCounts;
@@ -295,8 +295,7 @@ namespace JalviLia.JalviLia
 		private IEnumerable<XElement> PerformMembers(int memberRecords)
 		{
 			List<XElement> members = new List<XElement>();
-			// If the result is not a Member[], the as cast yields null and reading Length throws.
-			Member[] tmpMembers = DataObject.GetManyByQuery<Member>() as Member[];
+			Member[] tmpMembers = DataObject.GetManyByQuery<Member>();
 
 			for (int x = 0; x < tmpMembers.Length; x++)
 			{
@@ -338,7 +337,7 @@ namespace JalviLia.JalviLia
 		private IEnumerable<XElement> PerformIncidentReports(int irRecords)
 		{
 			List<XElement> irElements = new List<XElement>();
-			IncidentReport[] irs = DataObject.GetManyByQuery<IncidentReport>() as IncidentReport[];
+			IncidentReport[] irs = DataObject.GetManyByQuery<IncidentReport>();
 
 			for (int x = 0; x < irs.Length; x++)
 			{
@@ -350,7 +349,7 @@ namespace JalviLia.JalviLia
 		private IEnumerable<XElement> PerformOperations(int operationRecords)
 		{
 			List<XElement> operationElements = new List<XElement>();
-			global::JalviLia.Business.Operation.Operation[] operations = DataObject.GetManyByQuery<global::JalviLia.Business.Operation.Operation>() as global::JalviLia.Business.Operation.Operation[];
+			global::JalviLia.Business.Operation.Operation[] operations = DataObject.GetManyByQuery<global::JalviLia.Business.Operation.Operation>();
 
 			for (int x = 0; x < operations.Length; x++)
 			{
@@ -362,7 +361,7 @@ namespace JalviLia.JalviLia
 		private IEnumerable<XElement> PerformShifts(int shiftRecords)
 		{
 			List<XElement> shiftElements = new List<XElement>();
-			Shift[] shifts = DataObject.GetManyByQuery<Shift>() as Shift[];
+			Shift[] shifts = DataObject.GetManyByQuery<Shift>();
 
 			for (int x = 0; x < shifts.Length; x++)
 			{
@@ -374,7 +373,7 @@ namespace JalviLia.JalviLia
 		private IEnumerable<XElement> PerformEvents(int eventRecords)
 		{
 			List<XElement> eventElements = new List<XElement>();
-			global::JalviLia.Business.Operation.Event[] events = DataObject.GetManyByQuery<global::JalviLia.Business.Operation.Event>() as global::JalviLia.Business.Operation.Event[];
+			global::JalviLia.Business.Operation.Event[] events = DataObject.GetManyByQuery<global::JalviLia.Business.Operation.Event>();
 
 			for (int x = 0; x < events.Length; x++)
 			{
@@ -386,7 +385,7 @@ namespace JalviLia.JalviLia
 		private IEnumerable<XElement> PerformDivisions(int eventRecords)
 		{
 			List<XElement> eventElements = new List<XElement>();
-			Division[] divisions = DataObject.GetManyByQuery<Division>() as Division[];
+			Division[] divisions = DataObject.GetManyByQuery<Division>();
 
 			for (int x = 0; x < divisions.Length; x++)
 			{
@@ -398,7 +397,7 @@ namespace JalviLia.JalviLia
 		private IEnumerable<XElement> PerformUsers(int eventRecords)
 		{
 			List<XElement> eventElements = new List<XElement>();
-			User[] users = DataObject.GetManyByQuery<User>() as User[];
+			User[] users = DataObject.GetManyByQuery<User>();
 
 			for (int x = 0; x < users.Length; x++)
 			{
