@@ -164,8 +164,6 @@ namespace JalviLia.JalviLia
 			int totalRecords = recordCounts.Select(kvp => kvp.Value).Sum();
 			prgExport.Maximum = totalRecords;
 
-			List<XElement> records = new List<XElement>();
-
 			// Each Perform method is an iterator, enumerated by ToList inside Task.Run, so its query
 			// and WriteXml calls run off this thread; its progress updates come back through Invoke.
 			IEnumerable<XElement> members = await Task.Run(() =>
@@ -294,7 +292,6 @@ namespace JalviLia.JalviLia
 
 		private IEnumerable<XElement> PerformMembers(int memberRecords)
 		{
-			List<XElement> members = new List<XElement>();
 			Member[] tmpMembers = DataObject.GetManyByQuery<Member>();
 
 			for (int x = 0; x < tmpMembers.Length; x++)
@@ -309,10 +306,9 @@ namespace JalviLia.JalviLia
 		private delegate void UpdateExportMessageDelegate(string message, bool updateProgress);
 		private void UpdateExportMessage(string newMessage, bool updateProgress)
 		{
-			UpdateExportMessageDelegate dlgt = new UpdateExportMessageDelegate(UpdateExportMessageCallback);
 			// Invoke runs the callback on the form's thread and waits for it to finish. When
 			// called from that thread it runs directly.
-			this.Invoke(dlgt, new object[] { newMessage, updateProgress });
+			this.Invoke(new UpdateExportMessageDelegate(UpdateExportMessageCallback), new object[] { newMessage, updateProgress });
 		}
 		private void UpdateExportMessageCallback(string newMessage, bool updateProgress)
 		{
@@ -336,7 +332,6 @@ namespace JalviLia.JalviLia
 
 		private IEnumerable<XElement> PerformIncidentReports(int irRecords)
 		{
-			List<XElement> irElements = new List<XElement>();
 			IncidentReport[] irs = DataObject.GetManyByQuery<IncidentReport>();
 
 			for (int x = 0; x < irs.Length; x++)
@@ -348,7 +343,6 @@ namespace JalviLia.JalviLia
 
 		private IEnumerable<XElement> PerformOperations(int operationRecords)
 		{
-			List<XElement> operationElements = new List<XElement>();
 			global::JalviLia.Business.Operation.Operation[] operations = DataObject.GetManyByQuery<global::JalviLia.Business.Operation.Operation>();
 
 			for (int x = 0; x < operations.Length; x++)
@@ -360,7 +354,6 @@ namespace JalviLia.JalviLia
 
 		private IEnumerable<XElement> PerformShifts(int shiftRecords)
 		{
-			List<XElement> shiftElements = new List<XElement>();
 			Shift[] shifts = DataObject.GetManyByQuery<Shift>();
 
 			for (int x = 0; x < shifts.Length; x++)
@@ -372,7 +365,6 @@ namespace JalviLia.JalviLia
 
 		private IEnumerable<XElement> PerformEvents(int eventRecords)
 		{
-			List<XElement> eventElements = new List<XElement>();
 			global::JalviLia.Business.Operation.Event[] events = DataObject.GetManyByQuery<global::JalviLia.Business.Operation.Event>();
 
 			for (int x = 0; x < events.Length; x++)
@@ -384,7 +376,6 @@ namespace JalviLia.JalviLia
 
 		private IEnumerable<XElement> PerformDivisions(int eventRecords)
 		{
-			List<XElement> eventElements = new List<XElement>();
 			Division[] divisions = DataObject.GetManyByQuery<Division>();
 
 			for (int x = 0; x < divisions.Length; x++)
@@ -396,7 +387,6 @@ namespace JalviLia.JalviLia
 
 		private IEnumerable<XElement> PerformUsers(int eventRecords)
 		{
-			List<XElement> eventElements = new List<XElement>();
 			User[] users = DataObject.GetManyByQuery<User>();
 
 			for (int x = 0; x < users.Length; x++)
