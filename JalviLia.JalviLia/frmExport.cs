@@ -292,14 +292,14 @@ namespace JalviLia.JalviLia
 
 		private IEnumerable<XElement> PerformMembers(int memberRecords)
 		{
-			Member[] tmpMembers = DataObject.GetManyByQuery<Member>();
+			Member[] members = DataObject.GetManyByQuery<Member>();
 
-			for (int x = 0; x < tmpMembers.Length; x++)
+			for (int x = 0; x < members.Length; x++)
 			{
 				// The count argument only feeds the "x/N" text, as in "Exporting Member 3/10". The
 				// loop bound is the array length.
 				this.UpdateExportMessage(string.Format("Exporting Member {0}/{1}", x + 1, memberRecords), true);
-				yield return XElement.Parse(tmpMembers[x].WriteXml());
+				yield return XElement.Parse(members[x].WriteXml());
 			}		
 		}
 
@@ -374,24 +374,24 @@ namespace JalviLia.JalviLia
 			}
 		}
 
-		private IEnumerable<XElement> PerformDivisions(int eventRecords)
+		private IEnumerable<XElement> PerformDivisions(int divisionRecords)
 		{
 			Division[] divisions = DataObject.GetManyByQuery<Division>();
 
 			for (int x = 0; x < divisions.Length; x++)
 			{
-				this.UpdateExportMessage(string.Format("Exporting Division {0}/{1}", x + 1, eventRecords), true);
+				this.UpdateExportMessage(string.Format("Exporting Division {0}/{1}", x + 1, divisionRecords), true);
 				yield return XElement.Parse(divisions[x].WriteXml());
 			}
 		}
 
-		private IEnumerable<XElement> PerformUsers(int eventRecords)
+		private IEnumerable<XElement> PerformUsers(int userRecords)
 		{
 			User[] users = DataObject.GetManyByQuery<User>();
 
 			for (int x = 0; x < users.Length; x++)
 			{
-				this.UpdateExportMessage(string.Format("Exporting User {0}/{1}", x + 1, eventRecords), true);
+				this.UpdateExportMessage(string.Format("Exporting User {0}/{1}", x + 1, userRecords), true);
 				yield return XElement.Parse(users[x].WriteXml());
 			}
 		}
