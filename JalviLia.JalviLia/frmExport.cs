@@ -164,8 +164,6 @@ namespace JalviLia.JalviLia
 			int totalRecords = recordCounts.Select(kvp => kvp.Value).Sum();
 			prgExport.Maximum = totalRecords;
 
-			List<XElement> records = new List<XElement>();
-
 			// Each Perform method is an iterator, enumerated by ToList inside Task.Run, so its query
 			// and WriteXml calls run off this thread; its progress updates come back through Invoke.
 			IEnumerable<XElement> members = await Task.Run(() =>
@@ -242,7 +240,7 @@ namespace JalviLia.JalviLia
 			{
 				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("Member", new global::JalviLia.Data.Parts.Field("Member", "MemberID"), global::JalviLia.Data.Parts.Select.Operations.Count) },
 				Table = new global::JalviLia.Data.Parts.Table("Member", "Member")
-			}.Execute() as List<Dictionary<string, object>>;
+			}.Execute();
 			// COUNT gives one row whose first value is the total, boxed as an int. This key must
 			// match the one PerformExport reads, or that lookup throws KeyNotFoundException.
 			recordCounts.Add("Member", (int)results[0].First().Value);
@@ -251,42 +249,42 @@ namespace JalviLia.JalviLia
 			{
 				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("IncidentReport", new global::JalviLia.Data.Parts.Field("IncidentReport", "IncidentReportID"), global::JalviLia.Data.Parts.Select.Operations.Count) },
 				Table = new global::JalviLia.Data.Parts.Table("IR", "IncidentReport")
-			}.Execute() as List<Dictionary<string, object>>;
+			}.Execute();
 			recordCounts.Add("IR", (int)results[0].First().Value);
 
 			results = new SelectQuery
 			{
 				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("Operation", new global::JalviLia.Data.Parts.Field("Operation", "OperationID"), global::JalviLia.Data.Parts.Select.Operations.Count) },
 				Table = new global::JalviLia.Data.Parts.Table("Operation", "Operation")
-			}.Execute() as List<Dictionary<string, object>>;
+			}.Execute();
 			recordCounts.Add("Operation", (int)results[0].First().Value);
 
 			results = new SelectQuery
 			{
 				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("Shift", new global::JalviLia.Data.Parts.Field("Shift", "ShiftID"), global::JalviLia.Data.Parts.Select.Operations.Count) },
 				Table = new global::JalviLia.Data.Parts.Table("Operation", "Shift")
-			}.Execute() as List<Dictionary<string, object>>;
+			}.Execute();
 			recordCounts.Add("Shift", (int)results[0].First().Value);
 
 			results = new SelectQuery
 			{
 				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("Event", new global::JalviLia.Data.Parts.Field("Event", "EventID"), global::JalviLia.Data.Parts.Select.Operations.Count) },
 				Table = new global::JalviLia.Data.Parts.Table("Operation", "Event")
-			}.Execute() as List<Dictionary<string, object>>;
+			}.Execute();
 			recordCounts.Add("Event", (int)results[0].First().Value);
 
 			results = new SelectQuery
 			{
 				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("Division", new global::JalviLia.Data.Parts.Field("Division", "DivisionID"), global::JalviLia.Data.Parts.Select.Operations.Count) },
 				Table = new global::JalviLia.Data.Parts.Table("Division", "Division")
-			}.Execute() as List<Dictionary<string, object>>;
+			}.Execute();
 			recordCounts.Add("Division", (int)results[0].First().Value);
 
 			results = new SelectQuery
 			{
 				Fields = new List<global::JalviLia.Data.Parts.Select>() { new global::JalviLia.Data.Parts.Select("User", new global::JalviLia.Data.Parts.Field("User", "UserID"), global::JalviLia.Data.Parts.Select.Operations.Count) },
 				Table = new global::JalviLia.Data.Parts.Table("Security", "User")
-			}.Execute() as List<Dictionary<string, object>>;
+			}.Execute();
 			recordCounts.Add("User", (int)results[0].First().Value);
 
 			return recordCounts;
@@ -294,26 +292,23 @@ namespace JalviLia.JalviLia
 
 		private IEnumerable<XElement> PerformMembers(int memberRecords)
 		{
-			List<XElement> members = new List<XElement>();
-			// If the result is not a Member[], the as cast yields null and reading Length throws.
-			Member[] tmpMembers = DataObject.GetManyByQuery<Member>() as Member[];
+			Member[] members = DataObject.GetManyByQuery<Member>();
 
-			for (int x = 0; x < tmpMembers.Length; x++)
+			for (int x = 0; x < members.Length; x++)
 			{
 				// The count argument only feeds the "x/N" text, as in "Exporting Member 3/10". The
 				// loop bound is the array length.
 				this.UpdateExportMessage(string.Format("Exporting Member {0}/{1}", x + 1, memberRecords), true);
-				yield return XElement.Parse(tmpMembers[x].WriteXml());
+				yield return XElement.Parse(members[x].WriteXml());
 			}		
 		}
 
 		private delegate void UpdateExportMessageDelegate(string message, bool updateProgress);
 		private void UpdateExportMessage(string newMessage, bool updateProgress)
 		{
-			UpdateExportMessageDelegate dlgt = new UpdateExportMessageDelegate(UpdateExportMessageCallback);
 			// Invoke runs the callback on the form's thread and waits for it to finish. When
 			// called from that thread it runs directly.
-			this.Invoke(dlgt, new object[] { newMessage, updateProgress });
+			this.Invoke(new UpdateExportMessageDelegate(UpdateExportMessageCallback), new object[] { newMessage, updateProgress });
 		}
 		private void UpdateExportMessageCallback(string newMessage, bool updateProgress)
 		{
@@ -337,8 +332,7 @@ namespace JalviLia.JalviLia
 
 		private IEnumerable<XElement> PerformIncidentReports(int irRecords)
 		{
-			List<XElement> irElements = new List<XElement>();
-			IncidentReport[] irs = DataObject.GetManyByQuery<IncidentReport>() as IncidentReport[];
+			IncidentReport[] irs = DataObject.GetManyByQuery<IncidentReport>();
 
 			for (int x = 0; x < irs.Length; x++)
 			{
@@ -349,8 +343,7 @@ namespace JalviLia.JalviLia
 
 		private IEnumerable<XElement> PerformOperations(int operationRecords)
 		{
-			List<XElement> operationElements = new List<XElement>();
-			global::JalviLia.Business.Operation.Operation[] operations = DataObject.GetManyByQuery<global::JalviLia.Business.Operation.Operation>() as global::JalviLia.Business.Operation.Operation[];
+			global::JalviLia.Business.Operation.Operation[] operations = DataObject.GetManyByQuery<global::JalviLia.Business.Operation.Operation>();
 
 			for (int x = 0; x < operations.Length; x++)
 			{
@@ -361,8 +354,7 @@ namespace JalviLia.JalviLia
 
 		private IEnumerable<XElement> PerformShifts(int shiftRecords)
 		{
-			List<XElement> shiftElements = new List<XElement>();
-			Shift[] shifts = DataObject.GetManyByQuery<Shift>() as Shift[];
+			Shift[] shifts = DataObject.GetManyByQuery<Shift>();
 
 			for (int x = 0; x < shifts.Length; x++)
 			{
@@ -373,8 +365,7 @@ namespace JalviLia.JalviLia
 
 		private IEnumerable<XElement> PerformEvents(int eventRecords)
 		{
-			List<XElement> eventElements = new List<XElement>();
-			global::JalviLia.Business.Operation.Event[] events = DataObject.GetManyByQuery<global::JalviLia.Business.Operation.Event>() as global::JalviLia.Business.Operation.Event[];
+			global::JalviLia.Business.Operation.Event[] events = DataObject.GetManyByQuery<global::JalviLia.Business.Operation.Event>();
 
 			for (int x = 0; x < events.Length; x++)
 			{
@@ -383,26 +374,24 @@ namespace JalviLia.JalviLia
 			}
 		}
 
-		private IEnumerable<XElement> PerformDivisions(int eventRecords)
+		private IEnumerable<XElement> PerformDivisions(int divisionRecords)
 		{
-			List<XElement> eventElements = new List<XElement>();
-			Division[] divisions = DataObject.GetManyByQuery<Division>() as Division[];
+			Division[] divisions = DataObject.GetManyByQuery<Division>();
 
 			for (int x = 0; x < divisions.Length; x++)
 			{
-				this.UpdateExportMessage(string.Format("Exporting Division {0}/{1}", x + 1, eventRecords), true);
+				this.UpdateExportMessage(string.Format("Exporting Division {0}/{1}", x + 1, divisionRecords), true);
 				yield return XElement.Parse(divisions[x].WriteXml());
 			}
 		}
 
-		private IEnumerable<XElement> PerformUsers(int eventRecords)
+		private IEnumerable<XElement> PerformUsers(int userRecords)
 		{
-			List<XElement> eventElements = new List<XElement>();
-			User[] users = DataObject.GetManyByQuery<User>() as User[];
+			User[] users = DataObject.GetManyByQuery<User>();
 
 			for (int x = 0; x < users.Length; x++)
 			{
-				this.UpdateExportMessage(string.Format("Exporting User {0}/{1}", x + 1, eventRecords), true);
+				this.UpdateExportMessage(string.Format("Exporting User {0}/{1}", x + 1, userRecords), true);
 				yield return XElement.Parse(users[x].WriteXml());
 			}
 		}
