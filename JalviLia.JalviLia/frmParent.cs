@@ -350,7 +350,7 @@ namespace JalviLia.JalviLia
                     {
                         tsi.Visible = false;
                         if (tsi is ToolStripDropDownItem)
-                            SetToolStripMenuItemItemsToVisible((ToolStripDropDownItem)tsi);
+                            HideDropDownItems((ToolStripDropDownItem)tsi);
                     }
                 }
 
@@ -413,11 +413,11 @@ namespace JalviLia.JalviLia
 		}
 
 		/// <summary>
-		/// Despite its name, this hides every item in the drop-down, recursing to any depth. Only
+		/// This hides every item in the drop-down, recursing to any depth. Only
 		/// items that navigation security grants are shown again later. Each loop iteration
 		/// captures its own tsi, so every queued lambda hides a different item.
 		/// </summary>
-		private void SetToolStripMenuItemItemsToVisible(ToolStripDropDownItem tsddi)
+		private void HideDropDownItems(ToolStripDropDownItem tsddi)
 		{
 		    foreach (ToolStripItem tsi in tsddi.DropDownItems)
 		    {
@@ -427,7 +427,7 @@ namespace JalviLia.JalviLia
 		        if (tsi is ToolStripDropDownItem)
 		        {
 		            ToolStripDropDownItem tsddItem = (ToolStripDropDownItem)tsi;
-		            SetToolStripMenuItemItemsToVisible(tsddItem);
+		            HideDropDownItems(tsddItem);
 		        }
 		    }
 		}
