@@ -426,8 +426,7 @@ namespace JalviLia.JalviLia
 		        );
 		        if (tsi is ToolStripDropDownItem)
 		        {
-		            ToolStripDropDownItem tsddItem = (ToolStripDropDownItem)tsi;
-		            HideDropDownItems(tsddItem);
+		            HideDropDownItems((ToolStripDropDownItem)tsi);
 		        }
 		    }
 		}
