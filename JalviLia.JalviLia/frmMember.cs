@@ -76,7 +76,7 @@ namespace JalviLia.JalviLia
 			// because its null ID never equals a number.
 			if (this.CurrentViewMode == ViewMode.Load && this.hidden_userID.Text != "")
 			{
-				foreach (UserItem item in this.cboUserID.Items.Cast<UserItem>())
+				foreach (UserItem item in this.cboUserID.Items)
 				{
 					if (item.UserID == Convert.ToInt64(this.hidden_userID.Text))
 					{

@@ -208,12 +208,12 @@ namespace JalviLia.JalviLia
 
         /// <summary>
         /// Every MDI child and this window are disabled while the update runs, and the downloading
-        /// panel is shown. Each MDI child is cast to BaseForm.
+        /// panel is shown.
         /// </summary>
         public void BeginUpdate(List<CustomEventArgs.UpdateEventArgs.UpdateEventArgsDetail> args)
         {
             foreach (Form f in this.MdiChildren)
-                (f as BaseForm).Enabled = false;
+                f.Enabled = false;
             // pnlUpdates lies inside pnlLoading, which is hidden once the cache has loaded.
             this.pnlLoading.Visible = true;
             this.pnlUpdates.Visible = true;
