@@ -208,12 +208,12 @@ namespace JalviLia.JalviLia
 
         /// <summary>
         /// Every MDI child and this window are disabled while the update runs, and the downloading
-        /// panel is shown. Each MDI child is cast to BaseForm.
+        /// panel is shown.
         /// </summary>
         public void BeginUpdate(List<CustomEventArgs.UpdateEventArgs.UpdateEventArgsDetail> args)
         {
             foreach (Form f in this.MdiChildren)
-                (f as BaseForm).Enabled = false;
+                f.Enabled = false;
             // pnlUpdates lies inside pnlLoading, which is hidden once the cache has loaded.
             this.pnlLoading.Visible = true;
             this.pnlUpdates.Visible = true;
@@ -350,7 +350,7 @@ namespace JalviLia.JalviLia
                     {
                         tsi.Visible = false;
                         if (tsi is ToolStripDropDownItem)
-                            SetToolStripMenuItemItemsToVisible((ToolStripDropDownItem)tsi);
+                            HideDropDownItems((ToolStripDropDownItem)tsi);
                     }
                 }
 
@@ -413,11 +413,11 @@ namespace JalviLia.JalviLia
 		}
 
 		/// <summary>
-		/// Despite its name, this hides every item in the drop-down, recursing to any depth. Only
+		/// This hides every item in the drop-down, recursing to any depth. Only
 		/// items that navigation security grants are shown again later. Each loop iteration
 		/// captures its own tsi, so every queued lambda hides a different item.
 		/// </summary>
-		private void SetToolStripMenuItemItemsToVisible(ToolStripDropDownItem tsddi)
+		private void HideDropDownItems(ToolStripDropDownItem tsddi)
 		{
 		    foreach (ToolStripItem tsi in tsddi.DropDownItems)
 		    {
@@ -426,8 +426,7 @@ namespace JalviLia.JalviLia
 		        );
 		        if (tsi is ToolStripDropDownItem)
 		        {
-		            ToolStripDropDownItem tsddItem = (ToolStripDropDownItem)tsi;
-		            SetToolStripMenuItemItemsToVisible(tsddItem);
+		            HideDropDownItems((ToolStripDropDownItem)tsi);
 		        }
 		    }
 		}
